@@ -614,7 +614,7 @@ namespace RenteNex
             this.separator1.Location = new System.Drawing.Point(2, 0x18);
             this.separator1.MinimumSize = new System.Drawing.Size(4, 4);
             this.separator1.Name = "separator1";
-            this.separator1.Oriantation = BRIRAVAN.Box.Separator.ORIENTATION.HORIZONTAL;
+            this.separator1.Oriantation = BRIRAVAN.Box.Separator.ORIENTATION.Horizontal;
             this.separator1.Padding = new Padding(1);
             this.separator1.Size = new System.Drawing.Size(0x13e, 8);
             this.separator1.TabIndex = 0x3d;

@@ -788,7 +788,7 @@ namespace RenteNex
                                         tx_Test = true;
                                       }
                                     // Leaving the register round goes to function-4 items first,
-                                    // else to coils from their first block.
+                                    // else to coils, else to inputs, from their first block.
                                     if (tx_Test)
                                       {
                                         if (f4_len >= 0)
@@ -798,8 +798,8 @@ namespace RenteNex
                                             ModeSw = ComPortSwitch.F1;
                                             fsame = f1_len;
                                           }
-                                        else
-                                            fsame = f2_len;
+                                        else if (f2 > 0)
+                                          { ModeSw = ComPortSwitch.F2; fsame = f2_len; }
                                       }
                                     break;
                                 case ComPortSwitch.F4:
@@ -889,13 +889,13 @@ namespace RenteNex
                                 else                                                               TxLED.SetState(ComPortLED.STATE.ERROR);
                                 break;
                             case ComPortSwitch.F3:
-                                // One item per request, at the item's own address. Int items read
+                                // One item per request, at the item's own address. WORD items read
                                 // one register and all other types read two: (2 * 1) / 2 = 1 and
                                 // (2 * 2) / 2 = 2.
                                 vios.SelectIndex = f3sub;
                                 fnc = (byte)vios.Selected.Fnc;
                                 fsame = vios.Selected.Address;
-                                if (vios.Selected.Type == VIO.TYPE.Int)
+                                if (vios.Selected.Type == VIO.TYPE.WORD)
                                   {
                                     if (Port.WriteModbus(_MODBUS_ID, fnc, (ushort)fsame, (ushort)((2 * 1) / 2))) TxLED.SetState(ComPortLED.STATE.OK);
                                     else                                                                              TxLED.SetState(ComPortLED.STATE.ERROR);
@@ -911,7 +911,7 @@ namespace RenteNex
                                 vios.SelectIndex = f4sub;
                                 fnc = (byte)vios.Selected.Fnc;
                                 fsame = vios.Selected.Address;
-                                if (vios.Selected.Type == VIO.TYPE.Int)
+                                if (vios.Selected.Type == VIO.TYPE.WORD)
                                   {
                                     if (Port.WriteModbus(_MODBUS_ID, fnc, (ushort)fsame, (ushort)((2 * 1) / 2))) TxLED.SetState(ComPortLED.STATE.OK);
                                     else                                                                              TxLED.SetState(ComPortLED.STATE.ERROR);
@@ -1128,22 +1128,22 @@ namespace RenteNex
           }
         /// <summary>
         /// Coils get a write handler whatever their access. Other items get one only when writable:
-        /// Int through function 6, Flo and Uns through function 16. Other types get none.
+        /// WORD through function 6, FLOAT and LONG through function 16. Other types get none.
         /// </summary>
         private void ComPort_EventsAdd()
           {
             for (int i = 0; i < vios.Size; i++)
               {
                 vios.SelectIndex = i;
-                if (vios.Selected.Type == VIO.TYPE.Coil) 
+                if (vios.Selected.Type == VIO.TYPE.COIL) 
                   {
                     vios.Selected.ReqValue_Send += new EventHandler(Event_ComSendCoil);
                   }
-                else if (vios.Selected.Access == VIO.ACCESS.RD_WR || vios.Selected.Access == VIO.ACCESS.WR)
+                else if (vios.Selected.Access == VIO.ACCESS.RW || vios.Selected.Access == VIO.ACCESS.W)
                   {
-                    if (vios.Selected.Type == VIO.TYPE.Int)  vios.Selected.ReqValue_Send += new EventHandler(Event_ComSendWord);
-                    else if (vios.Selected.Type == VIO.TYPE.Flo)  vios.Selected.ReqValue_Send += new EventHandler(Event_ComSendLong);
-                    else if (vios.Selected.Type == VIO.TYPE.Uns)  vios.Selected.ReqValue_Send += new EventHandler(Event_ComSendLong);
+                    if (vios.Selected.Type == VIO.TYPE.WORD)  vios.Selected.ReqValue_Send += new EventHandler(Event_ComSendWord);
+                    else if (vios.Selected.Type == VIO.TYPE.FLOAT)  vios.Selected.ReqValue_Send += new EventHandler(Event_ComSendLong);
+                    else if (vios.Selected.Type == VIO.TYPE.LONG)  vios.Selected.ReqValue_Send += new EventHandler(Event_ComSendLong);
                   }
               }
           }
@@ -1559,7 +1559,7 @@ namespace RenteNex
                     else text += line[i];
                   }
 
-                BRIRAVAN.Misc.VIOS.IS rt = BRIRAVAN.Misc.VIOS.IS.EXIST;
+                BRIRAVAN.Misc.VIOS.IS rt = BRIRAVAN.Misc.VIOS.IS.ADDED_NAME;
                 if (text == "") // Space line
                   {
                     continue;
@@ -1617,7 +1617,7 @@ namespace RenteNex
                 else if (text.Contains("[PANEL"))
                   {
                     actual = DT.NODEF;
-                    rt = BRIRAVAN.Misc.VIOS.IS.NONE;
+                    rt = BRIRAVAN.Misc.VIOS.IS.ERROR;
                   }
                 else switch (actual)
                   {
@@ -1646,13 +1646,13 @@ namespace RenteNex
                         rt = mpLog_Add(text);
                         break;
                     default:
-                        rt = BRIRAVAN.Misc.VIOS.IS.NONE;
+                        rt = BRIRAVAN.Misc.VIOS.IS.ERROR;
                         break;
                   }
                  // Line numbers are gathered into one message at the end. A line is listed when a
                  // section rejects it, or when no valid section is open: before the first header,
                  // or after an unknown or refused one.
-                 if (rt == BRIRAVAN.Misc.VIOS.IS.NONE || actual == DT.NODEF)
+                 if (rt == BRIRAVAN.Misc.VIOS.IS.ERROR || actual == DT.NODEF)
                   {
                     if (strErr == "") strErr = LoadLine.ToString();
                     else strErr += ", " + LoadLine.ToString();
@@ -1727,13 +1727,13 @@ namespace RenteNex
             if (mpLogs != null)
             {
                 BRIRAVAN.Misc.VIOS.IS rt = vios.Add(str);
-                if (rt != BRIRAVAN.Misc.VIOS.IS.NONE)
+                if (rt != BRIRAVAN.Misc.VIOS.IS.ERROR)
                 {
                     mpLogs.Add(vios.Last);
                 }
                 return rt;
             }
-            return BRIRAVAN.Misc.VIOS.IS.NONE;
+            return BRIRAVAN.Misc.VIOS.IS.ERROR;
           }
 
 
@@ -1786,13 +1786,13 @@ namespace RenteNex
             if (mpDevice != null)
             {
                 BRIRAVAN.Misc.VIOS.IS rt = vios.Add(str);
-                if (rt != BRIRAVAN.Misc.VIOS.IS.NONE)
+                if (rt != BRIRAVAN.Misc.VIOS.IS.ERROR)
                 {
                     mpDevice.Add(vios.Last);
                 }
                 return rt;
             }
-            return BRIRAVAN.Misc.VIOS.IS.NONE;
+            return BRIRAVAN.Misc.VIOS.IS.ERROR;
           }
         private void mpControl_Off()
           {
@@ -1841,16 +1841,16 @@ namespace RenteNex
                 if(str == "[LINE]")
                   {
                     mpControl.AddLine();
-                    return BRIRAVAN.Misc.VIOS.IS.EXIST;
+                    return BRIRAVAN.Misc.VIOS.IS.ADDED_NAME;
                   }
                 if (str == "[SPACE]")
                   {
                     mpControl.AddSpace();
-                    return BRIRAVAN.Misc.VIOS.IS.EXIST;
+                    return BRIRAVAN.Misc.VIOS.IS.ADDED_NAME;
                   }
 
                 BRIRAVAN.Misc.VIOS.IS rt = vios.Add(str);
-                if (rt != BRIRAVAN.Misc.VIOS.IS.NONE)
+                if (rt != BRIRAVAN.Misc.VIOS.IS.ERROR)
                 {
                     // The edit handler is registered again after each item the panel accepts.
                     if (mpControl.Add(vios.Last))
@@ -1858,7 +1858,7 @@ namespace RenteNex
                 }
                 return rt;
             }
-            return BRIRAVAN.Misc.VIOS.IS.NONE;
+            return BRIRAVAN.Misc.VIOS.IS.ERROR;
           }
         private void mpEvents_Off()
           {
@@ -1903,13 +1903,13 @@ namespace RenteNex
             if (mpEvents != null)
             {
                 BRIRAVAN.Misc.VIOS.IS rt = vios.Add(str);
-                if (rt != BRIRAVAN.Misc.VIOS.IS.NONE)
+                if (rt != BRIRAVAN.Misc.VIOS.IS.ERROR)
                 {
                     mpEvents.Add(vios.Last);
                 }
                 return rt;
             }
-            return BRIRAVAN.Misc.VIOS.IS.NONE;
+            return BRIRAVAN.Misc.VIOS.IS.ERROR;
         }
 
         private void mpPanel_Off()
@@ -1963,16 +1963,16 @@ namespace RenteNex
                 if (str == "[LINE]")
                   {
                     mPanel[mPanel.Count-1].AddLine();
-                    return BRIRAVAN.Misc.VIOS.IS.EXIST;
+                    return BRIRAVAN.Misc.VIOS.IS.ADDED_NAME;
                   }
                 if (str == "[SPACE]")
                   {
                     mPanel[mPanel.Count-1].AddSpace();
-                    return BRIRAVAN.Misc.VIOS.IS.EXIST;
+                    return BRIRAVAN.Misc.VIOS.IS.ADDED_NAME;
                   }
 
                 BRIRAVAN.Misc.VIOS.IS rt = vios.Add(str);
-                if (rt != BRIRAVAN.Misc.VIOS.IS.NONE)
+                if (rt != BRIRAVAN.Misc.VIOS.IS.ERROR)
                   {
                     if(mPanel[mPanel.Count-1].Add(vios.Last))
                       {
@@ -1981,7 +1981,7 @@ namespace RenteNex
                   }
                 return rt;
               }
-            return BRIRAVAN.Misc.VIOS.IS.NONE;
+            return BRIRAVAN.Misc.VIOS.IS.ERROR;
           }
         private void mpPanel_Edit(object sender, EventArgs e)
         {
@@ -2040,19 +2040,19 @@ namespace RenteNex
             if (aszPanel.Count > 0)
               {
                 BRIRAVAN.Misc.VIOS.IS rt = vios.Add(str);
-                if (rt != BRIRAVAN.Misc.VIOS.IS.NONE)
+                if (rt != BRIRAVAN.Misc.VIOS.IS.ERROR)
                   {
                     // An item the panel refuses is taken out of vios again if it is still the last
                     // one. NONE is returned so the line is reported.
                     if (!aszPanel[aszPanel.Count-1].Add(vios.Last))
                       {
                         if (vios.LastIndex == vios.Size - 1) vios.Remove(vios.LastIndex);
-                        return BRIRAVAN.Misc.VIOS.IS.NONE;
+                        return BRIRAVAN.Misc.VIOS.IS.ERROR;
                       }
                   }
                 return rt;
               }
-            return BRIRAVAN.Misc.VIOS.IS.NONE;
+            return BRIRAVAN.Misc.VIOS.IS.ERROR;
           }
         private void mpSZpanel_Off()
           {
@@ -2105,19 +2105,19 @@ namespace RenteNex
             if (szPanel.Count > 0)
               {
                 BRIRAVAN.Misc.VIOS.IS rt = vios.Add(str);
-                if (rt != BRIRAVAN.Misc.VIOS.IS.NONE)
+                if (rt != BRIRAVAN.Misc.VIOS.IS.ERROR)
                   {
                     // An item the panel refuses is taken out of vios again if it is still the last
                     // one. NONE is returned so the line is reported.
                     if (!szPanel[szPanel.Count-1].Add(vios.Last))
                       {
                         if (vios.LastIndex == vios.Size - 1) vios.Remove(vios.LastIndex);
-                        return BRIRAVAN.Misc.VIOS.IS.NONE;
+                        return BRIRAVAN.Misc.VIOS.IS.ERROR;
                       }
                   }
                 return rt;
               }
-            return BRIRAVAN.Misc.VIOS.IS.NONE;
+            return BRIRAVAN.Misc.VIOS.IS.ERROR;
           }
         /// <summary>
         /// Runs at the Forms timer's default 100 ms, since the designer sets no Interval. Each tick
@@ -2260,7 +2260,7 @@ namespace RenteNex
                 {
                   vios.SelectIndex = i;
                   // Only items marked Ready and writable are saved.
-                  if (vios.Selected.Ready && (vios.Selected.Access == VIO.ACCESS.RD_WR || vios.Selected.Access == VIO.ACCESS.WR))
+                  if (vios.Selected.Ready && (vios.Selected.Access == VIO.ACCESS.RW || vios.Selected.Access == VIO.ACCESS.W))
                     {
                       double r = vios.Selected._ReqValue;
                       string sr = r.ToString(); string s = "";
