@@ -40,8 +40,8 @@ namespace BRIRAVAN.Misc
 
         public VIOS( string Name )
         {
-            Device device1 = new Device(Name);
-            device1.ActValue_Changed += new EventHandler(Event_Device_Changed);
+            device = new Device(Name);
+            device.ActValue_Changed += new EventHandler(Event_Device_Changed);
             _selected = -1;
             _Last = -1;
             vio.Clear();
@@ -355,7 +355,7 @@ namespace BRIRAVAN.Misc
                         }
                         else if ( send == "UQ16" )
                         {   
-                            temp |= 0x40000210; 
+                            temp |= 0x4000020F; 
                         }
                         else if ( send == "Q15" )
                         {   
@@ -390,7 +390,7 @@ namespace BRIRAVAN.Misc
                         {
                             ok = true;
                             // The low 12 bits hold the format code, so only one format word is
-                            // allowed. UQ16, for example, puts 0x210 there.
+                            // allowed. UQ16, for example, puts 0x20F there.
                             if ((evio.Param & 0xfff) == 0)
                             {
                                 evio.Param |= temp; 
