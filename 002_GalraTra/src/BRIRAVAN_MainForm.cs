@@ -3842,7 +3842,7 @@ namespace GalraTra
             this.mainPanel1.BackColor = System.Drawing.Color.FromArgb(224, 224, 224);
             this.mainPanel1.Border = 10;
             this.mainPanel1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.mainPanel1.ButtonType = BRIRAVAN.Panels.MainPanel.BUTTONTYPE.Close;
+            this.mainPanel1.ButtonType = BRIRAVAN.Panels.MainPanel.BUTTONTYPE.EXIT;
             this.mainPanel1.Caption = "Caption";
             this.mainPanel1.ForeColor = System.Drawing.SystemColors.ControlText;
             this.mainPanel1.Location = new System.Drawing.Point(546, 104);
