@@ -737,6 +737,14 @@ namespace BRIRAVAN.Panels
             COUNT = 0,
             TIME = 1,
         }
+
+        /// <summary>
+        /// Fixed columns of a row: DATE is the time column.
+        /// </summary>
+        public enum DATASTATE
+        {
+            DATE = 1,
+        }
         #endregion
 
         #region Other Function
@@ -1362,7 +1370,10 @@ namespace BRIRAVAN.Panels
         public bool DataUpdateByLength(int address, int Length, DGVSTATE state)
         {
             int key_StatRow = address;
-            int key_StopRow = address + Length;
+            // A negative length pages backwards to address, which is included as in
+            // DataUpdateByTime; an address past the end means the last row.
+            if (Length < 0) key_StatRow = Math.Min(address + 1, db.RowsCount);
+            int key_StopRow = key_StatRow + Length;
             return DataUpdate(key_StatRow, key_StopRow, state);
         }
         public bool DataUpdateByPage(PAGEMOVE move, DGVSTATE stat)

@@ -350,7 +350,7 @@ namespace BRIRAVAN.Panels
                 return DialogResult.Cancel;
             }
 
-            if (_lp.PageType == LogPanel.PAGETYPE.CHAR)
+            if (_lp.PageType == LogPanel.PAGETYPE.COUNT)
             {
                 // Ceiling division, valid because RowsCount is at least 1 here. 250 rows at 100
                 // per page gives 249 / 100 + 1 = 3.
@@ -364,7 +364,7 @@ namespace BRIRAVAN.Panels
             }
 
             // init page
-            nbPage.Init("", 1, 1, PageCount);
+            nbPage.Init(new string('\0', PageCount.ToString().Length), 1, 1, PageCount);
 
             // IDcount is the newest ID, so the shown rows hold the last RowsCount IDs. IDcount 500
             // with 100 rows gives idMin 401.
@@ -372,7 +372,7 @@ namespace BRIRAVAN.Panels
             uint idMax = _lp.db.IDcount + 1;
 
             // init id
-            nbID.Init("", idMin, (double)idMin, idMax);
+            nbID.Init(new string('\0', idMax.ToString().Length), idMin, (double)idMin, idMax);
 
             // The DATE column holds OLE Automation dates, so the picker is limited to the first
             // and last row.
@@ -407,7 +407,7 @@ namespace BRIRAVAN.Panels
         private void timer1_Tick(object sender, EventArgs e)
         {
             dtStart.MaxDate = DateTime.FromOADate(_lp.db._rows[_lp.db.RowsCount - 1].Value[(int)LogPanel.DATASTATE.DATE]);
-            if (_lp.PageType == LogPanel.PAGETYPE.CHAR)
+            if (_lp.PageType == LogPanel.PAGETYPE.COUNT)
             {
                 PageCount = (_lp.db.RowsCount - 1) / _lp.TableMaxLength + 1;
             }

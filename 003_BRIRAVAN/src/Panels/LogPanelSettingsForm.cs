@@ -358,22 +358,22 @@ namespace BRIRAVAN.Panels
             catch { return DialogResult.Cancel; }
 
             // Filter times range from 0.01 to 999.99 s.
-            this.nbDIOfilter.Init(@"000" + cVal.DotSymbol + @"00s", _lp.db.tDIOFilterMin, 0.01, 999.99);
-            this.nbAIOfilter.Init(@"000" + cVal.DotSymbol + @"00s", _lp.db.tAIOFilterMin, 0.01, 999.99);
+            this.nbDIOfilter.Init("\0\0\0" + cVal.DotSymbol + "\0\0s", _lp.db.tDIOFilterMin, 0.01, 999.99);
+            this.nbAIOfilter.Init("\0\0\0" + cVal.DotSymbol + "\0\0s", _lp.db.tAIOFilterMin, 0.01, 999.99);
             // The maximum idle time cannot go below 1 s.
-            this.nbMaxfilter.Init(@"000" + cVal.DotSymbol + @"00s", _lp.db.tFilterMax, 1, 999.99);
+            this.nbMaxfilter.Init("\0\0\0" + cVal.DotSymbol + "\0\0s", _lp.db.tFilterMax, 1, 999.99);
 
             // Stored limits are bytes and are shown in decimal megabytes, matching the factor used
             // when saving.
-            this.nbFileSizeLimit.Init(@"000" + cVal.DotSymbol + @"0 MB", (double)_lp._asdFileSizeLimit / 1000000, 0.1, 200);
-            this.nbFileRowsLimit.Init(@"0000000", (double)_lp._asdFileRowsLimit, 100, 1000000);
+            this.nbFileSizeLimit.Init("\0\0\0" + cVal.DotSymbol + "\0 MB", (double)_lp._asdFileSizeLimit / 1000000, 0.1, 200);
+            this.nbFileRowsLimit.Init("\0\0\0\0\0\0\0", (double)_lp._asdFileRowsLimit, 100, 1000000);
             // The value is in seconds; 359999 is 99:59:59, the most the 00:00:00 format can show.
-            this.nbFileAutoAddPeriod.Init(@"00:00:00", (double)_lp._asdFileAutoAddPeriod, 30, 359999);
+            this.nbFileAutoAddPeriod.Init("\0\0:\0\0:\0\0", (double)_lp._asdFileAutoAddPeriod, 30, 359999);
             // Auto-save counts as on only when a folder is stored. Setting the check state raises
             // CheckStateChanged, which enables or disables the folder controls.
             this.tbLocation.Text = _lp._asdDirectory; if (tbLocation.Text != "") { checkBox1.CheckState = CheckState.Checked; } else { checkBox1.CheckState = CheckState.Unchecked; }
 
-            this.nbRAM.Init(@"000" + cVal.DotSymbol + @"0 MB", (double)_lp._asdMemLimit / 1000000, 50, 1200);
+            this.nbRAM.Init("\0\0\0" + cVal.DotSymbol + "\0 MB", (double)_lp._asdMemLimit / 1000000, 50, 1200);
 
             return base.ShowDialog(owner);
         }
