@@ -34,10 +34,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
         /// <summary>Auto ranges are worked out at each paint, so this only asks for one.</summary>
         public void ResetAutoValues() { Invalidate(); }
 
-        /// <summary>Plot rectangle of an area in pixels: Position and InnerPlotPosition are percentages.</summary>
+        /// <summary>
+        /// Plot rectangle of an area in pixels: Position and InnerPlotPosition are percentages,
+        /// 100% being the last pixel (Width - 1, Height - 1).
+        /// </summary>
         internal RectangleF PlotRectangle(ChartArea area)
         {
-            RectangleF r = new RectangleF(0, 0, Width, Height);
+            RectangleF r = new RectangleF(0, 0, Width - 1, Height - 1);
             r = area.Position.Apply(r);
             return area.InnerPlotPosition.Apply(r);
         }
