@@ -3,6 +3,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
+using BRIRAVAN.Misc;
+using BRIRAVAN.Panels;
 using Xunit;
 
 namespace BRIRAVAN.Tests
@@ -126,6 +128,58 @@ namespace BRIRAVAN.Tests
                 Assert.False(worker.IsAlive);
                 Assert.Equal(DialogResult.No, result);
             }
+        }
+
+        [Fact]
+        public void AdvancedSupplyPanel_AddFillsMeasuredSetAndSlopeInOrder()
+        {
+            VIOS vios = new VIOS("Test");
+            string[] defs = {
+                "UM\0WORD\00X040001\0\"Measured\"\0\"V\"\0R\0DEC|D1\00\0500",
+                "US\0WORD\00X030002\0\"Set voltage\"\0\"V\"\0RW\0DEC|D1\00\0500",
+                "UR\0WORD\00X030003\0\"Slope\"\0\"V/s\"\0RW\0DEC|D1\00\0100" };
+            using (AdvancedSupplyPanel panel = new AdvancedSupplyPanel())
+            {
+                foreach (string d in defs)
+                {
+                    Assert.Equal(VIOS.IS.ADDED, vios.Add(d));
+                    Assert.True(panel.Add(vios.Last));
+                }
+                Assert.False(panel.Add(vios.Last));
+
+                Assert.Equal("Set voltage", panel.Controls.Find("gb_Value", true)[0].Text);
+                Assert.Equal("Slope", panel.Controls.Find("gb_Slope", true)[0].Text);
+                vios.SelectIndex = 1;
+                vios.Selected.DecodeActValue((ushort)123);
+                Assert.Equal("12.3V", panel.Controls.Find("l_MeasValue", true)[0].Text.Replace(" ", ""));
+            }
+        }
+
+        [Fact]
+        public void DevicePanel_ShowsIdentificationWhenDeviceChanges()
+        {
+            VIOS vios = new VIOS("Test");
+            using (DevicePanel panel = new DevicePanel())
+            {
+                vios.Device_Changed += panel.UpdateAll;
+                byte[] text = System.Text.Encoding.ASCII.GetBytes("PSU2_MAIN_2024-05-01\0");
+                byte[] reply = new byte[13 + text.Length];
+                new byte[] { 1, 17, (byte)(8 + text.Length), 7, 1, 2, 3, 9, 4, 5, 6 }.CopyTo(reply, 0);
+                text.CopyTo(reply, 11);
+                Assert.True(vios.device.Set(reply, reply.Length));
+
+                string shown = string.Join("|", Texts(panel));
+                foreach (string part in new[] { "1.2.3", "9: 4.5.6", "PSU2", "MAIN", "2024-05-01" })
+                    Assert.Contains(part, shown);
+
+                vios.device.Reset();
+                Assert.DoesNotContain("PSU2", string.Join("|", Texts(panel)));
+            }
+        }
+
+        private static System.Collections.Generic.IEnumerable<string> Texts(Control parent)
+        {
+            foreach (Control c in Find(parent)) yield return c.Text;
         }
 
         private static System.Collections.Generic.IEnumerable<Control> Find(Control parent)

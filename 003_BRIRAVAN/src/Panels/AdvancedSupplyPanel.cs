@@ -117,6 +117,7 @@ namespace BRIRAVAN.Panels
 			vioValue = new VIO();
 			vioSlope = new VIO();
 
+			cntln = 0;
 			TempReqValue = 0;
 			TempReqSlope = 0;
 
@@ -487,6 +488,29 @@ namespace BRIRAVAN.Panels
 		{
 			MeasValue_Update(sender, e);
 			((VIO)sender).ActValue_Changed += new EventHandler(MeasValue_Update);
+		}
+
+		/// <summary>
+		/// Number of items added since Reset.
+		/// </summary>
+		private int cntln;
+
+		/// <summary>
+		/// The section's items in order: measured value, set value, slope. A fourth is refused.
+		/// </summary>
+		public override bool Add(object sender)
+		{
+			if (cntln == 0)
+				MeasValue_Init(sender, EventArgs.Empty);
+			else if (cntln == 1)
+				SetValue_Init(sender, EventArgs.Empty);
+			else if (cntln == 2)
+				SetSlope_Init(sender, EventArgs.Empty);
+			else
+				return false;
+
+			cntln++;
+			return true;
 		}
 
 		private delegate void _MeasValue_Update(object sender, EventArgs e);
