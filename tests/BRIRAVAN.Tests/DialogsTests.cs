@@ -1,0 +1,194 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using BRIRAVAN.Misc;
+using BRIRAVAN.Panels;
+using Xunit;
+
+namespace BRIRAVAN.Tests
+{
+    public class DialogsTests
+    {
+        [Fact]
+        public void ComPortForm_ParamStringCarriesPortBaudAndParity()
+        {
+            ComPortForm port = new ComPortForm();
+
+            Assert.True(port.SetParam("/tmp/ttyDEV;19200;Odd"));
+            Assert.Equal("/tmp/ttyDEV;19200;Odd", port.GetParam());
+            Assert.Equal("/tmp/ttyDEV, 19200Br, Odd", port.GetStringParam());
+
+            // Baud and parity alone keep the port; a string that does not parse changes nothing.
+            Assert.True(port.SetParam("57600;Even"));
+            Assert.Equal("/tmp/ttyDEV;57600;Even", port.GetParam());
+            Assert.False(port.SetParam("fast;Even"));
+            Assert.False(port.SetParam("57600;Sideways"));
+            Assert.Equal("/tmp/ttyDEV;57600;Even", port.GetParam());
+        }
+
+        [Fact]
+        public void ComPortForm_Crc16MatchesFixedBootFrames()
+        {
+            ComPortForm port = new ComPortForm();
+            byte[] id = { 0xF8, 0x11, 0x82, 0x7C };
+            byte[] map = { 0xF8, 0xFE, 0x03, 0x20, 0x00, 0x00, 0x3D, 0xF9 };
+
+            Assert.Equal(0x7C82, port.CRC16(id, 2));
+            Assert.Equal(0xF93D, port.CRC16(map, 6));
+            Assert.Equal(0x01020304u, port.GetUInt32(new byte[] { 9, 1, 2, 3, 4 }, 1));
+        }
+
+        [Fact]
+        public void ComPortForm_WriteModbusAndReadWholeFrameOverPty()
+        {
+            string a = "/tmp/dlgtest_a", b = "/tmp/dlgtest_b";
+            Process socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + a + " pty,raw,echo=0,link=" + b) { UseShellExecute = false });
+            ComPortForm host = new ComPortForm(), dev = new ComPortForm();
+            try
+            {
+                for (int i = 0; i < 100 && !(File.Exists(a) && File.Exists(b)); i++) Thread.Sleep(20);
+                int changed = 0;
+                host.ComPortConnection_Changed += (s, e) => changed++;
+                host.SetParam(a + ";57600;Even");
+                dev.SetParam(b + ";57600;Even");
+                host.ComOpen();
+                dev.ComOpen();
+                Assert.True(host.IsOpen() && dev.IsOpen());
+                Assert.Equal(1, changed);
+
+                byte[] rx = new byte[64];
+                Assert.True(host.WriteModbus(0x11, 3, 0x006B, 3));
+                dev.RxTimeOut = 500;
+                Assert.Equal(8, dev.Read(rx, 64));
+                Assert.Equal(new byte[] { 0x11, 0x03, 0x00, 0x6B, 0x00, 0x03, 0x76, 0x87 }, Sub(rx, 8));
+
+                Assert.True(host.WriteModbus(0xF8, 0x11));
+                Assert.Equal(4, dev.Read(rx, 64));
+                Assert.Equal(new byte[] { 0xF8, 0x11, 0x82, 0x7C }, Sub(rx, 4));
+
+                // A reply sent in two parts with a short pause is still one frame; nothing more
+                // comes after it.
+                host.RxTimeOut = 500;
+                dev.Write(new byte[] { 1, 2, 3 }, 3);
+                new Thread(() => { Thread.Sleep(5); dev.Write(new byte[] { 4, 5 }, 2); }).Start();
+                Assert.Equal(5, host.Read(rx, 64));
+                Assert.Equal(new byte[] { 1, 2, 3, 4, 5 }, Sub(rx, 5));
+                host.RxTimeOut = 50;
+                Assert.Equal(0, host.Read(rx, 64));
+
+                host.ComClose();
+                Assert.False(host.IsOpen());
+                Assert.Equal(2, changed);
+            }
+            finally
+            {
+                host.ComClose();
+                dev.ComClose();
+                socat.Kill();
+                socat.WaitForExit(2000);
+            }
+        }
+
+        private static byte[] Sub(byte[] x, int n)
+        {
+            byte[] r = new byte[n];
+            Array.Copy(x, r, n);
+            return r;
+        }
+
+        [Fact]
+        public void MessageBoxForm_ShowFromWorkerThreadReturnsPressedButton()
+        {
+            using (Form owner = new Form())
+            {
+                owner.Show();
+                MessageBoxForm box = new MessageBoxForm(owner);
+                DialogResult result = DialogResult.None;
+                Thread worker = new Thread(() => result = box.Show("Save?", "Title", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question));
+                worker.Start();
+
+                // The box runs its modal loop on this thread; the timer presses "No" inside it.
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    if (box.Visible)
+                        foreach (Control c in Find(box))
+                            if (c is Button && c.Text == "No") ((Button)c).PerformClick();
+                };
+                timer.Start();
+                Stopwatch sw = Stopwatch.StartNew();
+                while (worker.IsAlive && sw.ElapsedMilliseconds < 5000)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                timer.Stop();
+                Assert.False(worker.IsAlive);
+                Assert.Equal(DialogResult.No, result);
+            }
+        }
+
+        [Fact]
+        public void AdvancedSupplyPanel_AddFillsMeasuredSetAndSlopeInOrder()
+        {
+            VIOS vios = new VIOS("Test");
+            string[] defs = {
+                "UM\0WORD\00X040001\0\"Measured\"\0\"V\"\0R\0DEC|D1\00\0500",
+                "US\0WORD\00X030002\0\"Set voltage\"\0\"V\"\0RW\0DEC|D1\00\0500",
+                "UR\0WORD\00X030003\0\"Slope\"\0\"V/s\"\0RW\0DEC|D1\00\0100" };
+            using (AdvancedSupplyPanel panel = new AdvancedSupplyPanel())
+            {
+                foreach (string d in defs)
+                {
+                    Assert.Equal(VIOS.IS.ADDED, vios.Add(d));
+                    Assert.True(panel.Add(vios.Last));
+                }
+                Assert.False(panel.Add(vios.Last));
+
+                Assert.Equal("Set voltage", panel.Controls.Find("gb_Value", true)[0].Text);
+                Assert.Equal("Slope", panel.Controls.Find("gb_Slope", true)[0].Text);
+                vios.SelectIndex = 1;
+                vios.Selected.DecodeActValue((ushort)123);
+                Assert.Equal("12.3V", panel.Controls.Find("l_MeasValue", true)[0].Text.Replace(" ", ""));
+            }
+        }
+
+        [Fact]
+        public void DevicePanel_ShowsIdentificationWhenDeviceChanges()
+        {
+            VIOS vios = new VIOS("Test");
+            using (DevicePanel panel = new DevicePanel())
+            {
+                vios.Device_Changed += panel.UpdateAll;
+                byte[] text = System.Text.Encoding.ASCII.GetBytes("PSU2_MAIN_2024-05-01\0");
+                byte[] reply = new byte[13 + text.Length];
+                new byte[] { 1, 17, (byte)(8 + text.Length), 7, 1, 2, 3, 9, 4, 5, 6 }.CopyTo(reply, 0);
+                text.CopyTo(reply, 11);
+                Assert.True(vios.device.Set(reply, reply.Length));
+
+                string shown = string.Join("|", Texts(panel));
+                foreach (string part in new[] { "1.2.3", "9: 4.5.6", "PSU2", "MAIN", "2024-05-01" })
+                    Assert.Contains(part, shown);
+
+                vios.device.Reset();
+                Assert.DoesNotContain("PSU2", string.Join("|", Texts(panel)));
+            }
+        }
+
+        private static System.Collections.Generic.IEnumerable<string> Texts(Control parent)
+        {
+            foreach (Control c in Find(parent)) yield return c.Text;
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> Find(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in Find(c)) yield return d;
+            }
+        }
+    }
+}
