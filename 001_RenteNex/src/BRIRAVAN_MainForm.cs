@@ -1747,6 +1747,8 @@ namespace RenteNex
                 catch { }
                 try { this.SizeChangedEvent -= mpDevice.Position_Changed; }
                 catch { }
+                // vios is static: unhooked so a later main window does not update this disposed panel.
+                vios.Device_Changed -= mpDevice.UpdateAll;
                 mpDevice.Dispose();
                 mpDevice = null;
                 GC.Collect();

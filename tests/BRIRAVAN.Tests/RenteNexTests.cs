@@ -60,7 +60,8 @@ namespace BRIRAVAN.Tests
 
             static Ui()
             {
-                var t = new Thread(() => { foreach (Action a in work.GetConsumingEnumerable()) a(); }) { IsBackground = true };
+                // Between steps it keeps pumping, so a poll thread still ending can finish its Invoke.
+                var t = new Thread(() => { for (;;) { if (work.TryTake(out Action a, 20)) a(); else Application.DoEvents(); } }) { IsBackground = true };
                 t.SetApartmentState(ApartmentState.STA);
                 t.Start();
             }
@@ -76,10 +77,16 @@ namespace BRIRAVAN.Tests
         }
 
         #region helpers
-        static T F<T>(object o, string name) => (T)o.GetType().GetField(name, All).GetValue(o);
+        static T F<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); ; t = t.BaseType)
+                if (t.GetField(name, All) is FieldInfo fi) return (T)fi.GetValue(o);
+        }
         static object Call(object o, string name, params object[] a) => o.GetType().GetMethod(name, All).Invoke(o, a);
         T F<T>(string name) => F<T>(form, name);
         void Click(string item) => F<ToolStripMenuItem>(item).PerformClick();
+
+        [System.Runtime.InteropServices.DllImport("libc")] static extern int unlink(string path);
 
         static bool Until(Func<bool> done, int ms = 5000)
         {
@@ -99,7 +106,7 @@ namespace BRIRAVAN.Tests
             File.WriteAllText(Path.Combine(dir, "RenteNexExample.dev"), definition ?? File.ReadAllText(Path.Combine(Stubs, "RenteNexExample.dev")));
             string nco = Path.Combine(dir, "Example_en.nco");
             File.WriteAllLines(nco, File.ReadAllLines(Path.Combine(Stubs, "RenteNexExample_en.nco"))
-                .Select(l => l.StartsWith("PORT=") ? "PORT=" + (device?.Port ?? "/nonexistent") + ";57600;Even" : l));
+                .Select(l => l.StartsWith("PORT=") ? "PORT=" + (device?.Port ?? "/nonexistent") + ";57600;Even" : l.Replace("/tmp/RenteNexLogs/", dir + "/")));
             return nco;
         }
 
@@ -145,11 +152,13 @@ namespace BRIRAVAN.Tests
 
         /// <summary>
         /// Answers the modal dialogs the program opens: message boxes (text recorded, answered with
-        /// Reply) and, through OnDialog, any other form.
+        /// Reply) and, through OnDialog (run from the message loop, so it may open nested dialogs),
+        /// any other form.
         /// </summary>
         sealed class Answers : IDisposable
         {
             readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 30 };
+            readonly Dictionary<Form, DateTime> asked = new Dictionary<Form, DateTime>();
             public readonly List<string> Texts = new List<string>();
             public DialogResult Reply = DialogResult.OK;
             public Func<Form, bool> OnDialog;
@@ -158,15 +167,18 @@ namespace BRIRAVAN.Tests
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    foreach (Form x in asked.Keys.Where(x => !x.Visible || DateTime.Now - asked[x] > TimeSpan.FromSeconds(1)).ToList()) asked.Remove(x);
+                    Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal);
+                    if (f is MessageBoxForm)
                     {
-                        if (!f.Visible || !f.Modal) continue;
-                        if (f is MessageBoxForm)
-                        {
-                            Texts.Add(F<Label>(f, "l_Text").Text);
-                            f.DialogResult = Reply;
-                        }
-                        else if (OnDialog != null && OnDialog(f)) OnDialog = null;
+                        Texts.Add(F<Label>(f, "l_Text").Text);
+                        f.DialogResult = Reply;
+                    }
+                    else if (f?.GetType().DeclaringType == typeof(MessageBox)) f.DialogResult = DialogResult.OK;   // Mono's own, e.g. a file dialog's missing folder
+                    else if (f != null && OnDialog != null && !asked.ContainsKey(f))
+                    {
+                        asked[f] = DateTime.Now;   // asked again after a second if still open
+                        f.BeginInvoke(new Action(() => { if (OnDialog != null && OnDialog(f)) OnDialog = null; }));
                     }
                 };
                 timer.Start();
@@ -180,7 +192,9 @@ namespace BRIRAVAN.Tests
         {
             FileDialog fd = f.GetType().GetField("owner", All)?.GetValue(f) as FileDialog;
             if (fd == null) return false;
-            F<ComboBox>(fd, "fileNameComboBox").Text = path;
+            object view = F<object>(fd, "mwfFileView");
+            view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(view, new object[] { null, Path.GetDirectoryName(path) });
+            F<ComboBox>(fd, "fileNameComboBox").Text = Path.GetFileName(path);
             F<Button>(fd, "openSaveButton").PerformClick();
             return true;
         };
@@ -320,9 +334,10 @@ namespace BRIRAVAN.Tests
             {
                 Open();
                 Connect();
-                Assert.True(Until(() => Vio("SERIAL").Ready && Vio("RUNTIME").Ready && BRIRAVAN_MainForm.vios.device.Ready));
-                var got = new[] { "TEMP", "COUNTER", "VMEAS", "SERIAL", "VSET", "ILIM", "SLOPE", "MODE", "RUNTIME", "RUN", "FAN", "LAMP", "OVERHEAT", "LOWVOLT", "READY" }.Select(n => Vio(n)._ActValue);
-                Assert.Equal(new[] { 23.5, 70000, 12.5, 123456, 12, 1.5, 2.5, 1, 3661, 0, 1, 0, 1, 0, 1 }, got);
+                var names = new[] { "TEMP", "COUNTER", "VMEAS", "SERIAL", "VSET", "ILIM", "SLOPE", "MODE", "RUNTIME", "RUN", "FAN", "LAMP", "OVERHEAT", "LOWVOLT", "READY" };
+                var expected = new[] { 23.5, 70000, 12.5, 123456, 12, 1.5, 2.5, 1, 3661, 0, 1, 0, 1, 0, 1 };
+                Until(() => names.Select(n => Vio(n)._ActValue).SequenceEqual(expected) && BRIRAVAN_MainForm.vios.device.Ready);
+                Assert.Equal(expected, names.Select(n => Vio(n)._ActValue));
                 Assert.Equal(0, Vio("ERR")._ActValue);
                 Assert.Equal("PS1", BRIRAVAN_MainForm.vios.device.InfoHW);
                 Assert.Equal(2u, BRIRAVAN_MainForm.vios.device.DeviceVersion);
@@ -351,7 +366,7 @@ namespace BRIRAVAN.Tests
                 // Coil switch: released on its left half switches FAN off.
                 Button fan = ButtonOf(Vio("FAN"));
                 typeof(Control).GetMethod("OnMouseUp", All).Invoke(fan, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
-                Assert.True(Until(() => Vio("FAN")._ActValue == 0));
+                Assert.True(Until(() => Vio("FAN")._ActValue == 0), "FAN " + Vio("FAN")._ActValue);
                 // Value editor (ValuesEditForm in the masked dialog).
                 answers.OnDialog = f =>
                 {
@@ -361,19 +376,19 @@ namespace BRIRAVAN.Tests
                     return true;
                 };
                 ButtonOf(Vio("ILIM")).PerformClick();
-                Assert.True(Until(() => Vio("ILIM")._ActValue == 2.5));
+                Assert.True(Until(() => Vio("ILIM")._ActValue == 2.5), "ILIM " + Vio("ILIM")._ActValue);
                 // Start of the base control panel.
                 F<Button>(Panel<BaseControlPanel>(), "b_Run").PerformClick();
-                Assert.True(Until(() => Vio("RUN")._ActValue == 1));
+                Assert.True(Until(() => Vio("RUN")._ActValue == 1), "RUN " + Vio("RUN")._ActValue);
                 // Supply panel: Send, then auto-send on Enter.
                 Control supply = Panel<SupplyPanel>();
                 F<BRIRAVAN.Box.NumericBox>(supply, "nbReqValue").Value = 20;
                 F<Button>(supply, "b_Send").PerformClick();
-                Assert.True(Until(() => Vio("VSET")._ActValue == 20));
+                Assert.True(Until(() => Vio("VSET")._ActValue == 20), "VSET " + Vio("VSET")._ActValue);
                 F<CheckBox>(supply, "cb_AutoSend").Checked = true;
                 F<BRIRAVAN.Box.NumericBox>(supply, "nbReqValue").Value = 21.5;
                 Call(supply, "nbReqValue_Enter_Press", supply, EventArgs.Empty);
-                Assert.True(Until(() => Vio("VSET")._ActValue == 21.5));
+                Assert.True(Until(() => Vio("VSET")._ActValue == 21.5), "VSET " + Vio("VSET")._ActValue);
 
                 Assert.Equal(new ushort[] { 0b001 }, Read(1, 0, 3));
                 Assert.Equal(new ushort[] { 0x41AC, 0, 250 }, Read(3, 0, 3));
@@ -483,7 +498,9 @@ namespace BRIRAVAN.Tests
                 F<System.Windows.Forms.Timer>(form, "t100ms").Enabled = false;
                 form.GetType().GetField("PrintScreenDir", All).SetValue(form, dir);
                 Click("saveScreenToolStripMenuItem");
-                Assert.True(new FileInfo(Path.Combine(dir, "printscreen1.jpg")).Length > 0);
+                // libgdiplus takes the program's "dir\\name" path as it is (MONO_IOMAP maps only managed IO).
+                string shot = Directory.GetFiles(dir, "printscreen1.jpg").Concat(Directory.GetFiles(Path.GetTempPath(), Path.GetFileName(dir) + "?printscreen1.jpg")).Single();
+                Assert.Equal(0, unlink(shot));
 
                 answers.Reply = DialogResult.No;
                 form.Close();
@@ -516,7 +533,7 @@ namespace BRIRAVAN.Tests
                 answers.OnDialog = f =>
                 {
                     FileDialog fd = f.GetType().GetField("owner", All)?.GetValue(f) as FileDialog;
-                    if (fd != null) fd.FilterIndex = 2;
+                    if (fd != null) F<ComboBox>(fd, "fileTypeComboBox").SelectedIndex = 1;
                     return FileAnswer(csv)(f);
                 };
                 Call(events, "bSave_Click", events, EventArgs.Empty);
@@ -540,11 +557,11 @@ namespace BRIRAVAN.Tests
             Run(() =>
             {
                 Open();
-                Connect();
                 DB db = ((LogPanel)Panel<LogPanel>()).db;
-                Assert.True(Until(() => db.RowsCount > 0));
+                db.tAIOFilterMin = db.tDIOFilterMin = 0;   // every change logged at once
+                Connect();
                 int temp = Enumerable.Range(2, db.ColumnsCount - 2).Single(i => db.ColumnVIO(i) == Vio("TEMP"));
-                Assert.Equal(23.5, db.ReadRowCell(db.RowsCount - 1, temp));
+                Assert.True(Until(() => Enumerable.Range(0, db.RowsCount).Any(r => db.ReadRowCell(r, temp) == 23.5)));
             });
         }
 

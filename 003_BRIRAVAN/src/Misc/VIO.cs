@@ -103,15 +103,16 @@ namespace BRIRAVAN.Misc
 
         #region actual value
         /// <summary>
-        /// Stores a value read from the device and makes the variable Ready. ActValue_Changed is
-        /// raised when the value changes or the variable was not ready; the request then follows
-        /// the new actual value.
+        /// Stores a value read from the device and makes the variable Ready: becoming ready raises
+        /// Something_Changed (SupplyPanel enables its controls on it), a new value then raises
+        /// ActValue_Changed; the request then follows the new actual value.
         /// </summary>
         public bool SetActValue(double value)
         {
             if (_ready && _ActValue == value) return true;
+            Ready = true;
+            if (_ActValue == value) return true;
             _ActValue = value;
-            _ready = true;
             if (_ReqValue != value)
             {
                 _ReqValue = value;
