@@ -294,9 +294,11 @@ namespace BRIRAVAN
             MsgBox.SetColorsForm(cs, EventArgs.Empty);
         }
 
-        protected override void OnLoad(EventArgs e)
+        /// <summary>The port list is read again each time the dialog is shown.</summary>
+        protected override void OnVisibleChanged(EventArgs e)
         {
-            base.OnLoad(e);
+            base.OnVisibleChanged(e);
+            if (!Visible) return;
             cbPort.Items.Clear();
             cbPort.Items.AddRange(PortNames());
             cbPort.Text = _name;

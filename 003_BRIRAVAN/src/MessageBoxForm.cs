@@ -40,7 +40,8 @@ namespace BRIRAVAN
             Text = caption;
             l_Text.Text = text;
             pbIcon.Image = IconImage(icon);
-            pbIcon.Visible = pbIcon.Image != null;
+            bool hasIcon = pbIcon.Image != null;
+            pbIcon.Visible = hasIcon;
 
             pButtons.Controls.Clear();
             AcceptButton = null;
@@ -67,10 +68,10 @@ namespace BRIRAVAN
 
             // Width from the text (at most 500), never narrower than the buttons.
             Size ts = TextRenderer.MeasureText(text ?? "", l_Text.Font, new Size(500, 0), TextFormatFlags.WordBreak);
-            int left = pbIcon.Visible ? 70 : 12;
+            int left = hasIcon ? 70 : 12;
             int w = Math.Max(left + ts.Width + 20, results.Length * 83 + 10);
             w = Math.Max(w, 220);
-            int h = Math.Max(ts.Height + 24, pbIcon.Visible ? 72 : 0);
+            int h = Math.Max(ts.Height + 24, hasIcon ? 72 : 0);
             l_Text.Location = new Point(left, 12);
             l_Text.Size = new Size(ts.Width + 8, ts.Height + 4);
             ClientSize = new Size(w + 6, 23 + h + 40 + 6);

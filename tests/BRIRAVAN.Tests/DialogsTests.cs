@@ -53,8 +53,22 @@ namespace BRIRAVAN.Tests
                 host.ComPortConnection_Changed += (s, e) => changed++;
                 host.SetParam(a + ";57600;Even");
                 dev.SetParam(b + ";57600;Even");
-                host.ComOpen();
                 dev.ComOpen();
+                // The host opens through its dialog: the port is in the list, Connect opens it.
+                bool listed = false;
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    if (!host.Visible) return;
+                    timer.Stop();
+                    foreach (Control c in Find(host))
+                        if (c is ComboBox && ((ComboBox)c).Items.Contains(a)) listed = true;
+                    foreach (Control c in Find(host))
+                        if (c is Button && c.Text == "Connect") ((Button)c).PerformClick();
+                };
+                timer.Start();
+                Assert.Equal(DialogResult.OK, host.ShowDialog());
+                Assert.True(listed);
                 Assert.True(host.IsOpen() && dev.IsOpen());
                 Assert.Equal(1, changed);
 
