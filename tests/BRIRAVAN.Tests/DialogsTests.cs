@@ -191,6 +191,74 @@ namespace BRIRAVAN.Tests
             }
         }
 
+        private static void Raise(Control c, string name, MouseEventArgs e)
+        {
+            typeof(Control).GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c, new object[] { e });
+        }
+
+        private static void At(BRIRAVAN.Box.PictureBoxZoom box, float x0, float y0)
+        {
+            Assert.Equal(x0, box.X0, 2);
+            Assert.Equal(y0, box.Y0, 2);
+        }
+
+        [Fact]
+        public void PictureBoxZoom_WheelZoomsAtPointerAndDragPansWithinBorder()
+        {
+            using (BRIRAVAN.Box.PictureBoxZoom box = new BRIRAVAN.Box.PictureBoxZoom { Size = new System.Drawing.Size(200, 100) })
+            {
+                System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(200, 100);
+                bmp.SetResolution(96, 96);
+                box.bmp = bmp;
+                At(box, 0, 0);
+
+                // One notch at (100, 50): 1.3 times, the bitmap point under the pointer stays there.
+                Raise(box, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 100, 50, 120));
+                Assert.Equal(1.3f, box.Zoom, 3);
+                At(box, -30, -15);
+
+                Raise(box, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 50, 50, 0));
+                Raise(box, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 60, 45, 0));
+                At(box, -20, -20);
+
+                // A long drag stops with PBBORDER (20) pixels of the image still inside.
+                Raise(box, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Raise(box, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 1000, 1000, 0));
+                At(box, 180, 80);
+            }
+        }
+
+        [Fact]
+        public void MultiSplitContainer_DraggingABarMovesHeightBetweenNeighbours()
+        {
+            using (Form form = new Form { ClientSize = new System.Drawing.Size(300, 308), StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(10, 10) })
+            {
+                BRIRAVAN.Box.MultiSplitContainer split = new BRIRAVAN.Box.MultiSplitContainer { Dock = DockStyle.Fill };
+                form.Controls.Add(split);
+                split.PanelsCount = 3;
+                form.Show();
+                Application.DoEvents();
+                Panel p1 = split.WorkingArea1, p2 = split.WorkingArea2;
+                int h1 = p1.Height, h2 = p2.Height;
+                Control bar = split.Controls.Find("separator1", true)[0];
+
+                System.Drawing.Point start = split.PointToScreen(new System.Drawing.Point(150, p1.Bottom + 2));
+                Cursor.Position = start;
+                Raise(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Cursor.Position = new System.Drawing.Point(start.X, start.Y + 30);
+                Raise(bar, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 0, 0, 0));
+                Raise(bar, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Assert.Equal(new[] { h1 + 30, h2 - 30 }, new[] { p1.Height, p2.Height });
+
+                // Dragged far up, the upper panel keeps MinimalHeight.
+                Cursor.Position = start;
+                Raise(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Cursor.Position = new System.Drawing.Point(start.X, start.Y - 500);
+                Raise(bar, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 0, 0, 0));
+                Assert.Equal(split.MinimalHeight, p1.Height);
+            }
+        }
+
         private static System.Collections.Generic.IEnumerable<string> Texts(Control parent)
         {
             foreach (Control c in Find(parent)) yield return c.Text;
