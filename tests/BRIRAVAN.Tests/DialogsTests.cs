@@ -43,7 +43,7 @@ namespace BRIRAVAN.Tests
         [Fact]
         public void ComPortForm_WriteModbusAndReadWholeFrameOverPty()
         {
-            string a = "/tmp/dlgtest_a", b = "/tmp/dlgtest_b";
+            string a = "/tmp/dlgtest_a" + Process.GetCurrentProcess().Id, b = "/tmp/dlgtest_b" + Process.GetCurrentProcess().Id;
             Process socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + a + " pty,raw,echo=0,link=" + b) { UseShellExecute = false });
             ComPortForm host = new ComPortForm(), dev = new ComPortForm();
             try
@@ -170,6 +170,38 @@ namespace BRIRAVAN.Tests
         }
 
         [Fact]
+        public void SupplyPanel_SliderMovesTheSetValueAndSendSendsIt()
+        {
+            VIOS vios = new VIOS("Test");
+            using (Form form = new Form())
+            {
+                SupplyPanel panel = new SupplyPanel();
+                form.Controls.Add(panel);
+                Assert.Equal(VIOS.IS.ADDED, vios.Add("UM\0WORD\00X040001\0\"Measured\"\0\"V\"\0R\0DEC|D1\00\0500"));
+                Assert.True(panel.Add(vios.Last));
+                Assert.Equal(VIOS.IS.ADDED, vios.Add("US\0WORD\00X030002\0\"Set voltage\"\0\"V\"\0RW\0DEC|D1\00\0500"));
+                VIO set = vios.Last;
+                Assert.True(panel.Add(set));
+                set.Ready = true;   // Something_Changed: the panel's inputs follow Ready
+                int sent = 0;
+                set.ReqValue_Send += (o, e) => sent++;
+                form.Show();
+                Application.DoEvents();
+
+                // A key on the slider marks the next value change as the user's.
+                Control bar = panel.Controls.Find("gBar", true)[0];
+                Raise(bar, "OnKeyDown", new KeyEventArgs(Keys.Up));
+                ((gTrackBar.gTrackBar)bar).Value = 250;
+                Assert.Equal(25.0, ((BRIRAVAN.Box.NumericBox)panel.Controls.Find("nbReqValue", true)[0]).Value);
+                Assert.Equal(0.0, set._ReqValue);
+
+                ((Button)panel.Controls.Find("b_Send", true)[0]).PerformClick();
+                Assert.Equal(25.0, set._ReqValue);
+                Assert.Equal(1, sent);
+            }
+        }
+
+        [Fact]
         public void DevicePanel_ShowsIdentificationWhenDeviceChanges()
         {
             VIOS vios = new VIOS("Test");
@@ -191,7 +223,7 @@ namespace BRIRAVAN.Tests
             }
         }
 
-        private static void Raise(Control c, string name, MouseEventArgs e)
+        private static void Raise(Control c, string name, EventArgs e)
         {
             typeof(Control).GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c, new object[] { e });
         }
