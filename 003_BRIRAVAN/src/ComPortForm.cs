@@ -45,8 +45,8 @@ namespace BRIRAVAN
         {
             InitializeComponent();
             MsgBox = new MessageBoxForm(this);
-            string[] ports = PortNames();
-            if (ports.Length > 0) _name = ports[0];
+            // Until SetParam names one, the port is the first serial port the system lists.
+            try { _name = SerialPort.GetPortNames()[0]; } catch { }
         }
 
         #region Parameters
