@@ -45,8 +45,8 @@ namespace BRIRAVAN
         {
             InitializeComponent();
             MsgBox = new MessageBoxForm(this);
-            string[] ports = PortNames();
-            if (ports.Length > 0) _name = ports[0];
+            // Until SetParam names one, the port is the first serial port the system lists.
+            try { _name = SerialPort.GetPortNames()[0]; } catch { }
         }
 
         #region Parameters
@@ -294,9 +294,11 @@ namespace BRIRAVAN
             MsgBox.SetColorsForm(cs, EventArgs.Empty);
         }
 
-        protected override void OnLoad(EventArgs e)
+        /// <summary>The port list is read again each time the dialog is shown.</summary>
+        protected override void OnVisibleChanged(EventArgs e)
         {
-            base.OnLoad(e);
+            base.OnVisibleChanged(e);
+            if (!Visible) return;
             cbPort.Items.Clear();
             cbPort.Items.AddRange(PortNames());
             cbPort.Text = _name;

@@ -43,7 +43,7 @@ namespace BRIRAVAN.Tests
         [Fact]
         public void ComPortForm_WriteModbusAndReadWholeFrameOverPty()
         {
-            string a = "/tmp/dlgtest_a", b = "/tmp/dlgtest_b";
+            string a = "/tmp/dlgtest_a" + Process.GetCurrentProcess().Id, b = "/tmp/dlgtest_b" + Process.GetCurrentProcess().Id;
             Process socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + a + " pty,raw,echo=0,link=" + b) { UseShellExecute = false });
             ComPortForm host = new ComPortForm(), dev = new ComPortForm();
             try
@@ -53,8 +53,22 @@ namespace BRIRAVAN.Tests
                 host.ComPortConnection_Changed += (s, e) => changed++;
                 host.SetParam(a + ";57600;Even");
                 dev.SetParam(b + ";57600;Even");
-                host.ComOpen();
                 dev.ComOpen();
+                // The host opens through its dialog: the port is in the list, Connect opens it.
+                bool listed = false;
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    if (!host.Visible) return;
+                    timer.Stop();
+                    foreach (Control c in Find(host))
+                        if (c is ComboBox && ((ComboBox)c).Items.Contains(a)) listed = true;
+                    foreach (Control c in Find(host))
+                        if (c is Button && c.Text == "Connect") ((Button)c).PerformClick();
+                };
+                timer.Start();
+                Assert.Equal(DialogResult.OK, host.ShowDialog());
+                Assert.True(listed);
                 Assert.True(host.IsOpen() && dev.IsOpen());
                 Assert.Equal(1, changed);
 
@@ -156,6 +170,38 @@ namespace BRIRAVAN.Tests
         }
 
         [Fact]
+        public void SupplyPanel_SliderMovesTheSetValueAndSendSendsIt()
+        {
+            VIOS vios = new VIOS("Test");
+            using (Form form = new Form())
+            {
+                SupplyPanel panel = new SupplyPanel();
+                form.Controls.Add(panel);
+                Assert.Equal(VIOS.IS.ADDED, vios.Add("UM\0WORD\00X040001\0\"Measured\"\0\"V\"\0R\0DEC|D1\00\0500"));
+                Assert.True(panel.Add(vios.Last));
+                Assert.Equal(VIOS.IS.ADDED, vios.Add("US\0WORD\00X030002\0\"Set voltage\"\0\"V\"\0RW\0DEC|D1\00\0500"));
+                VIO set = vios.Last;
+                Assert.True(panel.Add(set));
+                set.Ready = true;   // Something_Changed: the panel's inputs follow Ready
+                int sent = 0;
+                set.ReqValue_Send += (o, e) => sent++;
+                form.Show();
+                Application.DoEvents();
+
+                // A key on the slider marks the next value change as the user's.
+                Control bar = panel.Controls.Find("gBar", true)[0];
+                Raise(bar, "OnKeyDown", new KeyEventArgs(Keys.Up));
+                ((gTrackBar.gTrackBar)bar).Value = 250;
+                Assert.Equal(25.0, ((BRIRAVAN.Box.NumericBox)panel.Controls.Find("nbReqValue", true)[0]).Value);
+                Assert.Equal(0.0, set._ReqValue);
+
+                ((Button)panel.Controls.Find("b_Send", true)[0]).PerformClick();
+                Assert.Equal(25.0, set._ReqValue);
+                Assert.Equal(1, sent);
+            }
+        }
+
+        [Fact]
         public void DevicePanel_ShowsIdentificationWhenDeviceChanges()
         {
             VIOS vios = new VIOS("Test");
@@ -174,6 +220,74 @@ namespace BRIRAVAN.Tests
 
                 vios.device.Reset();
                 Assert.DoesNotContain("PSU2", string.Join("|", Texts(panel)));
+            }
+        }
+
+        private static void Raise(Control c, string name, EventArgs e)
+        {
+            typeof(Control).GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c, new object[] { e });
+        }
+
+        private static void At(BRIRAVAN.Box.PictureBoxZoom box, float x0, float y0)
+        {
+            Assert.Equal(x0, box.X0, 2);
+            Assert.Equal(y0, box.Y0, 2);
+        }
+
+        [Fact]
+        public void PictureBoxZoom_WheelZoomsAtPointerAndDragPansWithinBorder()
+        {
+            using (BRIRAVAN.Box.PictureBoxZoom box = new BRIRAVAN.Box.PictureBoxZoom { Size = new System.Drawing.Size(200, 100) })
+            {
+                System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(200, 100);
+                bmp.SetResolution(96, 96);
+                box.bmp = bmp;
+                At(box, 0, 0);
+
+                // One notch at (100, 50): 1.3 times, the bitmap point under the pointer stays there.
+                Raise(box, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 100, 50, 120));
+                Assert.Equal(1.3f, box.Zoom, 3);
+                At(box, -30, -15);
+
+                Raise(box, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 50, 50, 0));
+                Raise(box, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 60, 45, 0));
+                At(box, -20, -20);
+
+                // A long drag stops with PBBORDER (20) pixels of the image still inside.
+                Raise(box, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Raise(box, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 1000, 1000, 0));
+                At(box, 180, 80);
+            }
+        }
+
+        [Fact]
+        public void MultiSplitContainer_DraggingABarMovesHeightBetweenNeighbours()
+        {
+            using (Form form = new Form { ClientSize = new System.Drawing.Size(300, 308), StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(10, 10) })
+            {
+                BRIRAVAN.Box.MultiSplitContainer split = new BRIRAVAN.Box.MultiSplitContainer { Dock = DockStyle.Fill };
+                form.Controls.Add(split);
+                split.PanelsCount = 3;
+                form.Show();
+                Application.DoEvents();
+                Panel p1 = split.WorkingArea1, p2 = split.WorkingArea2;
+                int h1 = p1.Height, h2 = p2.Height;
+                Control bar = split.Controls.Find("separator1", true)[0];
+
+                System.Drawing.Point start = split.PointToScreen(new System.Drawing.Point(150, p1.Bottom + 2));
+                Cursor.Position = start;
+                Raise(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Cursor.Position = new System.Drawing.Point(start.X, start.Y + 30);
+                Raise(bar, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 0, 0, 0));
+                Raise(bar, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Assert.Equal(new[] { h1 + 30, h2 - 30 }, new[] { p1.Height, p2.Height });
+
+                // Dragged far up, the upper panel keeps MinimalHeight.
+                Cursor.Position = start;
+                Raise(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Cursor.Position = new System.Drawing.Point(start.X, start.Y - 500);
+                Raise(bar, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 0, 0, 0));
+                Assert.Equal(split.MinimalHeight, p1.Height);
             }
         }
 
