@@ -141,8 +141,15 @@ namespace BRIRAVAN.Tests
                 port.SetParam(device.Port + ";57600;Even");
                 port.ComOpen();
                 byte[] rx = new byte[256];
-                port.WriteModbus(1, fnc, address, count);
-                int n = port.Read(rx, (ushort)rx.Length);
+                port.RxTimeOut = 500;
+                int n = 0;
+                for (int i = 0; i < 3 && !(n > 3 && rx[1] == fnc); i++)   // a late reply to the program's last poll is dropped
+                {
+                    Thread.Sleep(100);
+                    port.DiscardInBuffer();
+                    port.WriteModbus(1, fnc, address, count);
+                    n = port.Read(rx, (ushort)rx.Length);
+                }
                 Assert.True(n > 3 && rx[1] == fnc, "no reply from the stand-in");
                 if (fnc <= 2) return new[] { (ushort)(rx[3] | (n > 6 ? rx[4] << 8 : 0)) };
                 return Enumerable.Range(0, count).Select(i => port.GetUInt16(rx, 3 + 2 * i)).ToArray();
