@@ -786,7 +786,6 @@ namespace GalraTra
             Thread.Sleep(2000);
             MsgWait.Close();
             Close();
-            Application.Exit();
         }
 
         private void BRIRAVAN_MainForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -2383,6 +2382,7 @@ namespace GalraTra
                     else
                         wbuf_fw_init.Init = true;
                 }
+                else wbuf_fw_init.Init = false;
             }
             else
             {
@@ -2488,6 +2488,7 @@ namespace GalraTra
                     else
                         wbuf_fw_main.Init = true;
                 }
+                else wbuf_fw_main.Init = false;
             }
             else
             {
