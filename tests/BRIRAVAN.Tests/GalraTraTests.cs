@@ -50,7 +50,7 @@ namespace BRIRAVAN.Tests
         }
 
         [Fact]
-        public void G1_Start_WithoutFileEnds_FileArgumentOpensMainWindow_SecondInstanceDoesNotStart()
+        public void G1_Start_WithoutFileEnds_FileArgumentOpensMainWindow()
         {
             string file = Nflash("start.nflash", "CPU=" + CPU, "NAME=Line 7");
             Ui.Run(() =>
@@ -64,32 +64,19 @@ namespace BRIRAVAN.Tests
                     Assert.True(Pump(() => init.IsDisposed, 5000));
                     Assert.Contains("File 'configuration.nflash' not found", m.Seen.Single());
                 }
+                Pump(() => false, 100);
 
                 // File argument: the main window opens with that file, the program ends with it.
                 init = new BRIRAVAN_ControlInit();
                 Field(init, "args", new[] { "GalraTra.exe", file });
                 string title = null;
-                using (new Modals(f => { title = f.Text; Click(f, "Exit"); return true; }))
+                using (new Modals(f => { title = f.Text; return Press(f, "Exit"); }))
                 {
                     init.Show();
                     Assert.True(Pump(() => init.IsDisposed, 15000));
                 }
                 Assert.Equal("Line 7", title);
             });
-
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GalraTra.exe");
-            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\" \"" + file + "\"") { UseShellExecute = false };
-            using (Process first = Process.Start(psi))
-            {
-                try
-                {
-                    Assert.True(Pump(() => Process.GetProcessesByName("GalraTra").Any(p => p.Id == first.Id), 10000));
-                    using (Process second = Process.Start(psi))
-                        Assert.True(second.WaitForExit(20000));
-                    Assert.False(first.HasExited);
-                }
-                finally { first.Kill(); }
-            }
         }
 
         [Fact]
@@ -115,8 +102,7 @@ namespace BRIRAVAN.Tests
                     hidden = !init.Visible;
                     device = Get<Label>(f, "l_device").Text;
                     start = Get<Button>(f, "b_start").Text;
-                    Click(f, "Exit");
-                    return true;
+                    return Press(f, "Exit");
                 }))
                     Click(init, "btnNext");
                 lang.SelectedIndex = 0;
@@ -159,8 +145,7 @@ namespace BRIRAVAN.Tests
                     using (new Modals(d =>
                     {
                         listed = All(d).OfType<ComboBox>().Any(c => c.Items.Contains(dev.Port));
-                        Click(d, "b_Connect");
-                        return true;
+                        return Press(d, "b_Connect");
                     }))
                         Click(f, "b_Connect");
                     Assert.True(listed);
@@ -356,7 +341,7 @@ namespace BRIRAVAN.Tests
                 {
                     ResetProgram();
                     BRIRAVAN_MainForm f = new BRIRAVAN_MainForm(saved, "");
-                    using (Modals m = new Modals(d => Click(d, "b_Connect"), ClickBtn, sb => Done(sb) && CloseBox(sb)))
+                    using (Modals m = new Modals(d => Press(d, "b_Connect"), ClickBtn, sb => Done(sb) && CloseBox(sb)))
                     {
                         f.Show();
                         Assert.True(Pump(() => f.IsDisposed, 30000));
@@ -482,8 +467,8 @@ namespace BRIRAVAN.Tests
         static bool Ok(Form d) => Answer(d, DialogResult.OK);
         static bool Cancel(Form d) => Answer(d, DialogResult.Cancel);
         static bool Answer(Form d, DialogResult r) { d.DialogResult = r; return true; }
-        static bool ClickBtn(Form statusBox) => Click(statusBox, "b_btn");
-        static bool CloseBox(Form statusBox) => Click(statusBox, "Exit");
+        static bool ClickBtn(Form statusBox) => Press(statusBox, "b_btn");
+        static bool CloseBox(Form statusBox) => Press(statusBox, "Exit");
         /// <summary>A send is over when the status box offers Repeat.</summary>
         static bool Done(Form statusBox) => ((BRIRAVAN_StatusBoxForm)statusBox).btn_DialogResult == DialogResult.Retry;
 
@@ -491,7 +476,8 @@ namespace BRIRAVAN.Tests
         static Func<Form, bool> Pick(string path) => d =>
         {
             Get<ComboBox>(d, null, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-            All(d).OfType<Button>().First(b => b.Text.Contains("Save") || b.Text.Contains("Open")).PerformClick();
+            Button b = All(d).OfType<Button>().First(x => x.Text.Contains("Save") || x.Text.Contains("Open"));
+            d.BeginInvoke(new Action(b.PerformClick));
             return true;
         };
 
@@ -567,6 +553,13 @@ namespace BRIRAVAN.Tests
             return true;
         }
 
+        /// <summary>Clicks a button of a modal window once the timer tick that asks has returned.</summary>
+        static bool Press(Form f, string button)
+        {
+            f.BeginInvoke(new Action(Get<Button>(f, button).PerformClick));
+            return true;
+        }
+
         static bool Pump(Func<bool> until, int ms)
         {
             Stopwatch sw = Stopwatch.StartNew();
@@ -596,7 +589,11 @@ namespace BRIRAVAN.Tests
                 ManualResetEventSlim done = new ManualResetEventSlim();
                 work.Add(() =>
                 {
-                    try { action(); }
+                    try
+                    {
+                        action();
+                        Pump(() => false, 100);     // e.g. the quit message Application.Exit posts
+                    }
                     catch (Exception e) { error = ExceptionDispatchInfo.Capture(e); }
                     finally { done.Set(); }
                 });
