@@ -2030,7 +2030,7 @@ namespace GalraTra
 
                         if (SFD.ShowDialog() == DialogResult.OK && SFD.FileName.Length > 0)
                         {
-                            RegKey.SetValue("EXPTXT_DIR", SFD.FileName);
+                            RegKey.SetValue("EXPTXT_DIR", Path.GetDirectoryName(SFD.FileName));
 
                             rtb_ExpData.AppendText("\r\n ---- NOTES -----\r\n");
                             rtb_ExpData.AppendText(rtb_Notes.Text);

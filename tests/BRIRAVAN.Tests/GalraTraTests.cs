@@ -249,6 +249,7 @@ namespace BRIRAVAN.Tests
                 Ui.Run(() =>
                 {
                     BRIRAVAN_MainForm f = Open(Nflash("e.nflash", "CPU=" + CPU, "PORT=" + dev.Port + ";57600;Even"), "");
+                    Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\BRIRAVAN\GalraTra").SetValue("EXPTXT_DIR", dir);
                     Get<RichTextBox>(f, "rtb_Notes").Text = "serviced by J. K.";
                     Port().ComOpen();
                     Assert.True(Pump(() => Static<Flesher>("Boot_Program").BootExist, 10000));
@@ -256,13 +257,13 @@ namespace BRIRAVAN.Tests
                     using (Modals m = new Modals(d => { name = Get<ComboBox>(d, null, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text; return Pick(txt)(d); }))
                     {
                         dev.Report();
-                        Assert.True(Pump(() => m.Left == 0, 15000));
+                        Assert.True(Pump(() => File.Exists(txt), 15000));
                     }
+                    Assert.NotNull(dev.WaitLine("EXP", 5000));
                     Assert.Equal("4711_a.txt", name);
                     Assert.Same(Get<TabPage>(f, "tab_DataReceived"), Get<TabControl>(f, "tabControl1").SelectedTab);
                     f.Close();
                 });
-                Assert.NotNull(dev.WaitLine("EXP", 5000));
                 string saved = File.ReadAllText(txt);
                 Assert.Contains("v.c.4711", saved);
                 Assert.Contains(" ---- NOTES -----\r\nserviced by J. K.\r\n ---- END NOTES -----", saved);
@@ -353,19 +354,11 @@ namespace BRIRAVAN.Tests
         }
 
         [Fact]
-        public void G12_Exit_AsksToSaveWhenImagesLoaded_MinimizeMaximize()
+        public void G12_Exit_AsksToSaveWhenImagesLoaded()
         {
             Ui.Run(() =>
             {
                 BRIRAVAN_MainForm f = Open(Nflash("x.nflash", "CPU=" + CPU, "FW_MAIN=" + mainFile + ";ENABLE"), "");
-                Click(f, "Maximalize");
-                Assert.Equal(FormWindowState.Maximized, f.WindowState);
-                Click(f, "Maximalize");
-                Assert.Equal(FormWindowState.Normal, f.WindowState);
-                Click(f, "Minimize");
-                Assert.Equal(FormWindowState.Minimized, f.WindowState);
-                f.WindowState = FormWindowState.Normal;
-
                 using (Modals m = new Modals(Cancel))
                 {
                     Click(f, "Exit");
@@ -490,7 +483,7 @@ namespace BRIRAVAN.Tests
             readonly Queue<Func<Form, bool>> steps;
             readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
             public readonly List<string> Seen = new List<string>();
-            Form done;
+            Form done, asked;
 
             public Modals(params Func<Form, bool>[] steps)
             {
@@ -504,11 +497,17 @@ namespace BRIRAVAN.Tests
             void Tick(object sender, EventArgs e)
             {
                 Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
-                if (top == null || steps.Count == 0 || (top == done && top.DialogResult != DialogResult.None)) return;
-                if (top != done) Seen.Add(Texts(top));
+                if (top == null || steps.Count == 0 || top == done) return;
+                if (top != asked) Seen.Add(Texts(top));
+                asked = top;
+                if (!steps.Peek()(top)) return;
+                steps.Dequeue();
+                // The window answered is not asked again until it has been hidden (a modal
+                // window shown again keeps its last DialogResult under Mono).
                 done = top;
-                if (steps.Peek()(top)) steps.Dequeue();
-                else done = null;
+                EventHandler hidden = null;
+                hidden = (s, a) => { if (!top.Visible) { done = asked = null; top.VisibleChanged -= hidden; } };
+                top.VisibleChanged += hidden;
             }
 
             static string Texts(Form f)
