@@ -36,6 +36,8 @@ namespace BRIRAVAN.Tests
 
         public GalraTraTests()
         {
+            // Mono's file dialogs fall back to the desktop folder when the last one used is gone.
+            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Desktop"));
             Directory.CreateDirectory(dir);
             File.WriteAllBytes(bootFile = Path.Combine(dir, "boot.bin"), boot);
             File.WriteAllBytes(mainFile = Path.Combine(dir, "dev.bin"), main);
@@ -248,8 +250,9 @@ namespace BRIRAVAN.Tests
                 string txt = Path.Combine(dir, "report.txt");
                 Ui.Run(() =>
                 {
+                    using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\BRIRAVAN\GalraTra"))
+                        key.SetValue("EXPTXT_DIR", dir);
                     BRIRAVAN_MainForm f = Open(Nflash("e.nflash", "CPU=" + CPU, "PORT=" + dev.Port + ";57600;Even"), "");
-                    Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\BRIRAVAN\GalraTra").SetValue("EXPTXT_DIR", dir);
                     Get<RichTextBox>(f, "rtb_Notes").Text = "serviced by J. K.";
                     Port().ComOpen();
                     Assert.True(Pump(() => Static<Flesher>("Boot_Program").BootExist, 10000));
@@ -373,7 +376,8 @@ namespace BRIRAVAN.Tests
 
         // ---- program set-up ----
 
-        /// <summary>The program keeps its images, transfer state and auto mode in statics.</summary>
+        /// <summary>The program keeps its images, transfer state and auto mode in statics, and
+        /// the files and folders last used in the registry (earlier tests' deleted temp files).</summary>
         static void ResetProgram()
         {
             foreach (string b in new[] { "wbuf_fw_init", "wbuf_fw_main", "wbuf_data_flash", "wbuf_data_iic", "rbuf_fw_main", "rbuf_data_flash", "rbuf_data_iic" })
@@ -381,7 +385,11 @@ namespace BRIRAVAN.Tests
                 GalraTra.Buffer buf = Static<GalraTra.Buffer>(b);
                 buf.Reset();
                 buf.Init = false;
+                buf.FileName = "";
             }
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\BRIRAVAN\GalraTra"))
+                foreach (string v in new[] { "FW_INIT", "FW_MAIN", "DATA_IIC", "DATA_FLASH", "EXP_DIR", "EXPTXT_DIR" })
+                    key.DeleteValue(v, false);
             Static<Flesher>("Boot_Program").Clear();
             Field(typeof(BRIRAVAN_MainForm), "AutoCloseApp", false);
             Field(typeof(BRIRAVAN_MainForm), "COM_SendStatus", 0u);
@@ -582,8 +590,11 @@ namespace BRIRAVAN.Tests
                 t.Start();
             }
 
+            static bool stuck;
+
             public static void Run(Action action)
             {
+                if (stuck) throw new InvalidOperationException("the UI thread is stuck in an earlier GalraTra test");
                 ExceptionDispatchInfo error = null;
                 ManualResetEventSlim done = new ManualResetEventSlim();
                 work.Add(() =>
@@ -596,7 +607,11 @@ namespace BRIRAVAN.Tests
                     catch (Exception e) { error = ExceptionDispatchInfo.Capture(e); }
                     finally { done.Set(); }
                 });
-                if (!done.Wait(90000)) throw new TimeoutException("GalraTra test step did not end");
+                if (!done.Wait(90000))
+                {
+                    stuck = true;
+                    throw new TimeoutException("GalraTra test step did not end");
+                }
                 error?.Throw();
             }
         }
