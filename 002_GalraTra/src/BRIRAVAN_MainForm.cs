@@ -786,7 +786,6 @@ namespace GalraTra
             Thread.Sleep(2000);
             MsgWait.Close();
             Close();
-            Application.Exit();
         }
 
         private void BRIRAVAN_MainForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -2031,7 +2030,7 @@ namespace GalraTra
 
                         if (SFD.ShowDialog() == DialogResult.OK && SFD.FileName.Length > 0)
                         {
-                            RegKey.SetValue("EXPTXT_DIR", SFD.FileName);
+                            RegKey.SetValue("EXPTXT_DIR", Path.GetDirectoryName(SFD.FileName));
 
                             rtb_ExpData.AppendText("\r\n ---- NOTES -----\r\n");
                             rtb_ExpData.AppendText(rtb_Notes.Text);
@@ -2383,6 +2382,7 @@ namespace GalraTra
                     else
                         wbuf_fw_init.Init = true;
                 }
+                else wbuf_fw_init.Init = false;
             }
             else
             {
@@ -2488,6 +2488,7 @@ namespace GalraTra
                     else
                         wbuf_fw_main.Init = true;
                 }
+                else wbuf_fw_main.Init = false;
             }
             else
             {
