@@ -103,22 +103,25 @@ namespace BRIRAVAN.Misc
 
         #region actual value
         /// <summary>
-        /// Stores a value read from the device and makes the variable Ready: becoming ready raises
-        /// Something_Changed (SupplyPanel enables its controls on it), a new value then raises
-        /// ActValue_Changed; the request then follows the new actual value.
+        /// Stores a value read from the device and makes the variable Ready. ActValue_Changed is
+        /// raised when the value changes or the variable was not ready; the request then follows
+        /// the new actual value. An analog variable that becomes ready also raises
+        /// Something_Changed, on which the supply panels enable their set-value controls (the
+        /// event panel, which counts every event of a digital one as a start, gets one event).
         /// </summary>
         public bool SetActValue(double value)
         {
             if (_ready && _ActValue == value) return true;
-            Ready = true;
-            if (_ActValue == value) return true;
+            bool wasReady = _ready;
             _ActValue = value;
+            _ready = true;
             if (_ReqValue != value)
             {
                 _ReqValue = value;
                 ReqValue_Changed(this, EventArgs.Empty);
             }
             ActValue_Changed(this, EventArgs.Empty);
+            if (!wasReady && !Digital) Something_Changed(this, EventArgs.Empty);
             return true;
         }
 
