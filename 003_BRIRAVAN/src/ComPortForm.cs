@@ -152,29 +152,22 @@ namespace BRIRAVAN
         /// <summary>Modbus RTU request with no data: id, function, CRC (e.g. function 17).</summary>
         public bool WriteModbus(byte id, byte fnc)
         {
-            byte[] tx = new byte[4];
-            tx[0] = id;
-            tx[1] = fnc;
-            ushort crc = CRC16(tx, 2);
-            tx[2] = (byte)crc;
-            tx[3] = (byte)(crc >> 8);
-            return Write(tx, 4);
+            return WriteWithCrc(new byte[] { id, fnc, 0, 0 });
         }
 
         /// <summary>Modbus RTU read request: id, function, address and count high byte first, CRC low byte first.</summary>
         public bool WriteModbus(byte id, byte fnc, ushort address, ushort count)
         {
-            byte[] tx = new byte[8];
-            tx[0] = id;
-            tx[1] = fnc;
-            tx[2] = (byte)(address >> 8);
-            tx[3] = (byte)address;
-            tx[4] = (byte)(count >> 8);
-            tx[5] = (byte)count;
-            ushort crc = CRC16(tx, 6);
-            tx[6] = (byte)crc;
-            tx[7] = (byte)(crc >> 8);
-            return Write(tx, 8);
+            return WriteWithCrc(new byte[] { id, fnc, (byte)(address >> 8), (byte)address, (byte)(count >> 8), (byte)count, 0, 0 });
+        }
+
+        /// <summary>Fills the last two bytes of tx with the CRC of the rest, low byte first, and writes it.</summary>
+        private bool WriteWithCrc(byte[] tx)
+        {
+            ushort crc = CRC16(tx, (ushort)(tx.Length - 2));
+            tx[tx.Length - 2] = (byte)crc;
+            tx[tx.Length - 1] = (byte)(crc >> 8);
+            return Write(tx, (ushort)tx.Length);
         }
 
         /// <summary>True while written bytes still wait in the output buffer.</summary>
