@@ -47,14 +47,7 @@ namespace BRIRAVAN.Tests
             try { body(); }
             finally
             {
-                // The program's own closing (prompt answered No), then the window is only hidden:
-                // under Mono, destroying the main window after the value editor was shown can hang.
-                if (form != null && !form.IsDisposed && form.Visible)
-                {
-                    answers.Reply = DialogResult.No;
-                    Call(form, "BRIRAVAN_MainForm_FormClosing", form, new FormClosingEventArgs(CloseReason.UserClosing, false));
-                    form.Hide();
-                }
+                if (form != null && !form.IsDisposed) { answers.Reply = DialogResult.No; form.Close(); form.Dispose(); }
                 BRIRAVAN_MainForm.Theards_Enable = false;
                 answers.Dispose();
             }
