@@ -1172,7 +1172,7 @@ namespace RenteNex
               {
                 System.Threading.Thread.Sleep(10);
               }
-            lock (this)
+            lock (TxBuffer)
               {
                 VIO vio = (VIO)sender;
                 if (cnt != 0)
@@ -1230,8 +1230,9 @@ namespace RenteNex
           }
         private void ComPort_SendWord(object sender, EventArgs e)
           {
-            // The lock lets only one send on this form fill TxBuffer at a time.
-            lock (this)
+            // The lock lets only one send fill TxBuffer at a time. It is not the form, which its
+            // Dispose locks while a send may wait on the window's thread.
+            lock (TxBuffer)
               {
                 int cnt;
                 union val;
@@ -1288,7 +1289,7 @@ namespace RenteNex
           }
         private void ComPort_SendLong(object sender, EventArgs e)
           {
-            lock (this)
+            lock (TxBuffer)
               {
                 int cnt;
                 union val;
@@ -2421,6 +2422,10 @@ namespace RenteNex
             else
               {
                 if (dialog == DialogResult.Yes) SaveParams();
+                // The poll thread is a foreground thread, and clearing this flag lets it leave its
+                // loop. The one-second pause gives it time to see the flag.
+                BRIRAVAN_MainForm.Theards_Enable = false;
+                System.Threading.Thread.Sleep(1000);
                 this.pWorkSpace.Controls.Clear();
                 mpDevice_Off();
                 mpControl_Off();
@@ -2431,10 +2436,6 @@ namespace RenteNex
                 mpLog_Off();
                 Port.ComClose();
                 vios.ClearAll();
-                // The poll thread is a foreground thread, and clearing this flag lets it leave its
-                // loop. The one-second pause gives it time to see the flag.
-                BRIRAVAN_MainForm.Theards_Enable = false;
-                System.Threading.Thread.Sleep(1000);
               }
           }
 

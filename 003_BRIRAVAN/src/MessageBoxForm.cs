@@ -29,10 +29,11 @@ namespace BRIRAVAN
         /// <summary>
         /// Shows the box modal and returns the result of the button pressed. defaultButton is the
         /// index of the button that has the focus. From another thread the call goes through the
-        /// owner's thread.
+        /// owner's thread. Once the owner's window has gone, nothing is shown and None returned.
         /// </summary>
         public DialogResult Show(int defaultButton, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
+            if (owner != null && (owner.IsDisposed || owner.Disposing)) return DialogResult.None;
             if (owner != null && owner.InvokeRequired)
                 return (DialogResult)owner.Invoke(new Func<DialogResult>(() => Show(defaultButton, text, caption, buttons, icon)));
 

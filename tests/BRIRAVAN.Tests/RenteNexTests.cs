@@ -125,7 +125,11 @@ namespace BRIRAVAN.Tests
             Assert.True(Until(() => BRIRAVAN_MainForm.vios.Size > 1 && Vio("TEMP").Ready && Vio("RUN").Ready && Vio("READY").Ready));
         }
 
-        static VIO Vio(string name) { var v = BRIRAVAN_MainForm.vios; v.SelectIndex = v.FindName(name); return v.Selected; }
+        /// <summary>A variable by name, taken without moving the selection the poll thread works with.</summary>
+        static VIO Vio(string name) => F<List<VIO>>(BRIRAVAN_MainForm.vios, "vio")[BRIRAVAN_MainForm.vios.FindName(name)];
+        /// <summary>Names of this process's threads (Mono gives each native thread the managed name).</summary>
+        static string[] Threads() => Directory.GetDirectories("/proc/self/task").Select(t => { try { return File.ReadAllText(t + "/comm").Trim(); } catch (IOException) { return ""; } }).ToArray();
+        static bool ProgramThreadsEnded() => Until(() => !Threads().Any(n => n == "COM_Theard" || n.StartsWith("ComSend")), 5000);
         Control Panel<T>() => F<Panel>("pWorkSpace").Controls.Cast<Control>().Single(c => c.GetType() == typeof(T));
         Button ButtonOf(VIO v) => F<Panel>("pWorkSpace").Controls.Cast<Control>().SelectMany(Descendants).OfType<Button>().First(b => b.Tag == v);
         static IEnumerable<Control> Descendants(Control c) => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(Descendants));
@@ -399,6 +403,19 @@ namespace BRIRAVAN.Tests
 
                 Assert.Equal(new ushort[] { 0b001 }, Read(1, 0, 3));
                 Assert.Equal(new ushort[] { 0x41AC, 0, 250 }, Read(3, 0, 3));
+
+                // A write whose reply is still outstanding when the window closes (the device has
+                // stopped answering) neither blocks the close nor outlives it, and shows nothing.
+                Connect();
+                device.Dispose();
+                device = null;
+                answers.Texts.Clear();
+                answers.Reply = DialogResult.No;
+                Vio("FAN").SetReqValue(1);
+                form.Close();
+                Assert.True(form.IsDisposed);
+                Assert.True(ProgramThreadsEnded(), string.Join(",", Threads()));
+                Assert.Equal(new[] { "Save settings before exit?" }, answers.Texts);
             });
         }
 
@@ -425,8 +442,10 @@ namespace BRIRAVAN.Tests
                 Assert.Contains("[DEVICE: RenteNexExample.dev]\r\nLoad device setting?", answers.Texts);
                 Assert.True(Until(() => Vio("ILIM")._ActValue == 3.25));
 
+                var all = F<List<VIO>>(BRIRAVAN_MainForm.vios, "vio").Where(v => v.Fnc >= 1 && v.Fnc <= 4).ToList();   // the polled ones
+                Assert.True(Until(() => all.All(v => v.Ready)));
                 Click("reloadActualDataFromDeviceToolStripMenuItem");
-                Assert.False(Vio("TEMP").Ready);
+                Assert.Contains(all, v => !v.Ready);   // the poll thread cannot read them all again at once
                 Assert.True(Until(() => Vio("TEMP").Ready && Vio("ILIM").Ready));
                 Assert.Equal(new ushort[] { 325 }, Read(3, 2, 1));
             });
@@ -577,7 +596,8 @@ namespace BRIRAVAN.Tests
         {
             Run(() =>
             {
-                Open(withDevice: false);
+                Open();
+                Connect();
                 string nco = Path.Combine(dir, "Example_en.nco");
                 answers.Reply = DialogResult.Cancel;
                 form.Close();
@@ -590,6 +610,8 @@ namespace BRIRAVAN.Tests
                 Assert.True(form.IsDisposed || !form.Visible);
                 Assert.Contains(File.ReadAllLines(nco), l => l.StartsWith("FORM="));
                 Assert.False(BRIRAVAN_MainForm.Theards_Enable);
+                // Exit while connected and polling: the poll thread has ended.
+                Assert.True(ProgramThreadsEnded());
             });
         }
     }
