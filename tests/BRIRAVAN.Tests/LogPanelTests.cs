@@ -152,9 +152,11 @@ namespace BRIRAVAN.Tests
             run.Ready = false;                                    // no answer: a gap
             Assert.Equal(3, lp.db.RowsCount);
             Assert.True(double.IsNaN(lp.db.ReadRowCell(2, 4)));
+            temp.SetActValue(22);                                 // within the analog filter: held back
+            Assert.Equal(3, lp.db.RowsCount);
             Thread.Sleep(550);
-            temp.SetActValue(22);
-            Assert.Equal(4, lp.db.RowsCount);
+            typeof(LogPanel).GetMethod("t1s_Event", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lp, null);
+            Assert.Equal(4, lp.db.RowsCount);                     // logged by the next timer tick
             Assert.Equal("22.0C", lp.db.ReadRowCellText(3, 3).Replace(',', '.'));
 
             lp.DataUpdateByPage(LogPanel.PAGEMOVE.LAST, LogPanel.DGVSTATE.MAX);
@@ -245,28 +247,45 @@ namespace BRIRAVAN.Tests
             Assert.Equal(1d, lp.db.ReadRowCell(20, 2));
             Assert.True(double.IsNaN(lp.db.ReadRowCell(20, 3)));
             Assert.Equal(0, lp.TableFirstRow);
+            temp.SetActValue(2);                                  // a live row: IDs go on after the loaded ones
+            Assert.True(Enumerable.Range(1, 21).All(i => lp.db.ReadRowCell(i, 0) > lp.db.ReadRowCell(i - 1, 0)));
         }
 
         [Fact]
         public void AutoSave_WritesTheLogToThePanelsDirectory()
         {
             lp._asdDirectory = dir;
+            lp._asdFileAutoAddPeriod = 2;                         // seconds
             temp.SetActValue(1.5);
             Thread.Sleep(20);
             run.SetActStatus(true);
-            DateTime end = DateTime.Now.AddSeconds(5);
-            string[] files;
+            string[] lines = WaitForAutoSave(3);
+            Assert.Equal("Time;ERR;TEMP;RUN", lines[0]);
+            Assert.EndsWith(";1", lines[2]);
+
+            DateTime saved = DateTime.Now;
+            OnForm<MessageBoxForm>(f => f.DialogResult = DialogResult.Yes);
+            Click(lp, "bNew");                                    // rows cleared, logging goes on
+            temp.SetActValue(3);
+            Assert.Contains(";3;", WaitForAutoSave(4)[3]);
+            Assert.True((DateTime.Now - saved).TotalSeconds >= 2);
+        }
+
+        /// <summary>Runs the message loop until the auto-save file holds count lines (at most 10 s), and reads it.</summary>
+        private string[] WaitForAutoSave(int count)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            string[] files, lines = new string[0];
             do
             {
                 Application.DoEvents();
                 Thread.Sleep(20);
                 files = Directory.GetFiles(dir, "LOG_*.csv");
-            } while (files.Length == 0 && DateTime.Now < end);
+                if (files.Length == 1) lines = File.ReadAllLines(files[0]);
+            } while (lines.Length < count && DateTime.Now < end);
             Assert.Single(files);
-            string[] lines = File.ReadAllLines(files[0]);
-            Assert.Equal("Time;ERR;TEMP;RUN", lines[0]);
-            Assert.Equal(3, lines.Length);
-            Assert.EndsWith(";1", lines[2]);
+            Assert.Equal(count, lines.Length);
+            return lines;
         }
 
         [Fact]

@@ -43,6 +43,8 @@ namespace BRIRAVAN.Misc
         public uint RowsCountLimit = 500000;
         /// <summary>The newest row's ID.</summary>
         public uint IDcount = 0;
+        /// <summary>The VIO whose change the filter held back last, until a row is added; LogPanel's timer passes it again.</summary>
+        public VIO Held;
 
         public DB() { Reset(); }
 
@@ -114,7 +116,7 @@ namespace BRIRAVAN.Misc
             {
                 row.ColumnsCount = _columns.Count;
                 _rows.Add(row);
-                IDcount++;
+                IDcount = (uint)row.Value[0];
                 while (_rows.Count > RowsCountLimit) _rows.RemoveAt(0);
             }
         }
@@ -139,7 +141,8 @@ namespace BRIRAVAN.Misc
         /// <summary>
         /// Handler for the logged VIOs' events (sender is the VIO). A row of every column's value
         /// is added when the sender's value differs from the last row and its filter time (digital
-        /// or analog) has passed since that row, or when the last row is older than tFilterMax.
+        /// or analog) has passed since that row, or when the last row is older than tFilterMax. A
+        /// change within its filter time is kept in Held.
         /// </summary>
         public void AddValue_Event(object sender, EventArgs e)
         {
@@ -160,12 +163,13 @@ namespace BRIRAVAN.Misc
                         changed = !(v == l || (double.IsNaN(v) && double.IsNaN(l)));
                     }
                     double filter = vio.Digital ? tDIOFilterMin : tAIOFilterMin;
-                    if (!(changed && idle >= filter) && idle < tFilterMax) return;
+                    if (!(changed && idle >= filter) && idle < tFilterMax) { if (changed) Held = vio; return; }
                 }
                 DBROW row = new DBROW();
                 row.Value.Add(IDcount + 1);
                 row.Value.Add(now);
                 for (int i = 2; i < _columns.Count; i++) row.Value.Add(CellValue(_columns[i]));
+                Held = null;
                 RowAdd(row);
             }
         }

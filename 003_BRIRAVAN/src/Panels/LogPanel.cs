@@ -33,7 +33,7 @@ namespace BRIRAVAN.Panels
 
         public DGVSTATE TableFixPosition = DGVSTATE.MIN;
 
-        private Timer t1s = new Timer() { Enabled = true, Interval = 500 };
+        private Timer t1s = new Timer() { Enabled = true, Interval = 1000 };
         private bool TableAutoAddRow = false;
         private List<MyStripLine> StripLines = new List<MyStripLine>();
         private List<System.Windows.Forms.DataVisualization.Charting.Chart> charts = new List<System.Windows.Forms.DataVisualization.Charting.Chart>();
@@ -827,6 +827,8 @@ namespace BRIRAVAN.Panels
 
         private void t1s_Event()
         {
+            // A change the filter held back is logged on the first tick after its filter time.
+            if (db.Held != null) db.AddValue_Event(db.Held, EventArgs.Empty);
             if (TableAutoAddRow)
             {
                 // A negative length shows the newest page, ending at the last row.
@@ -850,8 +852,8 @@ namespace BRIRAVAN.Panels
             else
                 db.RowsCountLimit = RowsCountLimitMax;
 
-            // The timer ticks every 500 ms, so with 60 ticks between collections a full GC runs
-            // about every 30 s.
+            // The timer ticks every second, so with 60 ticks between collections a full GC runs
+            // about every minute.
             if (t60s > 0)
                 t60s--;
             else
@@ -1981,6 +1983,8 @@ namespace BRIRAVAN.Panels
                 for (int i = 3; i < row1.Value.Count; i++)
                     row1.Value[i] = double.NaN;
                 db.RowAdd(row1);
+                // The loaded rows are already in a file; auto-save goes on with the rows after them.
+                _asdLastSaveRow = db.RowsCount;
 
                 db.State(true);
             }
@@ -2018,6 +2022,7 @@ namespace BRIRAVAN.Panels
                     DataUpdateByLength(0, 0, DGVSTATE.AUTO);
                     db.State(false);
                     db.Clear();
+                    _asdLastSaveRow = 0;
                     db.State(true);
                 }
                 GC.Collect();
