@@ -57,6 +57,7 @@ namespace RenteNex
 
         BRIRAVAN.Misc.ColorsScheme _cs = null;
         BRIRAVAN.Misc.ColorsScheme _newcs = null;
+        Color[] _oldColors = null;
         System.Resources.ResourceManager res_man;
         System.Globalization.CultureInfo cul;
 
@@ -98,8 +99,9 @@ namespace RenteNex
         private System.Windows.Forms.Label lTop1;
 
         /// <summary>
-        /// The dialog edits a separate copy of the caller's scheme. The scheme passed in changes
-        /// only on OK, so Cancel and the close button discard every edit.
+        /// Every scheme shares one set of colours, so the edits reach the caller's scheme at once.
+        /// OK applies them (the caller repaints); Cancel and the close button put back the colours
+        /// kept here, so they discard every edit.
         /// </summary>
         public BRIRAVAN_ColorSetting(BRIRAVAN.Misc.ColorsScheme cs)
         {
@@ -108,6 +110,7 @@ namespace RenteNex
 
             _newcs = new BRIRAVAN.Misc.ColorsScheme();
             _newcs.SetColorsScheme(cs.GetColorsScheme());
+            _oldColors = (Color[])cs.GetColorsScheme().Clone();
 
             DemoColors();
         }
@@ -330,6 +333,7 @@ namespace RenteNex
 
         private void Exit_Click(object sender, EventArgs e)
         {
+            _cs.SetColorsScheme(_oldColors);
             Close();
         }
 
@@ -453,6 +457,7 @@ namespace RenteNex
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
+            _cs.SetColorsScheme(_oldColors);
             Close();
         }
 

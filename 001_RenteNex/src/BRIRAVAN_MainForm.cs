@@ -2395,8 +2395,8 @@ namespace RenteNex
               {
                 num++;
               }
-            while (System.IO.File.Exists(this.PrintScreenDir + "\\" + name + num.ToString() + ".jpg"));
-            bitmap.Save(this.PrintScreenDir + "\\" + name + num.ToString() + ".jpg");
+            while (System.IO.File.Exists(this.PrintScreenDir + "/" + name + num.ToString() + ".jpg"));
+            bitmap.Save(this.PrintScreenDir + "/" + name + num.ToString() + ".jpg");
           }
 
 

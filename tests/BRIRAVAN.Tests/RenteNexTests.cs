@@ -86,8 +86,6 @@ namespace BRIRAVAN.Tests
         T F<T>(string name) => F<T>(form, name);
         void Click(string item) => F<ToolStripMenuItem>(item).PerformClick();
 
-        [System.Runtime.InteropServices.DllImport("libc")] static extern int unlink(string path);
-
         static bool Until(Func<bool> done, int ms = 5000)
         {
             var sw = Stopwatch.StartNew();
@@ -483,24 +481,33 @@ namespace BRIRAVAN.Tests
                 Assert.Equal(Color.FromArgb(0, 64, 0), F<Label>("l_Name").BackColor);
                 Assert.Equal(Color.FromArgb(64, 128, 64), Panel<MainPanel>().Controls.Cast<Control>().SelectMany(Descendants).OfType<Label>().First().BackColor);
 
-                // Custom theme: the top colour picked in the editor's colour dialog, then OK.
-                Color custom = Color.FromArgb(10, 20, 30);
-                bool picked = false;
-                answers.OnDialog = f =>
+                // Custom theme: the top colour picked in the editor's colour dialog, then the button.
+                void Edit(Color custom, string button)
                 {
-                    if (f is BRIRAVAN_ColorSetting cs && !picked)
+                    bool picked = false;
+                    answers.OnDialog = f =>
                     {
-                        picked = true;
-                        F<Button>(cs, "btnTop").PerformClick();
-                        F<Button>(cs, "btnOK").PerformClick();
-                        return true;
-                    }
-                    if (f.GetType().GetField("owner", All)?.GetValue(f) is ColorDialog cd) { cd.Color = custom; f.DialogResult = DialogResult.OK; }
-                    return false;
-                };
-                Click("customThemeToolStripMenuItem");
-                Assert.Equal(custom, form.ColorsSch.ColorTopPanel);
-                Assert.Equal(custom, F<Label>("l_Name").BackColor);
+                        if (f is BRIRAVAN_ColorSetting cs && !picked)
+                        {
+                            picked = true;
+                            F<Button>(cs, "btnTop").PerformClick();
+                            F<Button>(cs, button).PerformClick();
+                            return true;
+                        }
+                        if (f.GetType().GetField("owner", All)?.GetValue(f) is ColorDialog cd) { cd.Color = custom; f.DialogResult = DialogResult.OK; }
+                        return false;
+                    };
+                    Click("customThemeToolStripMenuItem");
+                    Assert.True(picked);
+                }
+                Edit(Color.FromArgb(10, 20, 30), "btnOK");
+                Assert.Equal(Color.FromArgb(10, 20, 30), form.ColorsSch.ColorTopPanel);
+                Assert.Equal(Color.FromArgb(10, 20, 30), F<Label>("l_Name").BackColor);
+
+                // An edit cancelled leaves the scheme as it was.
+                Color[] before = (Color[])form.ColorsSch.GetColorsScheme().Clone();
+                Edit(Color.Red, "btnCancel");
+                Assert.Equal(before, form.ColorsSch.GetColorsScheme());
             });
         }
 
@@ -512,6 +519,7 @@ namespace BRIRAVAN.Tests
                 Open();
                 string nco = Path.Combine(dir, "Example_en.nco");
                 Panel<MainPanel>().Location = new Point(100, 50);
+                Panel<LogPanel>().Location = new Point(635, 495);   // outside the designer's 620x480 workspace
                 F<ToolStripTextBox>("toolStripTextBox1").Text = "5";
                 F<ToolStripMenuItem>("colorsToolStripMenuItem").DropDownItems.Cast<ToolStripItem>().First(i => i.Name == "Blue_theme").PerformClick();
                 Click("saveSettingsToolStripMenuItem");
@@ -519,14 +527,15 @@ namespace BRIRAVAN.Tests
                 Assert.Contains("ADDRESS=5", lines);
                 Assert.Contains("PORT=" + device.Port + ";57600;Even", lines);
                 Assert.Contains(lines, l => l.StartsWith("MainPanel0=100;50;"));
+                Assert.Contains(lines, l => l.StartsWith("LogPanel=635;495;"));
                 Assert.Contains(lines, l => l.StartsWith("FORM="));
 
                 F<System.Windows.Forms.Timer>(form, "t100ms").Enabled = false;
                 form.GetType().GetField("PrintScreenDir", All).SetValue(form, dir);
                 Click("saveScreenToolStripMenuItem");
-                // libgdiplus takes the program's "dir\\name" path as it is (MONO_IOMAP maps only managed IO).
-                string shot = Directory.GetFiles(dir, "printscreen1.jpg").Concat(Directory.GetFiles(Path.GetTempPath(), Path.GetFileName(dir) + "?printscreen1.jpg")).Single();
-                Assert.Equal(0, unlink(shot));
+                Assert.True(File.Exists(Path.Combine(dir, "printscreen1.jpg")));
+                Click("saveScreenToolStripMenuItem");
+                Assert.True(File.Exists(Path.Combine(dir, "printscreen2.jpg")));
 
                 answers.Reply = DialogResult.No;
                 form.Close();
@@ -535,6 +544,7 @@ namespace BRIRAVAN.Tests
                 form.Show();
                 Application.DoEvents();
                 Assert.Equal(new Point(100, 50), Panel<MainPanel>().Location);
+                Assert.Equal(new Point(635, 495), Panel<LogPanel>().Location);
                 Assert.Equal("5", F<ToolStripTextBox>("toolStripTextBox1").Text);
                 Assert.Equal(Color.FromArgb(0, 16, 64), form.ColorsSch.ColorTopPanel);
             });
@@ -603,12 +613,12 @@ namespace BRIRAVAN.Tests
                 form.Close();
                 Assert.Equal(new[] { "Save settings before exit?" }, answers.Texts);
                 Assert.True(form.Visible);
-                Assert.DoesNotContain(File.ReadAllLines(nco), l => l.StartsWith("FORM="));
+                Assert.DoesNotContain(File.ReadAllLines(nco), l => l.StartsWith("COLOR="));
 
                 answers.Reply = DialogResult.Yes;
                 form.Close();
                 Assert.True(form.IsDisposed || !form.Visible);
-                Assert.Contains(File.ReadAllLines(nco), l => l.StartsWith("FORM="));
+                Assert.Contains(File.ReadAllLines(nco), l => l.StartsWith("COLOR="));
                 Assert.False(BRIRAVAN_MainForm.Theards_Enable);
                 // Exit while connected and polling: the poll thread has ended.
                 Assert.True(ProgramThreadsEnded());
