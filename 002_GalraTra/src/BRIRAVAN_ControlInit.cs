@@ -352,10 +352,10 @@ namespace GalraTra
             }
             txt = File.ReadAllText(strFile, UTF8);
             // A file marked LICENCE=USER skips this window entirely: the main window opens with
-            // the default file and the program ends when it closes.
+            // the file found above and the program ends when it closes.
             if (txt.Contains("LICENCE=USER"))
             {
-                this.FileNameArg = FILENAME_DEF;
+                this.FileNameArg = strFile;
                 MainForm_Start(this.FileNameArg);
                 Application.Exit();
                 return;
@@ -390,8 +390,8 @@ namespace GalraTra
                 }
             }
 
-            // The bare default name, not the path resolved above, is what reaches the main window.
-            this.FileNameArg = FILENAME_DEF;
+            // The path resolved above is what reaches the main window.
+            this.FileNameArg = strFile;
         }
     }
 }

@@ -1619,7 +1619,7 @@ namespace GalraTra
                             {
                                 COM_Address += len;
                                 COM_Bar[0] = (float)(COM_Address - ID_BootFile.StartAddr) / (ID_BootFile.StopAddr - ID_BootFile.StartAddr);
-                                if (COM_Address >= ID_BootFile.StopAddr)
+                                if (COM_Address > ID_BootFile.StopAddr)
                                 {
                                     COM_SendStatus &= ~SEND_BOOT;
                                     COM_sw = ComPortSwitch.ID;
@@ -1716,7 +1716,7 @@ namespace GalraTra
                                 {
                                     COM_Address += len;
                                     COM_Bar[1] = (float)(COM_Address - ID_MainFile.StartAddr) / (ID_MainFile.StopAddr - ID_MainFile.StartAddr);
-                                    if (COM_Address >= ID_MainFile.StopAddr)
+                                    if (COM_Address > ID_MainFile.StopAddr)
                                     {
                                         COM_Bar[1] = 1;
                                         COM_SendStatus &= ~SEND_MAIN;
@@ -1750,7 +1750,7 @@ namespace GalraTra
                                 {
                                     COM_Address += len;
                                     COM_Bar[2] = (float)(COM_Address - ID_MainFile.StartBkpAddr) / (ID_MainFile.StopBkpAddr - ID_MainFile.StartBkpAddr);
-                                    if (COM_Address >= ID_MainFile.StopBkpAddr)
+                                    if (COM_Address > ID_MainFile.StopBkpAddr)
                                     {
                                         COM_Bar[2] = 1;
                                         COM_SendStatus &= ~SEND_BKP;
@@ -1843,7 +1843,7 @@ namespace GalraTra
 
                                 COM_Address += len;
                                 COM_Bar[1] = (float)(COM_Address - Boot_Program.StartMainAddr) / (Boot_Program.StopMainAddr - Boot_Program.StartMainAddr);
-                                if (COM_Address >= Boot_Program.StopMainAddr)
+                                if (COM_Address > Boot_Program.StopMainAddr)
                                 {
                                     COM_Bar[1] = 1;
                                     rbuf_fw_main.Init = true;
@@ -1879,7 +1879,7 @@ namespace GalraTra
 
                                 COM_Address += len;
                                 COM_Bar[2] = (float)(COM_Address - Boot_Program.StartBkpAddr) / (Boot_Program.StopBkpAddr - Boot_Program.StartBkpAddr);
-                                if (COM_Address >= Boot_Program.StopBkpAddr)
+                                if (COM_Address > Boot_Program.StopBkpAddr)
                                 {
                                     COM_Bar[2] = 1;
                                     rbuf_data_flash.Init = true;
@@ -1910,7 +1910,7 @@ namespace GalraTra
 
                                 COM_Address += len;
                                 COM_Bar[3] = (float)(COM_Address - Boot_Program.StartActAddr) / (Boot_Program.StopActAddr - Boot_Program.StartActAddr);
-                                if (COM_Address >= Boot_Program.StopActAddr)
+                                if (COM_Address > Boot_Program.StopActAddr)
                                 {
                                     COM_Bar[3] = 1;
                                     rbuf_data_iic.Init = true;

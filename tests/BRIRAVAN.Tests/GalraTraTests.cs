@@ -23,14 +23,15 @@ namespace BRIRAVAN.Tests
     /// </summary>
     public class GalraTraTests : IDisposable
     {
-        const uint FLASH = 0x08000000, BOOT_STOP = 0x080003FF, MAIN_START = 0x08000400, MAIN_STOP = 0x08000BFF,
+        // The main region (stop inclusive) is 16 frames of 128 bytes and one byte more.
+        const uint FLASH = 0x08000000, BOOT_STOP = 0x080003FF, MAIN_START = 0x08000400, MAIN_STOP = 0x08000C00,
             BKP_START = 0x08001000, BKP_STOP = 0x080010FF;
         const string CPU = "MEM: BOOT, MAIN, ACT, BKP; STM32F103";
         static readonly ResourceManager Lang = new ResourceManager("GalraTra.Resources.LangRes", typeof(BRIRAVAN_MainForm).Assembly);
 
         readonly string dir = Path.Combine(Path.GetTempPath(), "galratra-" + Guid.NewGuid().ToString("N"));
         readonly byte[] boot = Image(0x400, 0x100, FLASH, BOOT_STOP, 7, "BOOT", "NB", "2026-01-02");
-        readonly byte[] main = Image(0xC00, 0x500, MAIN_START, MAIN_STOP, 5, "HW1", "SW2", "2026-12-14");
+        readonly byte[] main = Image(0xC01, 0x500, MAIN_START, MAIN_STOP, 5, "HW1", "SW2", "2026-12-14");
         readonly byte[] bkp = Data(0x100, 3), act = Data(0x100, 5);
         readonly string bootFile, mainFile, bkpFile, actFile;
 
@@ -213,7 +214,7 @@ namespace BRIRAVAN.Tests
                 });
                 byte[] flash = dev.Flash();
                 Assert.Equal(boot, flash.Take(boot.Length));
-                Assert.Equal(main.Skip(0x400), flash.Skip(0x400).Take(0x800));
+                Assert.Equal(main.Skip(0x400), flash.Skip(0x400).Take(0x801));
                 Assert.Equal(bkp, flash.Skip(0x1000).Take(bkp.Length));
                 Assert.Equal(act, dev.Act().Take(act.Length));
             }
@@ -341,18 +342,33 @@ namespace BRIRAVAN.Tests
                     Save(f, "Auto", saved);
                     CloseWithoutSaving(f);
                 });
-                Ui.Run(() =>
+                // Started without argument: the saved file next to the program as configuration.nflash
+                // (named as the program names it), the working directory elsewhere.
+                string cfg = AppDomain.CurrentDomain.BaseDirectory + "configuration.nflash", cwd = Environment.CurrentDirectory;
+                File.Copy(saved, cfg);
+                Environment.CurrentDirectory = dir;
+                try
                 {
-                    ResetProgram();
-                    BRIRAVAN_MainForm f = new BRIRAVAN_MainForm(saved, "");
-                    using (Modals m = new Modals(d => Press(d, "b_Connect"), ClickBtn, sb => Done(sb) && CloseBox(sb)))
+                    Ui.Run(() =>
                     {
-                        f.Show();
-                        Assert.True(Pump(() => f.IsDisposed, 30000));
-                        Assert.Equal(0, m.Left);
-                    }
-                });
-                Assert.Equal(main.Skip(0x400), dev.Flash().Skip(0x400).Take(0x800));
+                        ResetProgram();
+                        BRIRAVAN_ControlInit init = new BRIRAVAN_ControlInit();
+                        Field(init, "args", new[] { "GalraTra.exe" });
+                        // An ordinary main window (the file not read) is closed, so that the test fails, not hangs.
+                        using (Modals m = new Modals(d => Press(d, d is BRIRAVAN_MainForm ? "Exit" : "b_Connect"), ClickBtn, sb => Done(sb) && CloseBox(sb)))
+                        {
+                            init.Show();
+                            Assert.True(Pump(() => init.IsDisposed, 30000));
+                            Assert.Equal(0, m.Left);
+                        }
+                    });
+                }
+                finally
+                {
+                    File.Delete(cfg);
+                    Environment.CurrentDirectory = cwd;
+                }
+                Assert.Equal(main.Skip(0x400), dev.Flash().Skip(0x400).Take(0x801));
             }
         }
 
@@ -394,6 +410,7 @@ namespace BRIRAVAN.Tests
             Field(typeof(BRIRAVAN_MainForm), "AutoCloseApp", false);
             Field(typeof(BRIRAVAN_MainForm), "COM_SendStatus", 0u);
             Field(typeof(BRIRAVAN_MainForm), "COM_ReadStatus", 0u);
+            Field(typeof(BRIRAVAN_MainForm), "COM_SilenceMode", false);
         }
 
         static BRIRAVAN_MainForm Open(string file, string cpu)
