@@ -49,6 +49,7 @@ namespace BRIRAVAN.Tests
             {
                 if (form != null && !form.IsDisposed) { answers.Reply = DialogResult.No; form.Close(); form.Dispose(); }
                 BRIRAVAN_MainForm.Theards_Enable = false;
+                ProgramThreadsEnded();   // a poll thread still in an Invoke ends before the next test starts one
                 answers.Dispose();
             }
         });
@@ -60,8 +61,11 @@ namespace BRIRAVAN.Tests
 
             static Ui()
             {
-                // Between steps it keeps pumping, so a poll thread still ending can finish its Invoke.
-                var t = new Thread(() => { for (;;) { if (work.TryTake(out Action a, 20)) a(); else Application.DoEvents(); } }) { IsBackground = true };
+                // After a step it keeps pumping for 3 s, so a poll thread still ending can finish its
+                // Invoke; then it waits without pumping, since a second thread pumping the display
+                // (another test class's) can deadlock with it inside Mono's X11 driver.
+                var idle = Stopwatch.StartNew();
+                var t = new Thread(() => { for (;;) { if (work.TryTake(out Action a, idle.ElapsedMilliseconds < 3000 ? 20 : -1)) { a(); idle.Restart(); } else Application.DoEvents(); } }) { IsBackground = true };
                 t.SetApartmentState(ApartmentState.STA);
                 t.Start();
             }
