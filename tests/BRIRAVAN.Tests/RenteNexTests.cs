@@ -61,11 +61,9 @@ namespace BRIRAVAN.Tests
 
             static Ui()
             {
-                // After a step it keeps pumping for 3 s, so a poll thread still ending can finish its
-                // Invoke; then it waits without pumping, since a second thread pumping the display
-                // (another test class's) can deadlock with it inside Mono's X11 driver.
-                var idle = Stopwatch.StartNew();
-                var t = new Thread(() => { for (;;) { if (work.TryTake(out Action a, idle.ElapsedMilliseconds < 3000 ? 20 : -1)) { a(); idle.Restart(); } else Application.DoEvents(); } }) { IsBackground = true };
+                // Between steps it does not pump: another test class's thread may be pumping the
+                // display then, and two doing so deadlock inside Mono's X11 driver.
+                var t = new Thread(() => { foreach (Action a in work.GetConsumingEnumerable()) a(); }) { IsBackground = true };
                 t.SetApartmentState(ApartmentState.STA);
                 t.Start();
             }
