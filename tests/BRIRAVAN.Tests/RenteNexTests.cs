@@ -125,8 +125,9 @@ namespace BRIRAVAN.Tests
             Assert.True(Until(() => BRIRAVAN_MainForm.vios.Size > 1 && Vio("TEMP").Ready && Vio("RUN").Ready && Vio("READY").Ready));
         }
 
-        /// <summary>A variable by name, taken without moving the selection the poll thread works with.</summary>
-        static VIO Vio(string name) => F<List<VIO>>(BRIRAVAN_MainForm.vios, "vio")[BRIRAVAN_MainForm.vios.FindName(name)];
+        /// <summary>The program's variables, read without moving the selection the poll thread works with.</summary>
+        static List<VIO> Vios() => F<List<VIO>>(BRIRAVAN_MainForm.vios, "vio");
+        static VIO Vio(string name) => Vios()[BRIRAVAN_MainForm.vios.FindName(name)];
         /// <summary>Names of this process's threads (Mono gives each native thread the managed name).</summary>
         static string[] Threads() => Directory.GetDirectories("/proc/self/task").Select(t => { try { return File.ReadAllText(t + "/comm").Trim(); } catch (IOException) { return ""; } }).ToArray();
         static bool ProgramThreadsEnded() => Until(() => !Threads().Any(n => n == "COM_Theard" || n.StartsWith("ComSend")), 5000);
@@ -442,7 +443,7 @@ namespace BRIRAVAN.Tests
                 Assert.Contains("[DEVICE: RenteNexExample.dev]\r\nLoad device setting?", answers.Texts);
                 Assert.True(Until(() => Vio("ILIM")._ActValue == 3.25));
 
-                var all = F<List<VIO>>(BRIRAVAN_MainForm.vios, "vio").Where(v => v.Fnc >= 1 && v.Fnc <= 4).ToList();   // the polled ones
+                var all = Vios().Where(v => v.Fnc >= 1 && v.Fnc <= 4).ToList();   // the polled ones
                 Assert.True(Until(() => all.All(v => v.Ready)));
                 Click("reloadActualDataFromDeviceToolStripMenuItem");
                 Assert.Contains(all, v => !v.Ready);   // the poll thread cannot read them all again at once
