@@ -67,7 +67,6 @@ namespace BRIRAVAN.Tests
                         if (c is Button && c.Text == "Connect") ((Button)c).PerformClick();
                 };
                 timer.Start();
-                Application.DoEvents();   // a quit another test's Application.Exit posted here would end the dialog at once
                 Assert.Equal(DialogResult.OK, host.ShowDialog());
                 Assert.True(listed);
                 Assert.True(host.IsOpen() && dev.IsOpen());

@@ -67,7 +67,6 @@ namespace BRIRAVAN.Tests
                     Assert.True(Pump(() => init.IsDisposed, 5000));
                     Assert.Contains("File 'configuration.nflash' not found", m.Seen.Single());
                 }
-                Pump(() => false, 100);
 
                 // File argument: the main window opens with that file, the program ends with it.
                 init = new BRIRAVAN_ControlInit();
@@ -616,11 +615,7 @@ namespace BRIRAVAN.Tests
                 ManualResetEventSlim done = new ManualResetEventSlim();
                 work.Add(() =>
                 {
-                    try
-                    {
-                        action();
-                        Pump(() => false, 100);     // e.g. the quit message Application.Exit posts
-                    }
+                    try { action(); }
                     catch (Exception e) { error = ExceptionDispatchInfo.Capture(e); }
                     finally { done.Set(); }
                 });
