@@ -202,6 +202,57 @@ namespace BRIRAVAN.Tests
         }
 
         [Fact]
+        public void SupplyPanels_RequestReadOnThePollThreadIsShownInTheRequestBoxes()
+        {
+            VIOS vios = new VIOS("Test");
+            bool check = Control.CheckForIllegalCrossThreadCalls;
+            using (Form form = new Form())
+            {
+                SupplyPanel supply = new SupplyPanel();
+                AdvancedSupplyPanel advanced = new AdvancedSupplyPanel { Top = 200 };
+                form.Controls.Add(supply);
+                form.Controls.Add(advanced);
+                foreach (string d in new[] {
+                    "UM\0WORD\00X040001\0\"Measured\"\0\"V\"\0R\0DEC|D1\00\0500",
+                    "US\0WORD\00X030002\0\"Set voltage\"\0\"V\"\0RW\0DEC|D1\00\0500",
+                    "UR\0WORD\00X030003\0\"Slope\"\0\"V/s\"\0RW\0DEC|D1\00\0100" })
+                {
+                    vios.Add(d);
+                    supply.Add(vios.Last);
+                    advanced.Add(vios.Last);
+                }
+                form.Show();
+                Application.DoEvents();
+
+                // As the poll thread decodes the registers: the requests follow the values read.
+                Exception error = null;
+                Thread poll = new Thread(() =>
+                {
+                    try
+                    {
+                        vios.SelectIndex = 2;
+                        vios.Selected.DecodeActValue((ushort)215);
+                        vios.SelectIndex = 3;
+                        vios.Selected.DecodeActValue((ushort)35);
+                    }
+                    catch (Exception e) { error = e; }
+                });
+                try
+                {
+                    Control.CheckForIllegalCrossThreadCalls = true;
+                    poll.Start();
+                    while (poll.IsAlive)
+                        Application.DoEvents();
+                }
+                finally { Control.CheckForIllegalCrossThreadCalls = check; }
+                Assert.Null(error);
+                Assert.Equal(21.5, ((BRIRAVAN.Box.NumericBox)supply.Controls.Find("nbReqValue", true)[0]).Value);
+                Assert.Equal("21" + cVal.DotSymbol + "5", advanced.Controls.Find("tb_ReqValue", true)[0].Text);
+                Assert.Equal("3" + cVal.DotSymbol + "5", advanced.Controls.Find("tb_ReqSlope", true)[0].Text);
+            }
+        }
+
+        [Fact]
         public void DevicePanel_ShowsIdentificationWhenDeviceChanges()
         {
             VIOS vios = new VIOS("Test");

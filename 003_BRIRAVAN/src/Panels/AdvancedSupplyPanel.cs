@@ -618,6 +618,12 @@ namespace BRIRAVAN.Panels
 
 		public void ReqValue_Update(object sender, EventArgs e)
 		{
+			if (tb_ReqValue.InvokeRequired)
+			{
+				tb_ReqValue.Invoke(new EventHandler(ReqValue_Update), new object[] { sender, e });
+				return;
+			}
+
 			// The required value is read from the adopted vioValue, not from sender.
 			TempReqValue = vioValue._ReqValue;
 			tb_ReqValue.Text = cVal.F32toSTR((float)TempReqValue, vioValue.Dot);
@@ -698,6 +704,12 @@ namespace BRIRAVAN.Panels
 
 		public void ReqSlope_Update(object sender, EventArgs e)
 		{
+			if (tb_ReqSlope.InvokeRequired)
+			{
+				tb_ReqSlope.Invoke(new EventHandler(ReqSlope_Update), new object[] { sender, e });
+				return;
+			}
+
 			VIO src = (VIO)sender;
 			TempReqSlope = this.vioSlope._ReqValue;
 			tb_ReqSlope.Text = VIO.ValueToString(vioSlope, TempReqSlope);

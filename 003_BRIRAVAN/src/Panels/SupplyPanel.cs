@@ -584,6 +584,12 @@ namespace BRIRAVAN.Panels
         }
         public void ReqValue_Update(object sender, EventArgs e)
         {
+            if (nbReqValue.InvokeRequired)
+            {
+                nbReqValue.Invoke(new EventHandler(this.ReqValue_Update), sender, e);
+                return;
+            }
+
             VIO v;
             v = (VIO)sender;
 
