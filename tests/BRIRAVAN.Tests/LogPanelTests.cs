@@ -249,6 +249,16 @@ namespace BRIRAVAN.Tests
             Assert.Equal(0, lp.TableFirstRow);
             temp.SetActValue(2);                                  // a live row: IDs go on after the loaded ones
             Assert.True(Enumerable.Range(1, 21).All(i => lp.db.ReadRowCell(i, 0) > lp.db.ReadRowCell(i - 1, 0)));
+
+            OnForm<LogPanelSearchForm>(f =>                       // a loaded ID is found by the search dialog
+            {
+                Check(f, "cbID");
+                Type(Field<NumericBox>(f, "nbID"), "05");
+                Click(f, "b_Send");
+                Click(f, "b_Cancel");
+            });
+            Click(lp, "bSearch");
+            Assert.Equal(5d, lp.db.ReadRowCell(lp.TableFirstRow + lp.dgv.SelectedRows[0].Index, 0));
         }
 
         [Fact]

@@ -1977,7 +1977,7 @@ namespace BRIRAVAN.Panels
                 // analog values are set to NaN, so the charts draw a gap after the loaded data. If
                 // the file held no data rows, this read has no row to use.
                 row1 = new DB.DBROW(db.RowRead(db.RowsCount - 1));
-                row1.Value[0] = (double)(ci + 1);
+                row1.Value[0] += 1;
                 row1.Value[1] += 1.16e-07;
                 row1.Value[2] = 1d;
                 for (int i = 3; i < row1.Value.Count; i++)
