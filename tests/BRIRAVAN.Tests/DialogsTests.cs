@@ -144,17 +144,19 @@ namespace BRIRAVAN.Tests
             }
         }
 
+        /// <summary>Measured value, set value and slope, in the order the supply panels bind them.</summary>
+        private static readonly string[] SupplyDefinitions = {
+            "UM\0WORD\00X040001\0\"Measured\"\0\"V\"\0R\0DEC|D1\00\0500",
+            "US\0WORD\00X030002\0\"Set voltage\"\0\"V\"\0RW\0DEC|D1\00\0500",
+            "UR\0WORD\00X030003\0\"Slope\"\0\"V/s\"\0RW\0DEC|D1\00\0100" };
+
         [Fact]
         public void AdvancedSupplyPanel_AddFillsMeasuredSetAndSlopeInOrder()
         {
             VIOS vios = new VIOS("Test");
-            string[] defs = {
-                "UM\0WORD\00X040001\0\"Measured\"\0\"V\"\0R\0DEC|D1\00\0500",
-                "US\0WORD\00X030002\0\"Set voltage\"\0\"V\"\0RW\0DEC|D1\00\0500",
-                "UR\0WORD\00X030003\0\"Slope\"\0\"V/s\"\0RW\0DEC|D1\00\0100" };
             using (AdvancedSupplyPanel panel = new AdvancedSupplyPanel())
             {
-                foreach (string d in defs)
+                foreach (string d in SupplyDefinitions)
                 {
                     Assert.Equal(VIOS.IS.ADDED, vios.Add(d));
                     Assert.True(panel.Add(vios.Last));
@@ -212,10 +214,7 @@ namespace BRIRAVAN.Tests
                 AdvancedSupplyPanel advanced = new AdvancedSupplyPanel { Top = 200 };
                 form.Controls.Add(supply);
                 form.Controls.Add(advanced);
-                foreach (string d in new[] {
-                    "UM\0WORD\00X040001\0\"Measured\"\0\"V\"\0R\0DEC|D1\00\0500",
-                    "US\0WORD\00X030002\0\"Set voltage\"\0\"V\"\0RW\0DEC|D1\00\0500",
-                    "UR\0WORD\00X030003\0\"Slope\"\0\"V/s\"\0RW\0DEC|D1\00\0100" })
+                foreach (string d in SupplyDefinitions)
                 {
                     vios.Add(d);
                     supply.Add(vios.Last);
