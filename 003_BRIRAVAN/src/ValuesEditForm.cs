@@ -209,7 +209,7 @@ namespace BRIRAVAN
         // Inicializauje aktualny jazyk formy 
         public bool SetLanguage(ResourceManager resManager, CultureInfo culInfo)
         {
-            bool ret = false;
+            bool ret = true;
 
             res_man = resManager;
             cul = culInfo;
@@ -621,6 +621,8 @@ namespace BRIRAVAN
             {
                 e.Graphics.DrawString(item.Text, item.Font, bFore, e.Bounds); 
             }
+            bBack.Dispose();
+            bFore.Dispose();
         }
         #endregion 
 

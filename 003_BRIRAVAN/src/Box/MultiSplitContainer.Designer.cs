@@ -17,7 +17,7 @@ namespace BRIRAVAN.Box
         public MultiSplitContainer()
         {
             InitializeComponent();
-            _SeparatorHeight = (_MaxPanels - 1) * 4;
+            _SeparatorHeight = (_panelCount - 1) * 4;
             
             _panels[0] = panel1;
             _panels[1] = panel2;
@@ -130,8 +130,7 @@ namespace BRIRAVAN.Box
                         this._panels[i].Visible = true;
                         this._panels[i].Dock = DockStyle.Top;
                     }
-                    if (i < _MaxPanels)
-                        this._panels[i].Dock = DockStyle.Fill;
+                    this._panels[i - 1].Dock = DockStyle.Fill;
                     for (; i < _MaxPanels; i++)
                     {
                         if (i > 0)

@@ -718,7 +718,7 @@ namespace BRIRAVAN.Box
 
         private void NumericBox_FontChanged(object sender, EventArgs e)
         {
-            this.rtbValue.Font = this.Font;
+            this.rtbValue.Font = new Font(FontFamily.GenericMonospace, this.Font.Size, this.Font.Style);
         }
 
         private void rtbValue_Leave(object sender, EventArgs e)

@@ -281,12 +281,12 @@ namespace BRIRAVAN.Box
                 if (x0 + PBBORDER > this.Width) x0 = this.Width - PBBORDER;
                 // The right or bottom edge of the scaled image may not pass left of or above
                 // PBBORDER.
-                if (-x0 - PBBORDER > _bmp.Width * _zoomFac * ratio) x0 = (float)(-1 * _bmp.Width * _zoomFac * ratio + PBBORDER);
+                if (-x0 + PBBORDER > _bmp.Width * _zoomFac * ratio) x0 = (float)(-1 * _bmp.Width * _zoomFac * ratio + PBBORDER);
             }
             if (this.Height > PBBORDER)
             {
                 if (y0 + PBBORDER > this.Height) y0 = this.Height - PBBORDER;
-                if (-y0 - PBBORDER > _bmp.Height * _zoomFac * ratio) y0 = (float)(-1 * _bmp.Height * _zoomFac * ratio + PBBORDER);
+                if (-y0 + PBBORDER > _bmp.Height * _zoomFac * ratio) y0 = (float)(-1 * _bmp.Height * _zoomFac * ratio + PBBORDER);
             }
         }
 

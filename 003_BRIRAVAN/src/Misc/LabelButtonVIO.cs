@@ -85,7 +85,7 @@ namespace BRIRAVAN.Misc
                 // Numeric buttons are right-anchored 5 px from the panel edge; on a 300 px panel a
                 // 140 px button lands at x 155.
                 b.Location = new Point(panel.Width - b.Width - 5, LocationY);
-                if (vio.Access == VIO.ACCESS.W)
+                if (vio.Access == VIO.ACCESS.W || vio.Access == VIO.ACCESS.RW)
                 {
                     b.Enabled = true;
                 }

@@ -277,7 +277,7 @@ namespace BRIRAVAN.Panels
 				else
 				{
 					outOfRange = true;
-					tb_BarMin.BackColor = Color.Silver;
+					tb_BarMin.BackColor = Color.Red;
 				}
 
 				if (outOfRange)

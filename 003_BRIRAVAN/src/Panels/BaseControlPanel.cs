@@ -87,7 +87,7 @@ namespace BRIRAVAN.Panels
 
         public bool SetLanguage(ResourceManager resManager, CultureInfo culInfo)
         {
-            bool allDone = false;
+            bool allDone = true;
             res_man = resManager;  // init Resource manager to access to specific cultureinfo
             cul = culInfo;  // init culture info
 

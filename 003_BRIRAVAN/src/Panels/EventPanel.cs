@@ -148,7 +148,7 @@ namespace BRIRAVAN.Panels
             _x = Color.FromArgb(Math.Min(cs.ColorFrontPanel.R + 64, 0xFF), Math.Min(cs.ColorFrontPanel.G + 64, 0xFF), Math.Min(cs.ColorFrontPanel.B + 64, 0xFF)); // color of alternate rows
             // A front colour whose channels are all 191 or more would give pure white, so silver
             // is used instead to keep alternate rows visible.
-            if (_x == Color.White) _x = Color.Silver;
+            if (_x.ToArgb() == Color.White.ToArgb()) _x = Color.Silver;
             dgv.AlternatingRowsDefaultCellStyle.BackColor = _x;
             // 381 is about half of the 765 maximum sum; below it the background counts as dark and
             // gets white text.
