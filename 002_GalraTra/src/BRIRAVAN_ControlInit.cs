@@ -99,7 +99,7 @@ namespace GalraTra
                 RegistryKey oReg = Registry.ClassesRoot;
                 oReg.CreateSubKey(EXT).SetValue("", "nflashfile", RegistryValueKind.String);
                 oReg.CreateSubKey(@"nflashfile\shell\open\command").SetValue("",
-                    System.Windows.Forms.Application.ExecutablePath + " \"%l\" ");
+                    "\"" + System.Windows.Forms.Application.ExecutablePath + "\" \"%l\" ");
             }
             catch { }
 

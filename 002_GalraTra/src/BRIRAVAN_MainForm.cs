@@ -1416,7 +1416,7 @@ namespace GalraTra
                     if (Port.PortTxError)
                     {
                         Port.PortTxError = false;
-                        TxLED.SetState(ComPortLED.STATE.OK);
+                        TxLED.SetState(ComPortLED.STATE.ERROR);
                     }
                 }
                 else
@@ -2968,7 +2968,7 @@ namespace GalraTra
                 t = t.Replace(' ', '_');
                 SFD.FileName = Path.GetFileName(t);
 
-                string path = Path.GetDirectoryName(_FileName);
+                string path = _FileName == "" ? "" : Path.GetDirectoryName(_FileName);
                 if (path == "") path = Path.GetDirectoryName(Application.ExecutablePath);
 
                 SFD.InitialDirectory = path;

@@ -81,7 +81,7 @@ namespace GalraTra{
 
 		public uint GetFIFODataLength(){
 			// Wrapped case, for example: MaxLength 8, rAddr 6, wAddr 2 gives 8 - 6 + 2 = 4 bytes.
-			if ( rAddr < wAddr )
+			if ( rAddr <= wAddr )
 				return wAddr - rAddr;
 			else
 				return MaxLength - rAddr + wAddr;
@@ -216,8 +216,11 @@ namespace GalraTra{
 			do {
 				if ( str[i] == data[n] )
 					i++;
-				else
+				else {
+					// A partial match failed: start again one byte after where it began.
+					n -= i;
 					i = 0;
+				}
 				if ( i == size )
 					found = n - i + 1;
 
@@ -249,7 +252,7 @@ namespace GalraTra{
 				while ( ( i < MaxLength ) && ( ( long ) i < BR.BaseStream.Length ) );
 
 				//Update buffer length
-				if ( i == MaxLength ) {
+				if ( BR.BaseStream.Length > MaxLength ) {
 					SetLength( 0 ); //Too large file, can't load
 				} else {
 					//fill rest of buffer
@@ -276,7 +279,7 @@ namespace GalraTra{
 		/// </summary>
 		public uint SaveToFile( string f ) {
 			uint i = 0;
-			FileStream F;
+			FileStream F = null;
 			BinaryWriter BW;
 			try {
 				FileName = f;
@@ -291,6 +294,8 @@ namespace GalraTra{
 			} catch {
 				// Any I/O failure reports 0 bytes written.
 				i = 0;
+			} finally {
+				if ( F != null ) F.Close();
 			}
 			return i;
 		}

@@ -191,6 +191,17 @@ namespace BRIRAVAN.Tests
                 using (new Modals(Pick(actFile))) Click(f, "b_nesboot");
                 Assert.False(Get<CheckBox>(f, "cb_nesboot").Checked);
                 Assert.Equal("", Get<RichTextBox>(f, "rtb_nesboot").Text);
+
+                // The header is found after a byte that starts it ('F'), and a file as large as the
+                // buffer (250 kB) is loaded.
+                byte[] shifted = (byte[])main.Clone();
+                shifted[0x4FF] = (byte)'F';
+                File.WriteAllBytes(mainFile, shifted);
+                File.WriteAllBytes(bkpFile, Data(256000, 3));
+                using (new Modals(Pick(mainFile))) Click(f, "b_nesboot");
+                Assert.Contains("HW1_SW2_1.2.3", Get<RichTextBox>(f, "rtb_nesboot").Text);
+                using (new Modals(Pick(bkpFile), Ok)) Click(f, "b_nesboot_bkpdata");
+                Assert.Contains(Text("Size") + "250kB", Get<RichTextBox>(f, "rtb_nesboot_bkpdata").Text);
                 CloseWithoutSaving(f);
             });
         }
@@ -327,6 +338,18 @@ namespace BRIRAVAN.Tests
                 Assert.Contains("HW1_SW2_1.2.3", mainText);
                 Assert.False(actOn);
             });
+
+            // A window started without a settings file saves too.
+            string fresh = Path.Combine(dir, "fresh.nflash");
+            Ui.Run(() =>
+            {
+                ResetProgram();
+                BRIRAVAN_MainForm f = new BRIRAVAN_MainForm();
+                f.Show();
+                Save(f, "Fresh", fresh);
+                CloseWithoutSaving(f);
+            });
+            Assert.Contains("NAME=Fresh", File.ReadAllLines(fresh));
         }
 
         [Fact]
@@ -387,6 +410,17 @@ namespace BRIRAVAN.Tests
                     Click(f, "Exit");
                 Assert.True(f.IsDisposed);
             });
+        }
+
+        [Fact]
+        public void LoaderBuffer_FifoLengthCountsQueuedBytes()
+        {
+            GalraTra.Buffer b = new GalraTra.Buffer(8);
+            Assert.Equal(0u, b.GetFIFODataLength());
+            for (byte v = 1; v <= 3; v++) b.wFIFO(v);
+            Assert.Equal(3u, b.GetFIFODataLength());
+            while (b.rFIFO(out byte v)) { }
+            Assert.Equal(0u, b.GetFIFODataLength());
         }
 
         // ---- program set-up ----
