@@ -937,7 +937,7 @@ namespace RenteNex
                     if(Port.PortTxError)
                       {
                         Port.PortTxError = false;
-                        TxLED.SetState(ComPortLED.STATE.OK);
+                        TxLED.SetState(ComPortLED.STATE.ERROR);
                       }
                     Port.RxTimeOut = -1;
                     // Clear the bytes of the previous reply so leftovers cannot pass as part of a
@@ -2019,6 +2019,7 @@ namespace RenteNex
                 return false;
             }
             String[] par = str.Split('\x0022');
+            if (par.Length <= 2) return false;
             AdvancedSupplyPanel mp = new AdvancedSupplyPanel();
             mp.Caption = par[1];
             mp.SetColorsPanel(ColorsSch);
@@ -2328,7 +2329,7 @@ namespace RenteNex
             {
               sure = MsgBox.Show(line + "\r\n" + "?" + "Load_device_setting" + "?", this.Text, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
             }
-            if (sure == System.Windows.Forms.DialogResult.Cancel) return;
+            if (sure == System.Windows.Forms.DialogResult.Cancel) { file.Close(); return; }
 
             if (sure == System.Windows.Forms.DialogResult.Yes) SaveParams();
 
@@ -2375,7 +2376,7 @@ namespace RenteNex
             Rectangle bounds = this.Bounds;
             Bitmap bitmap = new Bitmap(bounds.Width, bounds.Height);
             // Screen pixels are copied, so windows lying over the form appear in the image.
-            Graphics.FromImage(bitmap).CopyFromScreen(bounds.Left, bounds.Top, 0, 0, bitmap.Size);
+            using (Graphics g = Graphics.FromImage(bitmap)) g.CopyFromScreen(bounds.Left, bounds.Top, 0, 0, bitmap.Size);
             // The folder is asked for once and then kept for the session; it is not written to the
             // config.
             if (this.PrintScreenDir == "")
@@ -2397,6 +2398,7 @@ namespace RenteNex
               }
             while (System.IO.File.Exists(this.PrintScreenDir + "/" + name + num.ToString() + ".jpg"));
             bitmap.Save(this.PrintScreenDir + "/" + name + num.ToString() + ".jpg");
+            bitmap.Dispose();
           }
 
 

@@ -302,9 +302,9 @@ namespace BRIRAVAN.Tests
 
                 answers.Reply = DialogResult.No;
                 form.Close();
-                Open(withDevice: false, definition: "[CONFIG]\nA = WORD, 0x10000, \"Wrong function\", \"\", R, DEC\nB = COIL, 0x10001, \"Good\"\n[PanelType = Unknown, \"X\"]\nC = COIL, 0x10002, \"In no section\"\n[PanelText = \"Values\"]\nB\nMISSING\n");
+                Open(withDevice: false, definition: "[CONFIG]\nA = WORD, 0x10000, \"Wrong function\", \"\", R, DEC\nB = COIL, 0x10001, \"Good\"\n[PanelType = Unknown, \"X\"]\nC = COIL, 0x10002, \"In no section\"\n[PanelText = \"Values\"]\nB\nMISSING\n[PanelType = ASZ]\nB\n");
                 Until(() => answers.Texts.Count > 1, 2000);
-                Assert.Equal("file: RenteNexExample.dev\r\nline: 2, 4, 5, 8", answers.Texts.Last());
+                Assert.Equal("file: RenteNexExample.dev\r\nline: 2, 4, 5, 8, 9, 10", answers.Texts.Last());
             });
         }
 
@@ -365,6 +365,16 @@ namespace BRIRAVAN.Tests
                 device.Dispose();
                 device = null;
                 Assert.True(Until(() => Vio("ERR")._ActValue == 1 && !Vio("TEMP").Ready));
+
+                // Inputs and registers only (no coils, no function-4 items): the inputs are read
+                // again in every round, not only in the first.
+                answers.Reply = DialogResult.No;
+                form.Close();
+                Open(definition: "[CONFIG]\nOVERHEAT = ERROR, 0x20000, \"Overheat\"\nVSET = FLOAT, 0x30000, \"Voltage set\", \"V\", RW, DEC | D2, 0, 30\n");
+                Click("connectToolStripMenuItem");
+                Assert.True(Until(() => Vio("OVERHEAT").Ready && Vio("VSET").Ready));
+                Click("reloadActualDataFromDeviceToolStripMenuItem");
+                Assert.True(Until(() => Vio("OVERHEAT").Ready && Vio("VSET").Ready), "OVERHEAT " + Vio("OVERHEAT").Ready + ", VSET " + Vio("VSET").Ready);
             });
         }
 
