@@ -110,7 +110,7 @@ namespace BRIRAVAN.Tests
 
         private static void Check(Form f, string box)
         {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<CheckBox>(f, box), new object[] { EventArgs.Empty });
+            Raise(Field<CheckBox>(f, box), "OnClick", EventArgs.Empty);
         }
 
         /// <summary>Rows one second apart from a fixed time, added as a load adds them.</summary>
@@ -220,6 +220,33 @@ namespace BRIRAVAN.Tests
             Assert.Equal(9.5, temps.Points[19].YValues[0]);
             string[] q = SavedLine();
             Assert.Equal(new[] { "Pause", "TEMP", "RUN", "" }, new[] { q[5], q[16], q[17], q[18] });
+
+            ColumnMenu(2, 0);                                     // the column menu's title does nothing
+            Assert.Null(lp.dgv.Columns[2].Tag);
+            ColumnMenu(3, 0);
+            Assert.Same(temps, lp.dgv.Columns[3].Tag);
+
+            // A drag on the chart from row 15 to the left selects down to the row at the cursor.
+            System.Windows.Forms.DataVisualization.Charting.Chart chart = Field<System.Windows.Forms.DataVisualization.Charting.Chart>(lp, "chart1");
+            Func<int, MouseEventArgs> at = r => new MouseEventArgs(MouseButtons.Left, 1,
+                (int)chart.ChartAreas[0].AxisX.ValueToPixelPosition(lp.db.ReadRowCell(r, 1) + 0.5 / 86400), 20, 0);
+            Raise(chart, "OnMouseDown", at(15));
+            Raise(chart, "OnMouseMove", at(5));
+            Raise(chart, "OnMouseUp", at(5));
+            Assert.Equal(new[] { 5, 15 }, lp.dgv.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(i => i));
+        }
+
+        private static void Raise(Control c, string on, EventArgs e)
+        {
+            typeof(Control).GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
+        }
+
+        /// <summary>Opens a column's menu with a right click on its header and clicks the menu's item.</summary>
+        private void ColumnMenu(int column, int item)
+        {
+            typeof(LogPanel).GetMethod("dgv_CellMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lp,
+                new object[] { lp.dgv, new DataGridViewCellMouseEventArgs(column, -1, 0, 0, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0)) });
+            Raise(Application.OpenForms.OfType<CustomMenuForm>().Last().Controls[item], "OnClick", EventArgs.Empty);
         }
 
         [Fact]
@@ -259,6 +286,23 @@ namespace BRIRAVAN.Tests
             });
             Click(lp, "bSearch");
             Assert.Equal(5d, lp.db.ReadRowCell(lp.TableFirstRow + lp.dgv.SelectedRows[0].Index, 0));
+
+            string[] cells = lines[2].Split(';');                 // a value that is not a number is a gap
+            cells[2] = "x";
+            lines[2] = string.Join(";", cells);
+            File.WriteAllLines(file, lines);
+            AnswerFileDialog(file);
+            Click(lp, "bLoad");
+            Assert.Equal(21, lp.db.RowsCount);
+            Assert.True(double.IsNaN(lp.db.ReadRowCell(1, 3)));
+            Assert.Equal(1d, lp.db.ReadRowCell(2, 3));
+            Assert.True(lp.dgv.Visible);
+
+            File.WriteAllLines(file, lines.Take(1));              // the header alone: no rows
+            AnswerFileDialog(file);
+            Click(lp, "bLoad");
+            Assert.Equal(0, lp.db.RowsCount);
+            Assert.True(lp.dgv.Visible);
         }
 
         [Fact]
@@ -279,6 +323,21 @@ namespace BRIRAVAN.Tests
             temp.SetActValue(3);
             Assert.Contains(";3;", WaitForAutoSave(4)[3]);
             Assert.True((DateTime.Now - saved).TotalSeconds >= 2);
+
+            // Rows of an earlier day (logged before midnight, saved after it) go into a file of
+            // their own; the save ends.
+            FillRows(3);
+            typeof(LogPanel).GetField("_asdTimer", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(lp, 0);
+            Thread save = new Thread(() => typeof(LogPanel).GetMethod("AutoSaveData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lp, null));
+            save.Start();
+            bool ended = save.Join(10000);
+            if (!ended) save.Abort();
+            Assert.True(ended);
+            string[] files = Directory.GetFiles(dir, "LOG_*.csv").OrderBy(f => f).ToArray();
+            Assert.Equal(2, files.Length);
+            lines = File.ReadAllLines(files[1]);
+            Assert.Equal("Time;ERR;TEMP;RUN", lines[0]);
+            Assert.Equal(new[] { "0;0;0", "0;0.5;1", "0;1;0" }, lines.Skip(1).Select(l => l.Substring(l.IndexOf(';') + 1).Replace(',', '.')));
         }
 
         /// <summary>Runs the message loop until the auto-save file holds count lines (at most 10 s), and reads it.</summary>
@@ -334,6 +393,12 @@ namespace BRIRAVAN.Tests
             });
             Click(lp, "bSearch");
             Assert.Equal(42, lp.TableFirstRow);
+
+            LogPanelSearchForm form = new LogPanelSearchForm();   // its timer stops when it closes
+            OnForm<LogPanelSearchForm>(f => Click(f, "b_Cancel"));
+            form.ShowDialog(lp);
+            Assert.False(Field<System.Windows.Forms.Timer>(form, "timer1").Enabled);
+            form.Dispose();
         }
     }
 }

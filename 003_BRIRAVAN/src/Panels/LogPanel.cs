@@ -569,14 +569,14 @@ namespace BRIRAVAN.Panels
                     sl.Xmax = test;
                 else sl.Xmax = 0;
                 // The drag may go left of the start. The ends are then swapped, so Xmin stays at
-                // or below Xmax.
+                // or below Xmax. The cursor's end is returned either way, as the drag's stop.
                 if (sl.Xmax < sl.Xmin)
                 {
                     sl.Xmax = sl.Xmin;
                     sl.Xmin = test;
                 }
                 else sl.Xmax = test;
-                return sl.Xmax;
+                return double.IsNaN(test) ? 0 : test;
             }
 
             public bool Visible
@@ -634,6 +634,7 @@ namespace BRIRAVAN.Panels
                             gTest.Dispose();
 
                             g.DrawImage(bitmap, 0, 0);
+                            bitmap.Dispose();
                         }
                         else
                             g.DrawImage(ChartShot, 0, 0);
@@ -764,8 +765,8 @@ namespace BRIRAVAN.Panels
             if (dgv.Columns.Count == 0)
             {
                 // The ID and time columns are added once, ahead of the first signal. Value columns
-                // therefore start at index 2, which the chart and export code depend on.
-                _vioConnection.Something_Changed += new EventHandler(db.AddValue_Event);
+                // therefore start at index 2, which the chart and export code depend on. The
+                // connection's events are subscribed below, as its column is the first one added.
                 DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
                 column.HeaderText = "ID";
                 column.Name = "ID";
@@ -904,8 +905,10 @@ namespace BRIRAVAN.Panels
                         _asdFileSize = sw.BaseStream.Length;
 
                         // The creation time as an OLE date, cut to a whole number, gives the day
-                        // number that is compared with each row's time.
-                        int fileDate = (int)System.IO.File.GetCreationTime(_asdFimeName).ToOADate();
+                        // number that is compared with each row's time. A file that holds no row
+                        // yet takes the day of its first row, which can be an earlier day when
+                        // rows logged before midnight are saved after it.
+                        int fileDate = _asdFileRows == 0 ? (int)db.ReadRowCell(_asdLastSaveRow, 1) : (int)System.IO.File.GetCreationTime(_asdFimeName).ToOADate();
                         while (_asdLastSaveRow < maxRow
                             && _asdFileSize < _asdFileSizeLimit
                             && _asdFileRows < _asdFileRowsLimit)
@@ -925,7 +928,7 @@ namespace BRIRAVAN.Panels
                             // multi-byte characters are not counted, so the file can grow a little
                             // past the limit.
                             _asdFileSize += s.Length;
-                            // A file only takes rows from the day its file was created. The first
+                            // A file only takes rows from its file's day (fileDate). The first
                             // row of another day is written, then the loop stops without counting
                             // it. The outer loop then starts a new file and writes that row again
                             // as its first line.
@@ -1285,15 +1288,15 @@ namespace BRIRAVAN.Panels
                     for (int i = 0; i < Selectedrow.Count; i++)
                     {
                         // Only selections that are still inside the new page are restored. A row
-                        // that would map to index 0 or below is dropped.
-                        if (Selectedrow[i] > RowsOffset)
+                        // that would map below index 0 is dropped.
+                        if (Selectedrow[i] >= RowsOffset)
                         {
                             try { dgv.Rows[Selectedrow[i] - RowsOffset].Selected = true; }
                             catch { }
                         }
                     }
                     int Test = FirstDisplayedIndex - RowsOffset;
-                    if (dgv.RowCount > 0 && Test < dgv.RowCount && Test > 0)
+                    if (dgv.RowCount > 0 && Test < dgv.RowCount && Test >= 0)
                     {
                         dgv.FirstDisplayedScrollingRowIndex = Test;
                         return true;
@@ -1759,9 +1762,9 @@ namespace BRIRAVAN.Panels
 
         private void chart_MouseMove(object sender, MouseEventArgs e)
         {
-            // The drag only follows from a start row above 0. Any move without the left button
-            // resets the start to 0, which also ends the drag.
-            if (dgv_StartSelectedRows > 0 && e.Button == System.Windows.Forms.MouseButtons.Left)
+            // The drag only follows from a start row (0 or above). Any move without the left
+            // button resets the start to -1, which also ends the drag.
+            if (dgv_StartSelectedRows >= 0 && e.Button == System.Windows.Forms.MouseButtons.Left)
             {
                 System.Windows.Forms.DataVisualization.Charting.Chart ch = (System.Windows.Forms.DataVisualization.Charting.Chart)sender;
                 DateTime dt = DateTime.FromOADate(MyStripLine.SetStopSelectionFromCursor(ch, e));
@@ -1774,7 +1777,7 @@ namespace BRIRAVAN.Panels
                 }
             }
             else
-                dgv_StartSelectedRows = 0;
+                dgv_StartSelectedRows = -1;
         }
 
         private void chart_MouseUp(object sender, MouseEventArgs e)
@@ -1947,6 +1950,7 @@ namespace BRIRAVAN.Panels
                 db.Clear();
                 DataUpdateByLength(0, 0, DGVSTATE.MIN);
                 DB.DBROW row1;
+                double d;
                 int ci = 1;
                 while (file.Peek() >= 0)
                 {
@@ -1966,23 +1970,27 @@ namespace BRIRAVAN.Panels
                     {
                         if (paramID[i] >= 0)
                         {
+                            // An empty field, or one that is not a number, is a gap (NaN).
                             if (param[i].Length == 0)
                                 row.Value[paramID[i]] = double.NaN;
-                            else row.Value[paramID[i]] = double.Parse(param[i]);
+                            else row.Value[paramID[i]] = double.TryParse(param[i], out d) ? d : double.NaN;
                         }
                     }
                     db.RowAdd(row);
                 }
                 // A closing row is added 1.16e-07 day (about 10 ms) after the last loaded row. Its
-                // analog values are set to NaN, so the charts draw a gap after the loaded data. If
-                // the file held no data rows, this read has no row to use.
-                row1 = new DB.DBROW(db.RowRead(db.RowsCount - 1));
-                row1.Value[0] += 1;
-                row1.Value[1] += 1.16e-07;
-                row1.Value[2] = 1d;
-                for (int i = 3; i < row1.Value.Count; i++)
-                    row1.Value[i] = double.NaN;
-                db.RowAdd(row1);
+                // analog values are set to NaN, so the charts draw a gap after the loaded data. A
+                // file with no data rows gets no closing row.
+                if (db.RowsCount > 0)
+                {
+                    row1 = new DB.DBROW(db.RowRead(db.RowsCount - 1));
+                    row1.Value[0] += 1;
+                    row1.Value[1] += 1.16e-07;
+                    row1.Value[2] = 1d;
+                    for (int i = 3; i < row1.Value.Count; i++)
+                        row1.Value[i] = double.NaN;
+                    db.RowAdd(row1);
+                }
                 // The loaded rows are already in a file; auto-save goes on with the rows after them.
                 _asdLastSaveRow = db.RowsCount;
 
@@ -2350,6 +2358,9 @@ namespace BRIRAVAN.Panels
         private void cmf_Click(object sender, EventArgs e)
         {
             int menu = (int)((Label)sender).Tag; // identify menu item (SELECT)
+            // Index 0 is the title, the column's name, and has no action.
+            if (menu == 0)
+                return;
             if (menu == 1)
             {
                 if (scMain.Orientation == Orientation.Horizontal)
@@ -2667,6 +2678,9 @@ namespace BRIRAVAN.Panels
             // being torn down.
             StripLines.Clear();
             Reset();
+            // Reset adds the connection's column again; dropping it unsubscribes its events, so
+            // no VIO keeps the closed panel's database adding rows.
+            db.Reset();
             dgv.CellFormatting -= dgv_CellFormatting;
             dgv.CellMouseDown -= dgv_CellMouseDown;
             dgv.CellPainting -= dgv_CellPainting;

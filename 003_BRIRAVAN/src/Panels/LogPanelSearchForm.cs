@@ -216,7 +216,7 @@ namespace BRIRAVAN.Panels
             this.res_man = resManager;
             this.cul = culInfo;
             {
-                bool ret = false;
+                bool ret = true;
 
                 // localize l_Name
                 try { this.l_Name.Text = res_man.GetString("LogPanelGoto_Form", cul); }
@@ -358,18 +358,19 @@ namespace BRIRAVAN.Panels
             }
             else
             {
-                // The time span is divided by the page length and rounded up. A span of 2.5 page
-                // lengths gives 3, and a zero span gives 0.
-                PageCount = (int)Math.Ceiling((_lp.db.StopTime - _lp.db.StartTime) / _lp.TableMaxTimeLength);
+                // A time page starts each page length after the first row, so the last row is on
+                // page span / length + 1 (whole pages). A span of 2.5 page lengths gives 3, and a
+                // zero span gives 1.
+                PageCount = (int)Math.Floor((_lp.db.StopTime - _lp.db.StartTime) / _lp.TableMaxTimeLength) + 1;
             }
 
             // init page
             nbPage.Init(new string('\0', PageCount.ToString().Length), 1, 1, PageCount);
 
             // IDcount is the newest ID, so the shown rows hold the last RowsCount IDs. IDcount 500
-            // with 100 rows gives idMin 401.
+            // with 100 rows gives idMin 401 and idMax 500.
             uint idMin = _lp.db.IDcount - (uint)(_lp.db.RowsCount) + 1;
-            uint idMax = _lp.db.IDcount + 1;
+            uint idMax = _lp.db.IDcount;
 
             // init id
             nbID.Init(new string('\0', idMax.ToString().Length), idMin, (double)idMin, idMax);
@@ -395,9 +396,10 @@ namespace BRIRAVAN.Panels
             // modes.
             this.cbTime.Checked = true;
             // Started just before the modal loop so that the limits follow new entries while the
-            // dialog is open.
+            // dialog is open, and stopped when it closes.
             timer1.Enabled = true;
-            return base.ShowDialog(owner);
+            try { return base.ShowDialog(owner); }
+            finally { timer1.Enabled = false; }
         }
 
         /// <summary>
@@ -413,7 +415,7 @@ namespace BRIRAVAN.Panels
             }
             else
             {
-                PageCount = (int)Math.Ceiling((_lp.db.StopTime - _lp.db.StartTime) / _lp.TableMaxTimeLength);
+                PageCount = (int)Math.Floor((_lp.db.StopTime - _lp.db.StartTime) / _lp.TableMaxTimeLength) + 1;
             }
 
             nbPage.Maximum = PageCount;

@@ -388,6 +388,7 @@ namespace BRIRAVAN.Panels
             {
                 this.tbLocation.Text = F.SelectedPath;
             }
+            F.Dispose();
         }
 
         private void checkBox1_CheckStateChanged(object sender, EventArgs e)
