@@ -407,6 +407,7 @@ namespace BRIRAVAN
         public ValuesEditForm(VIO lvio)
         {
             InitializeComponent();
+            MsgBox = new MessageBoxForm(this);
             Set(lvio);
         }
         #endregion Set VIO

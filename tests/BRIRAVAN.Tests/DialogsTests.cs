@@ -200,6 +200,35 @@ namespace BRIRAVAN.Tests
                 ((Button)panel.Controls.Find("b_Send", true)[0]).PerformClick();
                 Assert.Equal(25.0, set._ReqValue);
                 Assert.Equal(1, sent);
+
+                // The measured value's label, refreshed by the 300 ms timer, still lays itself out.
+                Control meas = panel.Controls.Find("l_MeasValue", true)[0];
+                int laidOut = 0;
+                meas.Layout += (s, e) => laidOut++;
+                typeof(SupplyPanel).GetMethod("t300ms_Tick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(panel, new object[] { null, EventArgs.Empty });
+                meas.Width += 10;
+                Assert.NotEqual(0, laidOut);
+            }
+        }
+
+        [Fact]
+        public void BaseControlPanel_AfterResetFollowsOnlyTheNewVio()
+        {
+            VIOS vios = new VIOS("Test");
+            using (BaseControlPanel panel = new BaseControlPanel())
+            {
+                vios.Add("R1\0COIL\00X010001\0\"Run 1\"");
+                VIO first = vios.Last;
+                vios.Add("R2\0COIL\00X010002\0\"Run 2\"");
+                panel.Add(first);
+                first.SetActStatus(true);
+                Button run = (Button)panel.Controls.Find("b_Run", true)[0];
+                Assert.True(run.Enabled);
+
+                panel.Reset();
+                panel.Add(vios.Last);
+                first.Ready = false;
+                Assert.True(run.Enabled);
             }
         }
 

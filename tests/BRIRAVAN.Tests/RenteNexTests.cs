@@ -389,6 +389,8 @@ namespace BRIRAVAN.Tests
                 };
                 ButtonOf(Vio("ILIM")).PerformClick();
                 Assert.True(Until(() => Vio("ILIM")._ActValue == 2.5), "ILIM " + Vio("ILIM")._ActValue);
+                // The editor built straight from a VIO takes the colours as well.
+                using (ValuesEditForm editor = new ValuesEditForm(Vio("ILIM"))) editor.SetColorsForm(form.ColorsSch, EventArgs.Empty);
                 // Start of the base control panel.
                 F<Button>(Panel<BaseControlPanel>(), "b_Run").PerformClick();
                 Assert.True(Until(() => Vio("RUN")._ActValue == 1), "RUN " + Vio("RUN")._ActValue);
@@ -586,6 +588,15 @@ namespace BRIRAVAN.Tests
 
                 // Auto confirm clears the stopped rows.
                 F<CheckBox>(events, "cb_AutoConfirm").Checked = true;
+                Assert.Equal(0, dgv.Rows.Count);
+                // Two signals with one text open two adjacent rows; the stop clears every row of that text.
+                VIOS other = new VIOS("Other");
+                other.Add("TWIN\0ERROR\00X020005\0\"Overheat\"");
+                ((EventPanel)events).Add(other.Last);
+                other.Last.SetActStatus(true);
+                Vio("OVERHEAT").SetActStatus(true);
+                Assert.Equal(2, dgv.Rows.Count);
+                Vio("OVERHEAT").SetActStatus(false);
                 Assert.Equal(0, dgv.Rows.Count);
             });
         }

@@ -48,8 +48,18 @@ namespace BRIRAVAN.Tests
                 "W4\0WORD\00X030010\0\"x\"\0\"\"\0R\0DEC",               // address taken
                 "W5\0WORD\00X030013\0\"x\"\0\"\"\0R\0D1",                // no format word
                 "W6\0WORD\00X030014\0\"x\"\0\"\"\0RW\0DEC\00\0NOSUCH",   // unknown Max variable
+                "W7\0WORD\00X030016\0\"x\"\0\"\"\0RW\0DEC\00",            // writable without Max
+                "W8\0INFO\00X020008\0\"x",                              // text without its closing quote
+                "W9\0INFO\00X020009\0x",                                 // one-character text
+                "WA\0WORD\00X030017\0\"x\"\0\"V\0R\0DEC",                // unit without its closing quote
+                "WB\0WORD\00X030018\0\"x\"\0\"\"\0RW\0SSEL\0x",          // one-character text list
                 "U1\0WORD\00X030015\0\"x\"\0\"\"\0R\0DEC" })              // name taken
                 Assert.Equal(VIOS.IS.ERROR, vios.Add(bad));
+
+            // An unknown name is refused, not thrown on.
+            Assert.False(vios.SetActStatus("NOSUCH", true));
+            Assert.False(vios.SetActValue("NOSUCH", 1));
+            Assert.Equal(double.MinValue, vios.GetActValue("NOSUCH"));
         }
 
         [Fact]

@@ -191,7 +191,7 @@ namespace BRIRAVAN.Box
             // A call with minimum above maximum is ignored and leaves the control unchanged.
             if (minimum <= maximum)
             {
-                this.rtbValue.Enabled = this.Enabled;
+                this.rtbValue.Enabled = this.Enabled && !_readOnly;
                 _infinity = false;
                 _minimum = minimum;
                 _maximum = maximum;
@@ -210,9 +210,10 @@ namespace BRIRAVAN.Box
         /// <param name="vio">IO</param>
         public void Init(BRIRAVAN.Misc.VIO vio)
         {
-            this.rtbValue.Enabled = this.Enabled;
+            this.rtbValue.Enabled = this.Enabled && !_readOnly;
             _minimum = vio.Min;
             _maximum = vio.Max;
+            _infinity = false;
             if ((vio.Param & InfinityFlag) != 0)
             {
                 _infinity = true;
@@ -409,8 +410,8 @@ namespace BRIRAVAN.Box
                 {
                     long d = (long)((double)u / (MaskMul[i] * cVal.X_10(dot)));
                     // S is the rounded, scaled value with its sign. When infinity is on and S
-                    // equals the maximum, every digit slot shows '-'.
-                    if ((_infinity) && (S == _maximum))
+                    // equals the maximum scaled the same way, every digit slot shows '-'.
+                    if ((_infinity) && (S == Math.Round(_maximum * cVal.X_10(dot), 0)))
                         result += "-";
                     else
                         result += d.ToString();
@@ -729,7 +730,7 @@ namespace BRIRAVAN.Box
 
         private void NumericBox_EnabledChanged(object sender, EventArgs e)
         {
-            this.rtbValue.Enabled = this.Enabled;
+            this.rtbValue.Enabled = this.Enabled && !_readOnly;
             SelectChar(-1);
         }
 

@@ -263,7 +263,7 @@ namespace BRIRAVAN.Misc
 
 
 
-                if ( substr[3].Length >= 2 && substr[3][0] != '\"' && substr[3][substr[3].Length-1] != '\"' )
+                if ( substr[3].Length < 2 || substr[3][0] != '\"' || substr[3][substr[3].Length-1] != '\"' )
                 {
                     return IS.ERROR;
                 }
@@ -291,7 +291,7 @@ namespace BRIRAVAN.Misc
                         return IS.ERROR; 
                     }
 
-                    if (substr[4].Length >= 2 && substr[4][0] != '\"' && substr[4][substr[4].Length - 1] != '\"')
+                    if (substr[4].Length < 2 || substr[4][0] != '\"' || substr[4][substr[4].Length - 1] != '\"')
                     {
                         return IS.ERROR;
                     }
@@ -521,7 +521,7 @@ namespace BRIRAVAN.Misc
                     {
                         // A text-list format needs field 7 as a quoted list split by '|', with at
                         // least two entries. "\"Off|On\"" gives Min 0 and Max 2.
-                        if (substr.Length < 8)
+                        if (substr.Length < 8 || substr[7].Length < 2 || substr[7][0] != '\"' || substr[7][substr[7].Length - 1] != '\"')
                         {
                             return IS.ERROR;
                         }
@@ -540,7 +540,7 @@ namespace BRIRAVAN.Misc
                         // can be a number or the name of a variable to follow.
                         if (evio.Access == VIO.ACCESS.RW || evio.Access == VIO.ACCESS.W)
                         {
-                            if (substr.Length < 8)
+                            if (substr.Length < 9)
                             {
                                 return IS.ERROR;
                             }
@@ -698,7 +698,7 @@ namespace BRIRAVAN.Misc
 
         public bool SetActStatus(int index, bool value)
 		{
-            if (index >= vio.Count)
+            if (index < 0 || index >= vio.Count)
             {
                 return false;
             }
@@ -712,7 +712,7 @@ namespace BRIRAVAN.Misc
 		
         public bool SetActValue(int index, double value)
         {
-            if (index >= vio.Count)
+            if (index < 0 || index >= vio.Count)
             {
                 return false;
             }
@@ -726,9 +726,9 @@ namespace BRIRAVAN.Misc
 		
 		public double GetActValue(int index)
 		{
-            if (index >= vio.Count)
+            if (index < 0 || index >= vio.Count)
 			{
-                // double.MinValue marks an index past the end.
+                // double.MinValue marks an unknown name or an index past the end.
                 return double.MinValue;
 			}
             return vio[index]._ActValue;
@@ -761,7 +761,7 @@ namespace BRIRAVAN.Misc
 		
         public bool SetRequestStatus(int index, bool status)
         {
-            if (index >= vio.Count)
+            if (index < 0 || index >= vio.Count)
             {
                 return false;
             }
@@ -775,7 +775,7 @@ namespace BRIRAVAN.Misc
 
         public bool GetRequestStatus(int index)
         {
-            if (index >= vio.Count)
+            if (index < 0 || index >= vio.Count)
             {
                 return false;
             }
@@ -796,7 +796,7 @@ namespace BRIRAVAN.Misc
 
         public bool SetRequestValue(int index, double value)
         {
-            if (index >= vio.Count)
+            if (index < 0 || index >= vio.Count)
             {
                 return false;
             }

@@ -27,7 +27,14 @@ namespace BRIRAVAN.Panels
 
         public override void Reset()
         {
-            // Clearing this flag makes the next Add rebind the buttons.
+            // Clearing this flag makes the next Add rebind the buttons; the VIO bound before no
+            // longer updates them.
+            VIO vio = b_Run.Tag as VIO;
+            if (vio != null)
+            {
+                vio.ActValue_Changed -= UpdateAll;
+                vio.Something_Changed -= UpdateAll;
+            }
             runButtonEnable = false;
             base.Reset();
         }

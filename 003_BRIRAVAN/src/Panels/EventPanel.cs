@@ -324,11 +324,10 @@ namespace BRIRAVAN.Panels
                         string _stop = dgv.Rows[i].Cells[3].Value.ToString();
                         if (cb_AutoConfirm.Checked)
                         {	// auto confirm, remove row
-                            // Removing at i shifts the next row into index i, and the loop then
-                            // increments i, so that row is not checked on this pass; with auto
-                            // confirm on, two adjacent rows with the same text leave the second
-                            // one in place.
+                            // Removing at i shifts the next row into index i, so i steps back
+                            // and that row is checked too.
                             dgv.Rows.RemoveAt(i);
+                            i--;
                         }
                         else if (_stop == "---")
                         {

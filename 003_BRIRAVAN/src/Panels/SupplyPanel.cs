@@ -664,6 +664,7 @@ namespace BRIRAVAN.Panels
         {
             l_MeasValue.SuspendLayout();
             l_MeasValue.Text = sMeasValue;
+            l_MeasValue.ResumeLayout();
         }
         private void gBar_MouseMove(object sender, MouseEventArgs e)
         {
