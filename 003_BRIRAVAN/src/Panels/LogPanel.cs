@@ -254,7 +254,7 @@ namespace BRIRAVAN.Panels
             // The brightness is flipped to get the colour of the alternating rows. Pure white is
             // changed to WhiteSmoke so the alternating rows can still be told apart.
             Color color = ColorsScheme.ChangeColorBrightness(cs.ColorFrontPanel, 1f - cs.ColorFrontPanel.GetBrightness());
-            if (color == Color.White)
+            if (color.ToArgb() == Color.White.ToArgb())
                 color = Color.WhiteSmoke;
             dgv.AlternatingRowsDefaultCellStyle.BackColor = color;
             if (color.GetBrightness() < 0.5)
