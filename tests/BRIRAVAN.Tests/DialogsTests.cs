@@ -302,7 +302,7 @@ namespace BRIRAVAN.Tests
             }
         }
 
-        private static void Raise(Control c, string name, EventArgs e)
+        internal static void Raise(Control c, string name, EventArgs e)
         {
             typeof(Control).GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c, new object[] { e });
         }

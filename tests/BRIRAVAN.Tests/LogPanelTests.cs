@@ -110,7 +110,7 @@ namespace BRIRAVAN.Tests
 
         private static void Check(Form f, string box)
         {
-            Raise(Field<CheckBox>(f, box), "OnClick", EventArgs.Empty);
+            DialogsTests.Raise(Field<CheckBox>(f, box), "OnClick", EventArgs.Empty);
         }
 
         /// <summary>Rows one second apart from a fixed time, added as a load adds them.</summary>
@@ -230,15 +230,10 @@ namespace BRIRAVAN.Tests
             System.Windows.Forms.DataVisualization.Charting.Chart chart = Field<System.Windows.Forms.DataVisualization.Charting.Chart>(lp, "chart1");
             Func<int, MouseEventArgs> at = r => new MouseEventArgs(MouseButtons.Left, 1,
                 (int)chart.ChartAreas[0].AxisX.ValueToPixelPosition(lp.db.ReadRowCell(r, 1) + 0.5 / 86400), 20, 0);
-            Raise(chart, "OnMouseDown", at(15));
-            Raise(chart, "OnMouseMove", at(5));
-            Raise(chart, "OnMouseUp", at(5));
+            DialogsTests.Raise(chart, "OnMouseDown", at(15));
+            DialogsTests.Raise(chart, "OnMouseMove", at(5));
+            DialogsTests.Raise(chart, "OnMouseUp", at(5));
             Assert.Equal(new[] { 5, 15 }, lp.dgv.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(i => i));
-        }
-
-        private static void Raise(Control c, string on, EventArgs e)
-        {
-            typeof(Control).GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
         }
 
         /// <summary>Opens a column's menu with a right click on its header and clicks the menu's item.</summary>
@@ -246,7 +241,7 @@ namespace BRIRAVAN.Tests
         {
             typeof(LogPanel).GetMethod("dgv_CellMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lp,
                 new object[] { lp.dgv, new DataGridViewCellMouseEventArgs(column, -1, 0, 0, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0)) });
-            Raise(Application.OpenForms.OfType<CustomMenuForm>().Last().Controls[item], "OnClick", EventArgs.Empty);
+            DialogsTests.Raise(Application.OpenForms.OfType<CustomMenuForm>().Last().Controls[item], "OnClick", EventArgs.Empty);
         }
 
         [Fact]

@@ -387,7 +387,7 @@ namespace BRIRAVAN.Tests
                 Connect();
                 // Coil switch: released on its left half switches FAN off.
                 Button fan = ButtonOf(Vio("FAN"));
-                typeof(Control).GetMethod("OnMouseUp", All).Invoke(fan, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
+                DialogsTests.Raise(fan, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
                 Assert.True(Until(() => Vio("FAN")._ActValue == 0), "FAN " + Vio("FAN")._ActValue);
                 // Value editor (ValuesEditForm in the masked dialog).
                 answers.OnDialog = f =>
