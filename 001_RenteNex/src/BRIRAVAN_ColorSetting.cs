@@ -255,7 +255,7 @@ namespace RenteNex
             cul = culInfo;
             try 
             {
-                l_Name.Text = res_man.GetString("Color_theme", cul);
+                l_Name.Text = res_man.GetString("Color_theme", cul) ?? throw new MissingManifestResourceException();
 
             }
             catch
@@ -265,7 +265,7 @@ namespace RenteNex
             }
             try
             {
-                groupBox1.Text = res_man.GetString("Preview", cul);
+                groupBox1.Text = res_man.GetString("Preview", cul) ?? throw new MissingManifestResourceException();
             }
             catch
             {
@@ -274,7 +274,7 @@ namespace RenteNex
             }
             try
             {
-                btnTop.Text = res_man.GetString("Top_color", cul);
+                btnTop.Text = res_man.GetString("Top_color", cul) ?? throw new MissingManifestResourceException();
             }
             catch
             {
@@ -283,7 +283,7 @@ namespace RenteNex
             }
             try
             {
-                btnFront.Text = res_man.GetString("Foreground", cul);
+                btnFront.Text = res_man.GetString("Foreground", cul) ?? throw new MissingManifestResourceException();
             }
             catch
             {
@@ -292,7 +292,7 @@ namespace RenteNex
             }
             try
             {
-                btnBack.Text = res_man.GetString("Background", cul);
+                btnBack.Text = res_man.GetString("Background", cul) ?? throw new MissingManifestResourceException();
             }
             catch
             {
@@ -301,7 +301,7 @@ namespace RenteNex
             }
             try
             {
-                btnSelect.Text = res_man.GetString("Selection", cul);
+                btnSelect.Text = res_man.GetString("Selection", cul) ?? throw new MissingManifestResourceException();
             }
             catch
             {
@@ -310,7 +310,7 @@ namespace RenteNex
             }
             try
             {
-                btnOK.Text = res_man.GetString("OK", cul);
+                btnOK.Text = res_man.GetString("OK", cul) ?? throw new MissingManifestResourceException();
             }
             catch
             {
@@ -319,7 +319,7 @@ namespace RenteNex
             }
             try
             {
-                btnCancel.Text = res_man.GetString("Cancel", cul);
+                btnCancel.Text = res_man.GetString("Cancel", cul) ?? throw new MissingManifestResourceException();
 
             }
             catch

@@ -67,7 +67,7 @@ namespace BRIRAVAN.Panels
             // caption to a "?" placeholder and the method returns false.
             try
             {
-                cb_AutoConfirm.Text = this.res_man.GetString("Auto_confirm", this.cul);
+                cb_AutoConfirm.Text = this.res_man.GetString("Auto_confirm", this.cul) ?? throw new MissingManifestResourceException();
             }
             catch
             {
@@ -77,7 +77,7 @@ namespace BRIRAVAN.Panels
 
             try
             {
-                dgv.Columns["columnType"].HeaderText = this.res_man.GetString("Type", this.cul);
+                dgv.Columns["columnType"].HeaderText = this.res_man.GetString("Type", this.cul) ?? throw new MissingManifestResourceException();
             }
             catch
             {
@@ -87,7 +87,7 @@ namespace BRIRAVAN.Panels
 
             try
             {
-                dgv.Columns["columnText"].HeaderText = this.res_man.GetString("Text", this.cul);
+                dgv.Columns["columnText"].HeaderText = this.res_man.GetString("Text", this.cul) ?? throw new MissingManifestResourceException();
             }
             catch
             {
@@ -97,7 +97,7 @@ namespace BRIRAVAN.Panels
 
             try
             {
-                dgv.Columns["columnStart"].HeaderText = this.res_man.GetString("Start", this.cul);
+                dgv.Columns["columnStart"].HeaderText = this.res_man.GetString("Start", this.cul) ?? throw new MissingManifestResourceException();
             }
             catch
             {
@@ -107,7 +107,7 @@ namespace BRIRAVAN.Panels
 
             try
             {
-                dgv.Columns["columnStop"].HeaderText = this.res_man.GetString("Stop", this.cul);
+                dgv.Columns["columnStop"].HeaderText = this.res_man.GetString("Stop", this.cul) ?? throw new MissingManifestResourceException();
             }
             catch
             {
@@ -117,7 +117,7 @@ namespace BRIRAVAN.Panels
             
             try
             {
-                dgv.Columns["columnOK"].HeaderText = this.res_man.GetString("Clear", this.cul);
+                dgv.Columns["columnOK"].HeaderText = this.res_man.GetString("Clear", this.cul) ?? throw new MissingManifestResourceException();
             }
             catch
             {

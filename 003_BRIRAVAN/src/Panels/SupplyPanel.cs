@@ -144,7 +144,7 @@ namespace BRIRAVAN.Panels
 
             try
             {
-                l_BarMax.Text = res_man.GetString("Maximum", cul);
+                l_BarMax.Text = res_man.GetString("Maximum", cul) ?? throw new MissingManifestResourceException();
             }
             catch
             {
@@ -154,7 +154,7 @@ namespace BRIRAVAN.Panels
 
             try
             {
-                l_BarMin.Text = res_man.GetString("Minimum", cul);
+                l_BarMin.Text = res_man.GetString("Minimum", cul) ?? throw new MissingManifestResourceException();
             }
             catch
             {
@@ -164,7 +164,7 @@ namespace BRIRAVAN.Panels
 
             try
             {
-                b_ReqValueMin.Text = res_man.GetString("MIN", cul);
+                b_ReqValueMin.Text = res_man.GetString("MIN", cul) ?? throw new MissingManifestResourceException();
             }
             catch
             {
@@ -174,7 +174,7 @@ namespace BRIRAVAN.Panels
 
             try
             {
-                b_ReqValueMax.Text = res_man.GetString("MAX", cul);
+                b_ReqValueMax.Text = res_man.GetString("MAX", cul) ?? throw new MissingManifestResourceException();
             }
             catch
             {
@@ -184,7 +184,7 @@ namespace BRIRAVAN.Panels
 
             try
             {
-                cb_AutoSend.Text = res_man.GetString("Auto_sending", cul);
+                cb_AutoSend.Text = res_man.GetString("Auto_sending", cul) ?? throw new MissingManifestResourceException();
             }
             catch
             {
@@ -194,7 +194,7 @@ namespace BRIRAVAN.Panels
 
             try
             {
-                b_Send.Text = res_man.GetString("Send", cul);
+                b_Send.Text = res_man.GetString("Send", cul) ?? throw new MissingManifestResourceException();
             }
             catch
             {
