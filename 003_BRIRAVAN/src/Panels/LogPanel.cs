@@ -1094,8 +1094,8 @@ namespace BRIRAVAN.Panels
             }
             catch { ChartsClear(); return; }
             
-            double test = double.NaN;
-            double newrow;
+            double lastValue = double.NaN;
+            double value;
             try
             {
                 double ofsetY;
@@ -1126,36 +1126,36 @@ namespace BRIRAVAN.Panels
                                         addY = addY + 2;
                                     }
                                     else ofsetY = 0d;
-                                    bool test3 = false;
-                                    bool test2 = false;
+                                    bool isNaN = false;
+                                    bool wasNaN = false;
                                     
-                                    test = db.ReadRowCell(StartRow, i) + ofsetY;
+                                    lastValue = db.ReadRowCell(StartRow, i) + ofsetY;
                                     for (int j = StartRow; j <= StopRow; j++)
                                     {
-                                        newrow = db.ReadRowCell(j, i) + ofsetY;
-                                        if (double.IsNaN(newrow))
-                                            test3 = true;
-                                        else test3 = false;
+                                        value = db.ReadRowCell(j, i) + ofsetY;
+                                        if (double.IsNaN(value))
+                                            isNaN = true;
+                                        else isNaN = false;
                                         // A point is emitted only where the value changes, where
                                         // it switches between NaN and a number, or at the first
                                         // and last row, so long flat runs cost two points instead
                                         // of one per row.
-                                        if (test != newrow || test3 != test2 || j == StopRow || j == StartRow)
+                                        if (lastValue != value || isNaN != wasNaN || j == StopRow || j == StartRow)
                                         {
                                             double x = db.ReadRowCell(j, 1);
                                             // On the step from a value to NaN, the old value is
                                             // repeated just before this row's time, so the step
                                             // line ends at the gap instead of stretching across
                                             // it. 1.16e-07 of a day is about 10 ms.
-                                            if (test3 && !test2)
-                                                s.Points.AddXY(x - 1.16e-07, test);
-                                            else if (test3)
-                                                s.Points.AddXY(x, newrow);
+                                            if (isNaN && !wasNaN)
+                                                s.Points.AddXY(x - 1.16e-07, lastValue);
+                                            else if (isNaN)
+                                                s.Points.AddXY(x, value);
                                             else
-                                                s.Points.AddXY(x, newrow);
-                                            test = newrow;
+                                                s.Points.AddXY(x, value);
+                                            lastValue = value;
                                         }
-                                        test2 = test3;
+                                        wasNaN = isNaN;
                                     }
                                 }
                             }
