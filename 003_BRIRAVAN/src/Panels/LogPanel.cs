@@ -544,16 +544,16 @@ namespace BRIRAVAN.Panels
                 if (chart.Tag == null)
                     return 0;
                 MyStripLine sl = (MyStripLine)chart.Tag;
-                double test;
-                try { test = chart.ChartAreas[0].AxisX.PixelPositionToValue(e.X); }
-                catch { test = chart.ChartAreas[0].AxisX.ScaleView.ViewMinimum; }
-                if (!double.IsNaN(test))
+                double cursorValue;
+                try { cursorValue = chart.ChartAreas[0].AxisX.PixelPositionToValue(e.X); }
+                catch { cursorValue = chart.ChartAreas[0].AxisX.ScaleView.ViewMinimum; }
+                if (!double.IsNaN(cursorValue))
                 {
-                    if (test < chart.ChartAreas[0].AxisX.ScaleView.ViewMinimum) test = chart.ChartAreas[0].AxisX.ScaleView.ViewMinimum;
-                    else if (test > chart.ChartAreas[0].AxisX.ScaleView.ViewMaximum) test = chart.ChartAreas[0].AxisX.ScaleView.ViewMaximum;
+                    if (cursorValue < chart.ChartAreas[0].AxisX.ScaleView.ViewMinimum) cursorValue = chart.ChartAreas[0].AxisX.ScaleView.ViewMinimum;
+                    else if (cursorValue > chart.ChartAreas[0].AxisX.ScaleView.ViewMaximum) cursorValue = chart.ChartAreas[0].AxisX.ScaleView.ViewMaximum;
                 }
-                else test = 0;
-                sl.Xmin = test;
+                else cursorValue = 0;
+                sl.Xmin = cursorValue;
                 sl.Xmax = sl.Xmin;
                 return sl.Xmin;
             }
@@ -562,21 +562,21 @@ namespace BRIRAVAN.Panels
                 if (chart.Tag == null)
                     return 0;
                 MyStripLine sl = (MyStripLine)chart.Tag;
-                double test;
-                try { test = chart.ChartAreas[0].AxisX.PixelPositionToValue(e.X); }
-                catch { test = chart.ChartAreas[0].AxisX.ScaleView.ViewMaximum; }
-                if (!double.IsNaN(test))
-                    sl.Xmax = test;
+                double cursorValue;
+                try { cursorValue = chart.ChartAreas[0].AxisX.PixelPositionToValue(e.X); }
+                catch { cursorValue = chart.ChartAreas[0].AxisX.ScaleView.ViewMaximum; }
+                if (!double.IsNaN(cursorValue))
+                    sl.Xmax = cursorValue;
                 else sl.Xmax = 0;
                 // The drag may go left of the start. The ends are then swapped, so Xmin stays at
                 // or below Xmax. The cursor's end is returned either way, as the drag's stop.
                 if (sl.Xmax < sl.Xmin)
                 {
                     sl.Xmax = sl.Xmin;
-                    sl.Xmin = test;
+                    sl.Xmin = cursorValue;
                 }
-                else sl.Xmax = test;
-                return double.IsNaN(test) ? 0 : test;
+                else sl.Xmax = cursorValue;
+                return double.IsNaN(cursorValue) ? 0 : cursorValue;
             }
 
             public bool Visible
@@ -628,10 +628,10 @@ namespace BRIRAVAN.Panels
                             if (rt1.Width < WidthMinimum)
                                 rt1.Width = WidthMinimum;
 
-                            Graphics gTest = Graphics.FromImage(bitmap);
-                            gTest.FillRectangle(brush, rt1);
-                            gTest.DrawRectangle(pen, rt1);
-                            gTest.Dispose();
+                            Graphics gBitmap = Graphics.FromImage(bitmap);
+                            gBitmap.FillRectangle(brush, rt1);
+                            gBitmap.DrawRectangle(pen, rt1);
+                            gBitmap.Dispose();
 
                             g.DrawImage(bitmap, 0, 0);
                             bitmap.Dispose();
@@ -1295,10 +1295,10 @@ namespace BRIRAVAN.Panels
                             catch { }
                         }
                     }
-                    int Test = FirstDisplayedIndex - RowsOffset;
-                    if (dgv.RowCount > 0 && Test < dgv.RowCount && Test >= 0)
+                    int firstDisplayed = FirstDisplayedIndex - RowsOffset;
+                    if (dgv.RowCount > 0 && firstDisplayed < dgv.RowCount && firstDisplayed >= 0)
                     {
-                        dgv.FirstDisplayedScrollingRowIndex = Test;
+                        dgv.FirstDisplayedScrollingRowIndex = firstDisplayed;
                         return true;
                     }
                     else if (dgv.DisplayedRowCount(false) > 0)
@@ -1383,29 +1383,29 @@ namespace BRIRAVAN.Panels
         }
         public bool DataUpdateByPage(PAGEMOVE move, DGVSTATE stat)
         {
-            bool test = false;
+            bool result = false;
             switch (move)
             {
                 case PAGEMOVE.FIRST:
                     if (PageType == PAGETYPE.COUNT)
-                        test = DataUpdateByLength(0, TableMaxLength, stat);
+                        result = DataUpdateByLength(0, TableMaxLength, stat);
                     else
-                        test = DataUpdateByTime(0, TableMaxTimeLength, stat);
+                        result = DataUpdateByTime(0, TableMaxTimeLength, stat);
                     break;
                 case PAGEMOVE.LAST:
                     if (PageType == PAGETYPE.COUNT)
-                        test = DataUpdateByLength(db.RowsCount - 1, -TableMaxLength, stat);
+                        result = DataUpdateByLength(db.RowsCount - 1, -TableMaxLength, stat);
                     else
-                        test = DataUpdateByTime(db.RowsCount - 1, -TableMaxTimeLength, stat);
+                        result = DataUpdateByTime(db.RowsCount - 1, -TableMaxTimeLength, stat);
                     break;
                 case PAGEMOVE.PREV:
                     if (TableFirstRow != 0)
                     {
                         int row = TableFirstRow - 1;
                         if (PageType == PAGETYPE.COUNT)
-                            test = DataUpdateByLength(row, -TableMaxLength, stat);
+                            result = DataUpdateByLength(row, -TableMaxLength, stat);
                         else
-                            test = DataUpdateByTime(row, -TableMaxTimeLength, stat);
+                            result = DataUpdateByTime(row, -TableMaxTimeLength, stat);
                     }
                     break;
                 case PAGEMOVE.NEXT:
@@ -1415,16 +1415,16 @@ namespace BRIRAVAN.Panels
                     {
                         int row = TableLastRow + 1;
                         if (PageType == PAGETYPE.COUNT)
-                            test = DataUpdateByLength(row, TableMaxLength, stat);
+                            result = DataUpdateByLength(row, TableMaxLength, stat);
                         else
-                            test = DataUpdateByTime(row, TableMaxTimeLength, stat);
+                            result = DataUpdateByTime(row, TableMaxTimeLength, stat);
                     }
                     break;
                 case PAGEMOVE.REFRESH:
                     if (PageType == PAGETYPE.COUNT)
-                        test = DataUpdateByLength(TableFirstRow, TableMaxLength, stat);
+                        result = DataUpdateByLength(TableFirstRow, TableMaxLength, stat);
                     else
-                        test = DataUpdateByTime(TableFirstRow, TableMaxTimeLength, stat);
+                        result = DataUpdateByTime(TableFirstRow, TableMaxTimeLength, stat);
                     break;
             }
             // Changing the page drops every zoom level, so the charts show the whole new page.
@@ -1432,7 +1432,7 @@ namespace BRIRAVAN.Panels
                 sl.ZoomCancel();
             foreach (System.Windows.Forms.DataVisualization.Charting.Chart chart in charts)
                 chart_SizeChanged(chart, EventArgs.Empty);
-            return test;
+            return result;
         }
         public bool DataUpdateByPage(int PageIndex, DGVSTATE stat)
         {
@@ -1485,9 +1485,9 @@ namespace BRIRAVAN.Panels
             {
                 foreach (DataGridViewColumn column in dgv.Columns)
                 {
-                    int test = column.GetPreferredWidth(DataGridViewAutoSizeColumnMode.DisplayedCellsExceptHeader, false);
-                    if (test > column.MinimumWidth)
-                        column.Width = test;
+                    int preferredWidth = column.GetPreferredWidth(DataGridViewAutoSizeColumnMode.DisplayedCellsExceptHeader, false);
+                    if (preferredWidth > column.MinimumWidth)
+                        column.Width = preferredWidth;
                     else column.Width = column.MinimumWidth;
                     column.MinimumWidth = 20;
                     column.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
@@ -1872,11 +1872,11 @@ namespace BRIRAVAN.Panels
                         s = db.ReadRowCell(i, 1).ToString();
                         for (int j = 2; j < db.ColumnsCount; j++)
                         {
-                            double test = db.ReadRowCell(i, j);
-                            if (double.IsNaN(test))
+                            double value = db.ReadRowCell(i, j);
+                            if (double.IsNaN(value))
                                 s += ";";
                             else
-                                s += ";" + test.ToString();
+                                s += ";" + value.ToString();
                         }
                         file.WriteLine(s);
                     }
@@ -2088,8 +2088,8 @@ namespace BRIRAVAN.Panels
                 e.PaintBackground(e.ClipBounds, true);
                 e.Graphics.TranslateTransform(e.CellBounds.Left, e.CellBounds.Bottom);
                 e.Graphics.RotateTransform(270.0F);
-                SolidBrush test = new SolidBrush(dgv.Columns[e.ColumnIndex].HeaderCell.Style.ForeColor);
-                e.Graphics.DrawString(e.FormattedValue.ToString(), e.CellStyle.Font, test, 1, 3);
+                SolidBrush headerBrush = new SolidBrush(dgv.Columns[e.ColumnIndex].HeaderCell.Style.ForeColor);
+                e.Graphics.DrawString(e.FormattedValue.ToString(), e.CellStyle.Font, headerBrush, 1, 3);
                 e.Graphics.ResetTransform();
                 e.Handled = true;
             }
@@ -2161,9 +2161,9 @@ namespace BRIRAVAN.Panels
 
                             if (start > stop)
                             {
-                                int test = start;
+                                int swap = start;
                                 start = stop;
-                                stop = test;
+                                stop = swap;
                             }
                             // The stop moves one row further, so the band covers the time up to
                             // the next sample, matching the step-line drawing.
@@ -2253,11 +2253,11 @@ namespace BRIRAVAN.Panels
                 e.Handled = true;
                 // Page Down moves one screen of rows. Past the end of the page, a new page is
                 // loaded that ends the same distance further on.
-                int test = dgv.DisplayedRowCount(false) + CurrentCell;
-                if (test < dgv.Rows.Count)
+                int targetRow = dgv.DisplayedRowCount(false) + CurrentCell;
+                if (targetRow < dgv.Rows.Count)
                 {
-                    dgv.FirstDisplayedScrollingRowIndex = test - dgv.DisplayedRowCount(false);
-                    dgv.CurrentCell = dgv.Rows[test].Cells[0];
+                    dgv.FirstDisplayedScrollingRowIndex = targetRow - dgv.DisplayedRowCount(false);
+                    dgv.CurrentCell = dgv.Rows[targetRow].Cells[0];
                 }
                 else
                 {
@@ -2265,7 +2265,7 @@ namespace BRIRAVAN.Panels
                     // the cursor only moves to the last row of the table.
                     if (TableLastRow + 1 != db.RowsCount)
                     {
-                        int add = test - dgv.Rows.Count;
+                        int add = targetRow - dgv.Rows.Count;
                         if (PageType == PAGETYPE.COUNT)
                             DataUpdateByLength(TableLastRow + add, -TableMaxLength, DGVSTATE.MAX);
                         else
@@ -2281,19 +2281,19 @@ namespace BRIRAVAN.Panels
             else if (e.KeyCode == Keys.Prior)
             {
                 e.Handled = true;
-                int test = CurrentCell - dgv.DisplayedRowCount(false);
-                if (test > 0)
+                int targetRow = CurrentCell - dgv.DisplayedRowCount(false);
+                if (targetRow > 0)
                 {
-                    dgv.FirstDisplayedScrollingRowIndex = test;
-                    dgv.CurrentCell = dgv.Rows[test].Cells[0];
+                    dgv.FirstDisplayedScrollingRowIndex = targetRow;
+                    dgv.CurrentCell = dgv.Rows[targetRow].Cells[0];
                 }
                 else
                 {
                     if (TableFirstRow != 0)
                     {
-                        // test is zero or negative here, so add is a row that many rows before the
+                        // targetRow is zero or negative here, so add is a row that many rows before the
                         // page start.
-                        int add = TableFirstRow + test;
+                        int add = TableFirstRow + targetRow;
                         if (this.PageType == PAGETYPE.COUNT)
                             DataUpdateByLength(add, TableMaxLength, DGVSTATE.MIN);
                         else
@@ -2371,16 +2371,16 @@ namespace BRIRAVAN.Panels
             else if (dgv.Columns[cmsColumnIndex].Tag == null)
             {
                 GC.Collect();
-                Series test = new Series();
-                test.BorderWidth = 2;
-                test.ChartArea = "ChartArea1";
-                test.ChartType = SeriesChartType.StepLine;
-                test.Legend = "Legend1";
-                test.Name = db.ColumnName(cmsColumnIndex);
+                Series series = new Series();
+                series.BorderWidth = 2;
+                series.ChartArea = "ChartArea1";
+                series.ChartType = SeriesChartType.StepLine;
+                series.Legend = "Legend1";
+                series.Name = db.ColumnName(cmsColumnIndex);
 
-                test.XValueType = ChartValueType.DateTime;
-                test.YValuesPerPoint = 2;
-                test.YValueType = ChartValueType.Double;
+                series.XValueType = ChartValueType.DateTime;
+                series.YValuesPerPoint = 2;
+                series.YValueType = ChartValueType.Double;
 
                 // Items 2 to 5 are "Add to graph 1" to "4", so menu-2 is the chart index.
                 menu = menu - 2;
@@ -2388,11 +2388,11 @@ namespace BRIRAVAN.Panels
                 if (menu < charts.Count)
                 {
                     System.Windows.Forms.DataVisualization.Charting.Chart ch = charts[menu];
-                    ch.Series.Add(test);
+                    ch.Series.Add(series);
                     dgv.Columns[cmsColumnIndex].Tag = ch.Series[ch.Series.Count - 1];
                 }
                 c = cs.GetNextColorPalette();
-                test.Color = c;
+                series.Color = c;
 
                 dgv.Columns[cmsColumnIndex].HeaderCell.Style.BackColor = c;
 
@@ -2450,7 +2450,7 @@ namespace BRIRAVAN.Panels
                     // it. It is then made wider by every chart's view and full range.
                     chartX.ChartAreas[0].AxisX.Minimum = double.MaxValue;
                     chartX.ChartAreas[0].AxisX.Maximum = 0;
-                    bool test = false;
+                    bool chartShown = false;
 
 
                     for (int i = 0; i < charts.Count; i++)
@@ -2463,7 +2463,7 @@ namespace BRIRAVAN.Panels
                                 chartX.Series[i].Points.RemoveAt(0);
                             continue;
                         }
-                        test = true;
+                        chartShown = true;
                         double vMin = charts[i].ChartAreas[0].AxisX.ScaleView.ViewMinimum;
                         double vMax = charts[i].ChartAreas[0].AxisX.ScaleView.ViewMaximum;
                         if (vMin < chartX.ChartAreas[0].AxisX.Minimum)
@@ -2515,7 +2515,7 @@ namespace BRIRAVAN.Panels
                             chartX.ChartAreas[0].AxisX.Maximum = vMax;
                     }
                     chartX.ResetAutoValues();
-                    if (test)
+                    if (chartShown)
                         chartX.ChartAreas[0].BackColor = Color.Black;
                     else
                     {
