@@ -780,26 +780,26 @@ namespace BRIRAVAN.Panels
                 column.HeaderCell.Style.ForeColor = dgv.ColumnHeadersDefaultCellStyle.ForeColor;
                 dgv.Columns.Add(column);
 
-                DataGridViewTextBoxColumn column1 = new DataGridViewTextBoxColumn();
+                DataGridViewTextBoxColumn timeColumn = new DataGridViewTextBoxColumn();
                 try
                 {
-                    column1.Name = res_man.GetString("Time", cul); ;
+                    timeColumn.Name = res_man.GetString("Time", cul); ;
                 }
                 catch
                 {
-                    column1.Name = "?Time";
+                    timeColumn.Name = "?Time";
                 }
-                column1.HeaderText = column1.Name;
-                column1.SortMode = DataGridViewColumnSortMode.NotSortable;
-                column1.AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCellsExceptHeader;
-                column1.Frozen = true;
-                column1.FillWeight = 1.0F;
-                column1.MinimumWidth = 20;
-                column1.Resizable = DataGridViewTriState.True;
-                column1.HeaderCell.Style.Format = "G";
-                column1.HeaderCell.Style.BackColor = dgv.ColumnHeadersDefaultCellStyle.BackColor;
-                column1.HeaderCell.Style.ForeColor = dgv.ColumnHeadersDefaultCellStyle.ForeColor;
-                dgv.Columns.Add(column1);
+                timeColumn.HeaderText = timeColumn.Name;
+                timeColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
+                timeColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCellsExceptHeader;
+                timeColumn.Frozen = true;
+                timeColumn.FillWeight = 1.0F;
+                timeColumn.MinimumWidth = 20;
+                timeColumn.Resizable = DataGridViewTriState.True;
+                timeColumn.HeaderCell.Style.Format = "G";
+                timeColumn.HeaderCell.Style.BackColor = dgv.ColumnHeadersDefaultCellStyle.BackColor;
+                timeColumn.HeaderCell.Style.ForeColor = dgv.ColumnHeadersDefaultCellStyle.ForeColor;
+                dgv.Columns.Add(timeColumn);
             }
             try
             {
@@ -1909,7 +1909,7 @@ namespace BRIRAVAN.Panels
             GC.Collect();
             this.Cursor = Cursors.WaitCursor;
             dgv.Visible = false;
-            bool TableAutoAddRow1 = TableAutoAddRow;
+            bool autoAddWasOn = TableAutoAddRow;
             if (TableAutoAddRow)
                 DataAutoAdd(false);
 
@@ -1949,7 +1949,7 @@ namespace BRIRAVAN.Panels
                 db.State(false);
                 db.Clear();
                 DataUpdateByLength(0, 0, DGVSTATE.MIN);
-                DB.DBROW row1;
+                DB.DBROW closingRow;
                 double d;
                 int ci = 1;
                 while (file.Peek() >= 0)
@@ -1983,13 +1983,13 @@ namespace BRIRAVAN.Panels
                 // file with no data rows gets no closing row.
                 if (db.RowsCount > 0)
                 {
-                    row1 = new DB.DBROW(db.RowRead(db.RowsCount - 1));
-                    row1.Value[0] += 1;
-                    row1.Value[1] += 1.16e-07;
-                    row1.Value[2] = 1d;
-                    for (int i = 3; i < row1.Value.Count; i++)
-                        row1.Value[i] = double.NaN;
-                    db.RowAdd(row1);
+                    closingRow = new DB.DBROW(db.RowRead(db.RowsCount - 1));
+                    closingRow.Value[0] += 1;
+                    closingRow.Value[1] += 1.16e-07;
+                    closingRow.Value[2] = 1d;
+                    for (int i = 3; i < closingRow.Value.Count; i++)
+                        closingRow.Value[i] = double.NaN;
+                    db.RowAdd(closingRow);
                 }
                 // The loaded rows are already in a file; auto-save goes on with the rows after them.
                 _asdLastSaveRow = db.RowsCount;
@@ -1997,7 +1997,7 @@ namespace BRIRAVAN.Panels
                 db.State(true);
             }
             file.Close();
-            if (TableAutoAddRow1)
+            if (autoAddWasOn)
                 DataAutoAdd(true);
             else
             {
@@ -2067,15 +2067,15 @@ namespace BRIRAVAN.Panels
             // The row is in a virtual table, offset by TableFirstRow. Rows past the end of the
             // database are left blank.
             if (e.RowIndex + TableFirstRow >= db.RowsCount) return;
-            double D = db.ReadRowCell(e.RowIndex + this.TableFirstRow, e.ColumnIndex);
+            double value = db.ReadRowCell(e.RowIndex + this.TableFirstRow, e.ColumnIndex);
             if (e.ColumnIndex == 1)
             {
-                e.Value = DateTime.FromOADate(D).ToString();
+                e.Value = DateTime.FromOADate(value).ToString();
             }
             else
             {
                 VIO vio = db.ColumnVIO(e.ColumnIndex);
-                e.Value = VIO.ValueToString(vio, D) + vio.Unit;
+                e.Value = VIO.ValueToString(vio, value) + vio.Unit;
             }
         }
 
@@ -2585,10 +2585,10 @@ namespace BRIRAVAN.Panels
 
         private void cbRange_SelectedValueChanged(object sender, EventArgs e)
         {
-            ComboBox d = (ComboBox)sender;
+            ComboBox comboBox = (ComboBox)sender;
             // The count items parse as row counts and set TableMaxLength directly. Any item with a
             // unit switches to time paging, with a row cap of 500000.
-            if (int.TryParse(d.Text, out TableMaxLength))
+            if (int.TryParse(comboBox.Text, out TableMaxLength))
                 PageType = PAGETYPE.COUNT;
             else
             {
@@ -2596,7 +2596,7 @@ namespace BRIRAVAN.Panels
                 // page shorter than the database can grow.
                 this.TableMaxLength = 500000;
                 PageType = PAGETYPE.TIME;
-                switch (d.SelectedIndex)
+                switch (comboBox.SelectedIndex)
                 {
                     // These lengths are in days, matching the OLE time values in column 1. Each
                     // one matches the item at the same index in cbRange: 30 s, 1 min, 10 min, 30
@@ -2621,7 +2621,7 @@ namespace BRIRAVAN.Panels
         {
             System.Windows.Forms.DataVisualization.Charting.Chart ch = (System.Windows.Forms.DataVisualization.Charting.Chart)sender;
             int cw = ch.Bounds.Size.Width;
-            int ch1 = ch.Bounds.Size.Height;
+            int height = ch.Bounds.Size.Height;
             if (cw > 100)
             {
                 // These positions are percentages of the chart size. X = 4000/cw gives a fixed
@@ -2635,16 +2635,16 @@ namespace BRIRAVAN.Panels
                 ch.ChartAreas[0].InnerPlotPosition.X = 3;
                 ch.ChartAreas[0].InnerPlotPosition.Width = 96;
             }
-            ch.ChartAreas[0].InnerPlotPosition.Y = (float)100 / ch1; 
+            ch.ChartAreas[0].InnerPlotPosition.Y = (float)100 / height; 
             if (ch.ChartAreas[0].AxisX.ScrollBar.IsVisible)
             {
                 // When the scroll bar shows, 15 px are kept free for it at the bottom. Without it,
                 // only 3 px are kept.
-                ch.ChartAreas[0].InnerPlotPosition.Height = ((float)(ch1 - 15) * 100 / ch1);
+                ch.ChartAreas[0].InnerPlotPosition.Height = ((float)(height - 15) * 100 / height);
             }
             else
             {
-                ch.ChartAreas[0].InnerPlotPosition.Height = ((float)(ch1 - 3) * 100 / ch1);
+                ch.ChartAreas[0].InnerPlotPosition.Height = ((float)(height - 3) * 100 / height);
             }
         }
 
