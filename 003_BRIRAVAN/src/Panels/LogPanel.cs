@@ -1172,15 +1172,13 @@ namespace BRIRAVAN.Panels
                                     case DGVSTATE.FIXID:
                                     case DGVSTATE.FIXROW:                                    
                                         chart.ChartAreas[0].AxisX.Minimum = TimeStart;
-                                        double Max = chart.ChartAreas[0].AxisX.Minimum + TableMaxTimeLength;
-                                        chart.ChartAreas[0].AxisX.Maximum = Max;
+                                        chart.ChartAreas[0].AxisX.Maximum = chart.ChartAreas[0].AxisX.Minimum + TableMaxTimeLength;
                                         break;
 
                                     case DGVSTATE.AUTO:
                                     case DGVSTATE.MAX:
                                         chart.ChartAreas[0].AxisX.Maximum = TimeStop;
-                                        Max = chart.ChartAreas[0].AxisX.Maximum - TableMaxTimeLength;
-                                        chart.ChartAreas[0].AxisX.Minimum = Max;
+                                        chart.ChartAreas[0].AxisX.Minimum = chart.ChartAreas[0].AxisX.Maximum - TableMaxTimeLength;
                                         break;
                                 }
                             }
