@@ -2592,7 +2592,7 @@ namespace BRIRAVAN.Panels
             {
                 // This cap matches RowsCountLimitMax, so in time mode the row cap never cuts a
                 // page shorter than the database can grow.
-                this.TableMaxLength = 500000;
+                this.TableMaxLength = (int)RowsCountLimitMax;
                 PageType = PAGETYPE.TIME;
                 switch (comboBox.SelectedIndex)
                 {
