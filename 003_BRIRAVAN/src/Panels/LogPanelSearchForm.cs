@@ -373,7 +373,7 @@ namespace BRIRAVAN.Panels
             uint idMax = _lp.db.IDcount;
 
             // init id
-            nbID.Init(new string('\0', idMax.ToString().Length), idMin, (double)idMin, idMax);
+            nbID.Init(new string('\0', idMax.ToString().Length), idMin, idMin, idMax);
 
             // The DATE column holds OLE Automation dates, so the picker is limited to the first
             // and last row.

@@ -366,9 +366,9 @@ namespace BRIRAVAN.Panels
             // Stored limits are bytes and are shown in decimal megabytes, matching the factor used
             // when saving.
             this.nbFileSizeLimit.Init("\0\0\0" + cVal.DotSymbol + "\0 MB", (double)_lp._asdFileSizeLimit / 1000000, 0.1, 200);
-            this.nbFileRowsLimit.Init("\0\0\0\0\0\0\0", (double)_lp._asdFileRowsLimit, 100, 1000000);
+            this.nbFileRowsLimit.Init("\0\0\0\0\0\0\0", _lp._asdFileRowsLimit, 100, 1000000);
             // The value is in seconds; 359999 is 99:59:59, the most the 00:00:00 format can show.
-            this.nbFileAutoAddPeriod.Init("\0\0:\0\0:\0\0", (double)_lp._asdFileAutoAddPeriod, 30, 359999);
+            this.nbFileAutoAddPeriod.Init("\0\0:\0\0:\0\0", _lp._asdFileAutoAddPeriod, 30, 359999);
             // Auto-save counts as on only when a folder is stored. Setting the check state raises
             // CheckStateChanged, which enables or disables the folder controls.
             this.tbLocation.Text = _lp._asdDirectory; if (tbLocation.Text != "") { checkBox1.CheckState = CheckState.Checked; } else { checkBox1.CheckState = CheckState.Unchecked; }
