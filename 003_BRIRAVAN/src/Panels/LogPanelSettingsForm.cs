@@ -380,15 +380,15 @@ namespace BRIRAVAN.Panels
 
         private void btnLocation_Click(object sender, EventArgs e)
         {
-            FolderBrowserDialog F = new FolderBrowserDialog();
+            FolderBrowserDialog folderDialog = new FolderBrowserDialog();
             // The current path is shown only as prompt text; the browser does not start in it.
-            F.Description = tbLocation.Text;
-            F.ShowNewFolderButton = true;
-            if (F.ShowDialog() == DialogResult.OK)
+            folderDialog.Description = tbLocation.Text;
+            folderDialog.ShowNewFolderButton = true;
+            if (folderDialog.ShowDialog() == DialogResult.OK)
             {
-                this.tbLocation.Text = F.SelectedPath;
+                this.tbLocation.Text = folderDialog.SelectedPath;
             }
-            F.Dispose();
+            folderDialog.Dispose();
         }
 
         private void checkBox1_CheckStateChanged(object sender, EventArgs e)
