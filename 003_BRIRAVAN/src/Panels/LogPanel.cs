@@ -187,7 +187,7 @@ namespace BRIRAVAN.Panels
             try {
                 this.lPage.Text = res_man.GetString("Page", cul); }
             catch { this.lPage.Text = "?Page"; res = false; }
-            try { string test = res_man.GetString("second", cul); }
+            try { res_man.GetString("second", cul); }
             catch { res = false; }
             string seconds;
             try {
