@@ -291,7 +291,7 @@ namespace BRIRAVAN
             InfoText.Text = vio.Text;
 
             // The list kinds 9 and 10 show no unit.
-            if ((vio.Unit != "") && !cVal.Type(vio.Param, 10u) && !cVal.Type(vio.Param, 9u))
+            if ((vio.Unit != "") && !cVal.Type(vio.Param, cHmiVio.VISVAL_0A__VALUE_HEX) && !cVal.Type(vio.Param, cHmiVio.VISVAL_09__COMBOBOX))
             { InfoText.Text += " [" + vio.Unit + "]"; }
 
             // The box is one and a half lines high, plus one line for text over 35 chars. A font
@@ -300,7 +300,7 @@ namespace BRIRAVAN
             if (InfoText.Text.Length > 35)
             { InfoText.Height += InfoText.Font.Height; }
 
-            if (cVal.Type(vio.Param, 6u))
+            if (cVal.Type(vio.Param, cHmiVio.VISVAL_06__PASSWORD_NRM))
             {
                 dtValue.Format = DateTimePickerFormat.Custom;
                 dtValue.CustomFormat = "HH:mm:ss    dd.MM.yyyy";
@@ -320,7 +320,7 @@ namespace BRIRAVAN
 
                 dtValue.Visible = true;
             }
-            else if (cVal.Type(vio.Param, 9u))
+            else if (cVal.Type(vio.Param, cHmiVio.VISVAL_09__COMBOBOX))
             {
                 // SingleMode switches drawing, clicks and keys between one choice and flags.
                 SingleMode = true;
@@ -353,7 +353,7 @@ namespace BRIRAVAN
                 lvValue.Visible = true;
                 lvValue.Focus();
             }
-            else if (cVal.Type(vio.Param, 10u))
+            else if (cVal.Type(vio.Param, cHmiVio.VISVAL_0A__VALUE_HEX))
             {
                 SingleMode = false;
 
@@ -460,7 +460,7 @@ namespace BRIRAVAN
             // dialog stays open.
             type =  vio.Param & 0xFFF;
 
-            if (type == 6)
+            if (type == cHmiVio.VISVAL_06__PASSWORD_NRM)
             {
                 set_time_val = cVal.ConvertToUnixTimestamp(dtValue.Value);
 
@@ -469,7 +469,7 @@ namespace BRIRAVAN
                 return;
             }
 
-            if ((type == 1) || (type == 4) || (type == 5)
+            if ((type == cHmiVio.VISVAL_01__NUMBER_NRM) || (type == 4) || (type == cHmiVio.VISVAL_05__TIME_STP)
                 || (type == 271) || (type == 527) )
             {
                 // Sending is gated only by NumBox.CorrectValue.
@@ -499,7 +499,7 @@ namespace BRIRAVAN
                     NumBox.Focus();
                 }
             }
-            else if (type == 9)
+            else if (type == cHmiVio.VISVAL_09__COMBOBOX)
             {
                 int pos = -1;
                 // The last checked row wins. When none is checked nothing is sent and the dialog
@@ -516,7 +516,7 @@ namespace BRIRAVAN
                     Close();
                 }
             }
-            else if (type == 10)
+            else if (type == cHmiVio.VISVAL_0A__VALUE_HEX)
             {
                 // Sums 1 << i over the checked rows, so rows 0 and 2 give 5. With nothing checked,
                 // 0 is sent.

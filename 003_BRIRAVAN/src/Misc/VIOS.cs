@@ -517,7 +517,7 @@ namespace BRIRAVAN.Misc
                     }
 
                     // LISTA WARTOŚCI TEKSTOWYCH
-                    if ( cVal.Type(evio.Param, 9) || cVal.Type(evio.Param, 10) )
+                    if ( cVal.Type(evio.Param, cHmiVio.VISVAL_09__COMBOBOX) || cVal.Type(evio.Param, cHmiVio.VISVAL_0A__VALUE_HEX) )
                     {
                         // A text-list format needs field 7 as a quoted list split by '|', with at
                         // least two entries. "\"Off|On\"" gives Min 0 and Max 2.
