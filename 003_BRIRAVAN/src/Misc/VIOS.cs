@@ -342,46 +342,46 @@ namespace BRIRAVAN.Misc
                     for ( i = 0; i < subparam.Length; i++)
                     {
                         bool ok = false;
-                        string send = subparam[ i ].Replace( " ", "" );
-                        send = send.Replace( "\t", "");
+                        string token = subparam[ i ].Replace( " ", "" );
+                        token = token.Replace( "\t", "");
                         uint temp = 0;
-                        if ( send == "UDEC" )
+                        if ( token == "UDEC" )
                         {
                             temp |= 0x40000001;     //wartość dziesiętna bez znaku
                         }
-                        else if ( send == "DEC" )
+                        else if ( token == "DEC" )
                         {
                             temp |= 0x80000001;     //wartość dziesiętna ze znakiem         
                         }
-                        else if ( send == "UQ16" )
+                        else if ( token == "UQ16" )
                         {   
                             temp |= 0x4000020F; 
                         }
-                        else if ( send == "Q15" )
+                        else if ( token == "Q15" )
                         {   
                             temp |= 0x8000010F;
                         }
-                        else if ( send == "F32" )
+                        else if ( token == "F32" )
                         {   
                             temp |= 0x80000003;
                         }
-                        else if ( send == "SSEL" )   //wartość tekstowa ze wskaźnikiem wyboru
+                        else if ( token == "SSEL" )   //wartość tekstowa ze wskaźnikiem wyboru
                         {
                             temp |= 0x40000009; 
                         }
-                        else if ( send == "MSEL" )   //wartość tekstowa z wyborem
+                        else if ( token == "MSEL" )   //wartość tekstowa z wyborem
                         {   
                             temp |= 0x4000000a; 
                         }
-                        else if ( send == "HMSDMY" )   //zegar z datą DZIEŃ MIESIĄC ROK
+                        else if ( token == "HMSDMY" )   //zegar z datą DZIEŃ MIESIĄC ROK
                         {   
                             temp |= 0x40000006; 
                         }
-                        else if ( send == "HMS" )   //zegar godzina minuta sekunda
+                        else if ( token == "HMS" )   //zegar godzina minuta sekunda
                         {   
                             temp |= 0x40000005; 
                         }
-                        else if ( send == "INFIN" )
+                        else if ( token == "INFIN" )
                         {   
                             evio.Param |= 0x8000000; 
                             ok = true;   
@@ -402,27 +402,27 @@ namespace BRIRAVAN.Misc
                         }
                         // 1000 means that no D token matched.
                         temp = 1000;
-                        if ( send == "D0" )
+                        if ( token == "D0" )
                         {   
                             temp = 0;   
                         }
-                        else if ( send == "D1" )
+                        else if ( token == "D1" )
                         {   
                             temp = 1; 
                         }
-                        else if ( send == "D2" )
+                        else if ( token == "D2" )
                         {   
                             temp = 2; 
                         }
-                        else if ( send == "D3" )
+                        else if ( token == "D3" )
                         {   
                             temp = 3; 
                         }
-                        else if ( send == "D4" )
+                        else if ( token == "D4" )
                         {   
                             temp = 4; 
                         }
-                        else if ( send == "D5" )
+                        else if ( token == "D5" )
                         {   
                             temp = 5; 
                         }
@@ -440,47 +440,47 @@ namespace BRIRAVAN.Misc
                         }
                         // 1000 means that no L token matched.
                         temp = 1000;
-                        if ( send == "L2" )
+                        if ( token == "L2" )
                         {   
                             temp = 2; 
                         }
-                        else if ( send == "L3" )
+                        else if ( token == "L3" )
                         {   
                             temp = 3; 
                         }
-                        else if ( send == "L4" )
+                        else if ( token == "L4" )
                         {   
                             temp = 4; 
                         }
-                        else if ( send == "L5" )
+                        else if ( token == "L5" )
                         {   
                             temp = 5; 
                         }
-                        else if ( send == "L6" )
+                        else if ( token == "L6" )
                         {   
                             temp = 6; 
                         }
-                        else if ( send == "L7" )
+                        else if ( token == "L7" )
                         {   
                             temp = 7; 
                         }
-                        else if ( send == "L8" )
+                        else if ( token == "L8" )
                         {   
                             temp = 8; 
                         }
-                        else if ( send == "L9" )
+                        else if ( token == "L9" )
                         {   
                             temp = 9; 
                         }
-                        else if ( send == "L10" )
+                        else if ( token == "L10" )
                         {   
                             temp = 10; 
                         }
-                        else if ( send == "L11" )
+                        else if ( token == "L11" )
                         {   
                             temp = 11; 
                         }
-                        else if ( send == "L12" )
+                        else if ( token == "L12" )
                         {   
                             temp = 12; 
                         }
@@ -502,7 +502,7 @@ namespace BRIRAVAN.Misc
                         // decimal places. An unknown name fails the whole definition.
                         if (ok == false)
                         {
-                            if (!RepairDot( evio, send ) )
+                            if (!RepairDot( evio, token ) )
                             {
                                 return IS.ERROR;
                             }
