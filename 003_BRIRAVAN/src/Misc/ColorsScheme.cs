@@ -357,15 +357,15 @@ namespace BRIRAVAN.Misc
         {
             get
             {
-                return _colorScheme[0];
+                return _colorScheme[TOP_PANEL];
             }
             // Each property setter raises Color_Changed only when the stored value actually
             // changes.
             set
             {
-                if ( _colorScheme[0] != value )
+                if ( _colorScheme[TOP_PANEL] != value )
                 {
-                    _colorScheme[0] = value; 
+                    _colorScheme[TOP_PANEL] = value; 
                     Color_Changed(this, EventArgs.Empty);
                 }
             }
@@ -378,13 +378,13 @@ namespace BRIRAVAN.Misc
         {
             get
             {
-                return _colorScheme[1];
+                return _colorScheme[TOP_TEXT];
             }
             set
             {
-                if ( _colorScheme[1] != value )
+                if ( _colorScheme[TOP_TEXT] != value )
                 {
-                    _colorScheme[1] = value; 
+                    _colorScheme[TOP_TEXT] = value; 
                     Color_Changed(this, EventArgs.Empty);
                 }
             }
@@ -397,13 +397,13 @@ namespace BRIRAVAN.Misc
         {
             get
             {
-                return _colorScheme[2];
+                return _colorScheme[FRONT_PANEL];
             }
             set
             {
-                if ( _colorScheme[2] != value )
+                if ( _colorScheme[FRONT_PANEL] != value )
                 {
-                    _colorScheme[2] = value; 
+                    _colorScheme[FRONT_PANEL] = value; 
                     Color_Changed(this, EventArgs.Empty);
                 }
             }
@@ -416,13 +416,13 @@ namespace BRIRAVAN.Misc
         {
             get
             {
-                return _colorScheme[3];
+                return _colorScheme[FRONT_TEXT];
             }
             set
             {
-                if ( _colorScheme[3] != value )
+                if ( _colorScheme[FRONT_TEXT] != value )
                 {
-                    _colorScheme[3] = value; 
+                    _colorScheme[FRONT_TEXT] = value; 
                     Color_Changed(this, EventArgs.Empty);
                 }
             }
@@ -435,13 +435,13 @@ namespace BRIRAVAN.Misc
         {
             get
             {
-                return _colorScheme[4];
+                return _colorScheme[BACK_PANEL];
             }
             set
             {
-                if ( _colorScheme[4] != value )
+                if ( _colorScheme[BACK_PANEL] != value )
                 {
-                    _colorScheme[4] = value; 
+                    _colorScheme[BACK_PANEL] = value; 
                     Color_Changed(this, EventArgs.Empty);
                 }
             }
@@ -454,13 +454,13 @@ namespace BRIRAVAN.Misc
         {
             get
             {
-                return _colorScheme[5];
+                return _colorScheme[BACK_TEXT];
             }
             set
             {
-                if ( _colorScheme[5] != value )
+                if ( _colorScheme[BACK_TEXT] != value )
                 {
-                    _colorScheme[5] = value; 
+                    _colorScheme[BACK_TEXT] = value; 
                     Color_Changed(this, EventArgs.Empty);
                 }
             }
@@ -473,13 +473,13 @@ namespace BRIRAVAN.Misc
         {
             get
             {
-                return _colorScheme[6];
+                return _colorScheme[SELECT_PANEL];
             }
             set
             {
-                if ( _colorScheme[6] != value )
+                if ( _colorScheme[SELECT_PANEL] != value )
                 {
-                    _colorScheme[6] = value; 
+                    _colorScheme[SELECT_PANEL] = value; 
                     Color_Changed(this, EventArgs.Empty);
                 }
             }
@@ -492,13 +492,13 @@ namespace BRIRAVAN.Misc
         {
             get
             {
-                return _colorScheme[7];
+                return _colorScheme[SELECT_TEXT];
             }
             set
             {
-                if ( _colorScheme[7] != value )
+                if ( _colorScheme[SELECT_TEXT] != value )
                 {
-                    _colorScheme[7] = value; 
+                    _colorScheme[SELECT_TEXT] = value; 
                     Color_Changed(this, EventArgs.Empty);
                 }
             }
@@ -511,13 +511,13 @@ namespace BRIRAVAN.Misc
         {
             get
             {
-                return _colorScheme[8];
+                return _colorScheme[NORMAL_PANEL];
             }
             set
             {
-                if ( _colorScheme[8] != value )
+                if ( _colorScheme[NORMAL_PANEL] != value )
                 {
-                    _colorScheme[8] = value; 
+                    _colorScheme[NORMAL_PANEL] = value; 
                     Color_Changed(this, EventArgs.Empty);
                 }
             }
@@ -530,13 +530,13 @@ namespace BRIRAVAN.Misc
         {
             get
             {
-                return _colorScheme[9];
+                return _colorScheme[NORMAL_TEXT];
             }
             set
             {
-                if ( _colorScheme[9] != value )
+                if ( _colorScheme[NORMAL_TEXT] != value )
                 {
-                    _colorScheme[9] = value; 
+                    _colorScheme[NORMAL_TEXT] = value; 
                     Color_Changed(this, EventArgs.Empty);
                 }
             }
