@@ -142,14 +142,14 @@ namespace BRIRAVAN.Panels
             dgv.DefaultCellStyle.SelectionBackColor = cs.ColorFrontPanel; // selecting format
             dgv.DefaultCellStyle.SelectionForeColor = cs.ColorFrontText;
 
-            Color _x;
+            Color _alternate;
             // Each channel of the front colour is raised by 64 and capped at 255; for example,
             // R=200 becomes 255 and R=100 becomes 164.
-            _x = Color.FromArgb(Math.Min(cs.ColorFrontPanel.R + 64, 0xFF), Math.Min(cs.ColorFrontPanel.G + 64, 0xFF), Math.Min(cs.ColorFrontPanel.B + 64, 0xFF)); // color of alternate rows
+            _alternate = Color.FromArgb(Math.Min(cs.ColorFrontPanel.R + 64, 0xFF), Math.Min(cs.ColorFrontPanel.G + 64, 0xFF), Math.Min(cs.ColorFrontPanel.B + 64, 0xFF)); // color of alternate rows
             // A front colour whose channels are all 191 or more would give pure white, so silver
             // is used instead to keep alternate rows visible.
-            if (_x.ToArgb() == Color.White.ToArgb()) _x = Color.Silver;
-            dgv.AlternatingRowsDefaultCellStyle.BackColor = _x;
+            if (_alternate.ToArgb() == Color.White.ToArgb()) _alternate = Color.Silver;
+            dgv.AlternatingRowsDefaultCellStyle.BackColor = _alternate;
             // 381 is about half of the 765 maximum sum; below it the background counts as dark and
             // gets white text.
             if (dgv.AlternatingRowsDefaultCellStyle.BackColor.R + dgv.AlternatingRowsDefaultCellStyle.BackColor.G + dgv.AlternatingRowsDefaultCellStyle.BackColor.B < 381)
@@ -218,8 +218,7 @@ namespace BRIRAVAN.Panels
             // more on the UI thread.
             if (this.InvokeRequired)
             {
-                _UpdateAll _juas = new _UpdateAll(UpdateAll);
-				this.Invoke(_juas, new object[] { sender, e });
+				this.Invoke(new _UpdateAll(UpdateAll), new object[] { sender, e });
             }
         }
         private delegate void _UpdateAll(object sender, EventArgs e);
@@ -275,8 +274,7 @@ namespace BRIRAVAN.Panels
         {
             if (this.InvokeRequired)
             {
-                DataTableRow_EventDelegate _juea = new DataTableRow_EventDelegate(DataTableRow_Event);
-				this.Invoke(_juea, new object[] { sender, e });
+				this.Invoke(new DataTableRow_EventDelegate(DataTableRow_Event), new object[] { sender, e });
                 // Invoke runs this method again on the UI thread, where InvokeRequired is false
                 // and the row work is done; returning here keeps the work from running twice.
                 return;		// kvuli true/false z Invoku se to provadi 2x, dalsi navesti uz se neprovadi
@@ -369,8 +367,8 @@ namespace BRIRAVAN.Panels
         /// <param name="e">event's arguments</param>
         private void DataTableRowsRemove(object sender, EventArgs e)
         {
-            DataGridViewRow _x = (DataGridViewRow)sender;
-            dgv.Rows.Remove(_x);
+            DataGridViewRow _row = (DataGridViewRow)sender;
+            dgv.Rows.Remove(_row);
         }
 
         /// <summary>
@@ -453,7 +451,7 @@ namespace BRIRAVAN.Panels
                 }
                 else // CSV
                 {
-                    string _x = "";
+                    string _text = "";
 
                     DataGridViewRow _row = new DataGridViewRow();
                     StreamWriter _sw = new StreamWriter(Dialog.FileName);
@@ -483,20 +481,20 @@ namespace BRIRAVAN.Panels
                             // the type column and "x" for the confirm column.
                             if (_row.Cells[j] is DataGridViewImageCell)
                             {
-                                _x = ((DataGridViewImageCell)_row.Cells[j]).Tag.ToString();
+                                _text = ((DataGridViewImageCell)_row.Cells[j]).Tag.ToString();
                             }
                             else
                             {
                                 // Text cells are expected to be non-null, because ToString() is
                                 // called on the value directly.
-                                _x = _row.Cells[j].Value.ToString();
+                                _text = _row.Cells[j].Value.ToString();
                             }
                             // Semicolons are the field separator, so semicolons inside a value
                             // become commas and line breaks become spaces to keep one row per
                             // line.
-                            _x = _x.Replace(';', ',');
-                            _x = _x.Replace(Environment.NewLine, " ");
-                            _sw.Write(_x);
+                            _text = _text.Replace(';', ',');
+                            _text = _text.Replace(Environment.NewLine, " ");
+                            _sw.Write(_text);
                         }
                     }
                     _sw.Close();
