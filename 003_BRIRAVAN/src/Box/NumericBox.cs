@@ -139,7 +139,7 @@ namespace BRIRAVAN.Box
         public void StateAdd(NumericBox.STATE[] values)
         {
             int rval = _state;
-            for (int i = 0; i < (int)values.Length; i++)
+            for (int i = 0; i < values.Length; i++)
             {
                 rval |= (int)values[i];
             }
@@ -152,7 +152,7 @@ namespace BRIRAVAN.Box
         public void StateRemove(NumericBox.STATE[] values)
         {
             int rval = _state;
-            for (int i = 0; i < (int)values.Length; i++)
+            for (int i = 0; i < values.Length; i++)
             {
                 rval &= ~(int)values[i];
             }

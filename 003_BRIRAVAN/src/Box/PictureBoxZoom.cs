@@ -114,8 +114,8 @@ namespace BRIRAVAN.Box
                     return;
                 }
                 // Puts bitmap pixel (x, y) at the control centre. No repaint is done here.
-                this.X0 = (float)(-x * this._zoomFac * ratio + Width / 2);
-                this.Y0 = (float)(-y * this._zoomFac * ratio + Height / 2);
+                this.X0 = -x * this._zoomFac * ratio + Width / 2;
+                this.Y0 = -y * this._zoomFac * ratio + Height / 2;
             }
         }
 
@@ -214,7 +214,7 @@ namespace BRIRAVAN.Box
                 // DrawImage scales by screen DPI over bitmap resolution on its own, so dividing by
                 // that ratio cancels it. Example: a 96 dpi bitmap on a 144 dpi screen would draw
                 // 1.5 times larger, and 1/1.5 undoes that.
-                DPIratio = (float)g.DpiX / (float)_bmp.HorizontalResolution;
+                DPIratio = g.DpiX / _bmp.HorizontalResolution;
 
                 float zoomResult = ratio * _zoomFac / DPIratio;
 
@@ -281,12 +281,12 @@ namespace BRIRAVAN.Box
                 if (x0 + PBBORDER > this.Width) x0 = this.Width - PBBORDER;
                 // The right or bottom edge of the scaled image may not pass left of or above
                 // PBBORDER.
-                if (-x0 + PBBORDER > _bmp.Width * _zoomFac * ratio) x0 = (float)(-1 * _bmp.Width * _zoomFac * ratio + PBBORDER);
+                if (-x0 + PBBORDER > _bmp.Width * _zoomFac * ratio) x0 = -1 * _bmp.Width * _zoomFac * ratio + PBBORDER;
             }
             if (this.Height > PBBORDER)
             {
                 if (y0 + PBBORDER > this.Height) y0 = this.Height - PBBORDER;
-                if (-y0 + PBBORDER > _bmp.Height * _zoomFac * ratio) y0 = (float)(-1 * _bmp.Height * _zoomFac * ratio + PBBORDER);
+                if (-y0 + PBBORDER > _bmp.Height * _zoomFac * ratio) y0 = -1 * _bmp.Height * _zoomFac * ratio + PBBORDER;
             }
         }
 
@@ -328,13 +328,13 @@ namespace BRIRAVAN.Box
                 // dx is the cursor's fraction across the scaled image, times the growth in scaled
                 // width. Example: x0=0, cursor at 100, zoom 1 to 1.3 gives dx=30, so x0=-30, and
                 // the point that sat at 100 is drawn at -30+100*1.3=100.
-                dx = (e.X - (float)x0) / (_bmp.Width * zoomFacOld * (float)ratio);
-                dx = dx * _bmp.Width * (float)ratio * (_zoomFac - zoomFacOld);
+                dx = (e.X - x0) / (_bmp.Width * zoomFacOld * ratio);
+                dx = dx * _bmp.Width * ratio * (_zoomFac - zoomFacOld);
                 this.x0 -= dx;
 
                 float dy;
-                dy = (e.Y - (float)y0) / (_bmp.Height * zoomFacOld * (float)ratio);
-                dy = dy * _bmp.Height * (float)ratio * (_zoomFac - zoomFacOld);
+                dy = (e.Y - y0) / (_bmp.Height * zoomFacOld * ratio);
+                dy = dy * _bmp.Height * ratio * (_zoomFac - zoomFacOld);
 
                 this.y0 -= dy;
 
