@@ -453,8 +453,6 @@ namespace BRIRAVAN
         private void b_svSend_Click(object sender, EventArgs e)
         {
             uint type;
-            double set_val;
-            double set_time_val;
 
             // The low 12 bits select the editor. A type not listed below does nothing, and the
             // dialog stays open.
@@ -462,9 +460,7 @@ namespace BRIRAVAN
 
             if (type == cHmiVio.VISVAL_06__PASSWORD_NRM)
             {
-                set_time_val = cVal.ConvertToUnixTimestamp(dtValue.Value);
-
-                vio.SetReqValue(set_time_val);
+                vio.SetReqValue(cVal.ConvertToUnixTimestamp(dtValue.Value));
                 Close();
                 return;
             }
@@ -475,8 +471,7 @@ namespace BRIRAVAN
                 // Sending is gated only by NumBox.CorrectValue.
                 if (NumBox.CorrectValue == true) // Korektna zadana hodnota sa moze poslat
                 { 
-                    set_val = NumBox.Value;
-                    vio.SetReqValue(set_val);  
+                    vio.SetReqValue(NumBox.Value);
                     Close();
                 }
                 else
