@@ -118,18 +118,18 @@ namespace BRIRAVAN.Misc
         }
         private void SetDigitalIO_MouseUp(Object sender, MouseEventArgs e)
         {
-            Button   b1 = (Button)sender;
-            VIO vio = (VIO)b1.Tag;
+            Button button = (Button)sender;
+            VIO vio = (VIO)button.Tag;
 
             // MouseUp also fires when the press started on the button but is released outside it;
             // such releases are ignored.
-            if (e.Y < 0 || e.Y > b1.Height) return;
-            if (e.X < 0 || e.X > b1.Width) return;
+            if (e.Y < 0 || e.Y > button.Height) return;
+            if (e.X < 0 || e.X > button.Width) return;
 
             b.BackColor = Color.Gray;
             // The switch is split in halves: releasing on the left half requests off, on the right
             // half requests on.
-            if (e.X < b1.Width / 2)
+            if (e.X < button.Width / 2)
             {
                 vio.SetReqStatus(false);
             }
@@ -140,8 +140,8 @@ namespace BRIRAVAN.Misc
         }
         private void SetAnalogIO_Click(Object sender, EventArgs e)
         {
-            Button b1 = (Button)sender;
-            VIO vio = (VIO)b1.Tag;
+            Button button = (Button)sender;
+            VIO vio = (VIO)button.Tag;
             // The VIO is passed as sender so a subscriber knows which value to edit.
             ReqValue_Edit(vio,EventArgs.Empty);
         }
