@@ -206,15 +206,15 @@ namespace GalraTra{
 		/// <summary>
 		/// Returns the starting position of the found array in the buffer. Returns MaxValue otherwise.
 		/// </summary>
-		public uint FindBytes( byte[] str, uint size ) {
+		public uint FindBytes( byte[] pattern, uint size ) {
 			uint i = 0;
 			uint n = 0;
 			uint found = UInt32.MaxValue;
 
-			// Reads data[0] and str[0] before any check, so Length and size must both be at least
+			// Reads data[0] and pattern[0] before any check, so Length and size must both be at least
 			// 1.
 			do {
-				if ( str[i] == data[n] )
+				if ( pattern[i] == data[n] )
 					i++;
 				else {
 					// A partial match failed: start again one byte after where it began.
@@ -234,12 +234,12 @@ namespace GalraTra{
 		/// <summary>
 		/// Loads a file into the buffer. Returns the number of bytes loaded.
 		/// </summary>
-		public uint LoadFromFile( string f ) {
+		public uint LoadFromFile( string fileName ) {
 			uint i;
 			FileStream F = null;
 			BinaryReader BR;
 			try {
-				FileName = f;
+				FileName = fileName;
 				F = new FileStream( FileName , FileMode.Open ); //open file
 				BR = new BinaryReader( F ); //open file stream
 
@@ -249,7 +249,7 @@ namespace GalraTra{
 					data[i] = BR.ReadByte();
 					i++;
 				}
-				while ( ( i < MaxLength ) && ( ( long ) i < BR.BaseStream.Length ) );
+				while ( ( i < MaxLength ) && ( i < BR.BaseStream.Length ) );
 
 				//Update buffer length
 				if ( BR.BaseStream.Length > MaxLength ) {
@@ -277,12 +277,12 @@ namespace GalraTra{
 		/// <summary>
 		/// Saves the buffer to a file. Returns the number of bytes written.
 		/// </summary>
-		public uint SaveToFile( string f ) {
+		public uint SaveToFile( string fileName ) {
 			uint i = 0;
 			FileStream F = null;
 			BinaryWriter BW;
 			try {
-				FileName = f;
+				FileName = fileName;
 				F = new FileStream( FileName , FileMode.Create ); //open file
 				BW = new BinaryWriter( F ); //open file stream
 				// Only the first Length bytes are written, not the 0xFF padding.
