@@ -445,11 +445,11 @@ namespace GalraTra
             if (e.Button == MouseButtons.Left && WindowState == FormWindowState.Maximized && e.Y > 50 && MouseMoveStatus == true) 
             {
                 SuspendLayout();
-                int x = Location.Y + e.Y - HTLEFT;
+                int top = Location.Y + e.Y - HTLEFT;
 
                 WindowState = FormWindowState.Normal;
 
-                Top = x;
+                Top = top;
 
                 ResumeLayout();
                 BRIRAVAN_MainForm.ReleaseCapture();
@@ -2347,31 +2347,31 @@ namespace GalraTra
 
         bool LoadBootFile(string FileName)
         {
-            uint t;
+            uint pos;
             uint filesize = wbuf_fw_init.LoadFromFile(FileName);
             if (filesize > 0)
             {
-                t = wbuf_fw_init.FindBytes(ID_BootFile.Dev.Firmware, (uint)ID_BootFile.Dev.ID_SIZE);
-                if (t != 0xFFFFFFFF)
+                pos = wbuf_fw_init.FindBytes(ID_BootFile.Dev.Firmware, (uint)ID_BootFile.Dev.ID_SIZE);
+                if (pos != UInt32.MaxValue)
                 {
-                    t += (uint)ID_BootFile.Dev.ID_SIZE;
+                    pos += (uint)ID_BootFile.Dev.ID_SIZE;
 
-                    ID_BootFile.CRC               = wbuf_fw_init.GetUInt32(t);
-                    ID_BootFile.StartAddr         = wbuf_fw_init.GetUInt32(t + 4);
-                    ID_BootFile.StopAddr          = wbuf_fw_init.GetUInt32(t + 8);
-                    ID_BootFile.StartNoCRCAddr    = wbuf_fw_init.GetUInt32(t + 12);
-                    ID_BootFile.StopNoCRCAddr     = wbuf_fw_init.GetUInt32(t + 16);
-                    ID_BootFile.StartBkpAddr      = wbuf_fw_init.GetUInt32(t + 20);
-                    ID_BootFile.StopBkpAddr       = wbuf_fw_init.GetUInt32(t + 24);
+                    ID_BootFile.CRC               = wbuf_fw_init.GetUInt32(pos);
+                    ID_BootFile.StartAddr         = wbuf_fw_init.GetUInt32(pos + 4);
+                    ID_BootFile.StopAddr          = wbuf_fw_init.GetUInt32(pos + 8);
+                    ID_BootFile.StartNoCRCAddr    = wbuf_fw_init.GetUInt32(pos + 12);
+                    ID_BootFile.StopNoCRCAddr     = wbuf_fw_init.GetUInt32(pos + 16);
+                    ID_BootFile.StartBkpAddr      = wbuf_fw_init.GetUInt32(pos + 20);
+                    ID_BootFile.StopBkpAddr       = wbuf_fw_init.GetUInt32(pos + 24);
 
-                    ID_BootFile.Dev.DeviceSW      = wbuf_fw_init.data[t + 28];
-                    ID_BootFile.Dev.DeviceVersion = wbuf_fw_init.data[t + 29];
-                    ID_BootFile.Dev.DeviceUpdate  = wbuf_fw_init.data[t + 30];
-                    ID_BootFile.Dev.DeviceRepair  = wbuf_fw_init.data[t + 31];
+                    ID_BootFile.Dev.DeviceSW      = wbuf_fw_init.data[pos + 28];
+                    ID_BootFile.Dev.DeviceVersion = wbuf_fw_init.data[pos + 29];
+                    ID_BootFile.Dev.DeviceUpdate  = wbuf_fw_init.data[pos + 30];
+                    ID_BootFile.Dev.DeviceRepair  = wbuf_fw_init.data[pos + 31];
 
-                    ID_BootFile.Dev.InfoHW        = wbuf_fw_init.GetString(t + 32, 16);
-                    ID_BootFile.Dev.InfoSW        = wbuf_fw_init.GetString(t + 48, 16);
-                    ID_BootFile.Dev.InfoCreate    = wbuf_fw_init.GetString(t + 64, 24);
+                    ID_BootFile.Dev.InfoHW        = wbuf_fw_init.GetString(pos + 32, 16);
+                    ID_BootFile.Dev.InfoSW        = wbuf_fw_init.GetString(pos + 48, 16);
+                    ID_BootFile.Dev.InfoCreate    = wbuf_fw_init.GetString(pos + 64, 24);
 
                     if (ID_BootFile.Dev.DeviceSW != 7 && cpu.Bootloader)
                     {
@@ -2455,31 +2455,31 @@ namespace GalraTra
 
         bool LoadMainFile(string FileName)
         {
-            uint t;
+            uint pos;
             uint filesize = wbuf_fw_main.LoadFromFile(FileName);
             if (filesize > 0)
             {
-                t = wbuf_fw_main.FindBytes(ID_MainFile.Dev.Firmware, (uint)ID_MainFile.Dev.ID_SIZE);
-                if (t != 0xFFFFFFFF)
+                pos = wbuf_fw_main.FindBytes(ID_MainFile.Dev.Firmware, (uint)ID_MainFile.Dev.ID_SIZE);
+                if (pos != UInt32.MaxValue)
                 {
-                    t += (uint)ID_MainFile.Dev.ID_SIZE;
+                    pos += (uint)ID_MainFile.Dev.ID_SIZE;
 
-                    ID_MainFile.CRC               = wbuf_fw_main.GetUInt32(t);
-                    ID_MainFile.StartAddr         = wbuf_fw_main.GetUInt32(t + 4);
-                    ID_MainFile.StopAddr          = wbuf_fw_main.GetUInt32(t + 8);
-                    ID_MainFile.StartNoCRCAddr    = wbuf_fw_main.GetUInt32(t + 12);
-                    ID_MainFile.StopNoCRCAddr     = wbuf_fw_main.GetUInt32(t + 16);
-                    ID_MainFile.StartBkpAddr      = wbuf_fw_main.GetUInt32(t + 20);
-                    ID_MainFile.StopBkpAddr       = wbuf_fw_main.GetUInt32(t + 24);
+                    ID_MainFile.CRC               = wbuf_fw_main.GetUInt32(pos);
+                    ID_MainFile.StartAddr         = wbuf_fw_main.GetUInt32(pos + 4);
+                    ID_MainFile.StopAddr          = wbuf_fw_main.GetUInt32(pos + 8);
+                    ID_MainFile.StartNoCRCAddr    = wbuf_fw_main.GetUInt32(pos + 12);
+                    ID_MainFile.StopNoCRCAddr     = wbuf_fw_main.GetUInt32(pos + 16);
+                    ID_MainFile.StartBkpAddr      = wbuf_fw_main.GetUInt32(pos + 20);
+                    ID_MainFile.StopBkpAddr       = wbuf_fw_main.GetUInt32(pos + 24);
 
-                    ID_MainFile.Dev.DeviceSW      = wbuf_fw_main.data[t + 28];
-                    ID_MainFile.Dev.DeviceVersion = wbuf_fw_main.data[t + 29];
-                    ID_MainFile.Dev.DeviceUpdate  = wbuf_fw_main.data[t + 30];
-                    ID_MainFile.Dev.DeviceRepair  = wbuf_fw_main.data[t + 31];
+                    ID_MainFile.Dev.DeviceSW      = wbuf_fw_main.data[pos + 28];
+                    ID_MainFile.Dev.DeviceVersion = wbuf_fw_main.data[pos + 29];
+                    ID_MainFile.Dev.DeviceUpdate  = wbuf_fw_main.data[pos + 30];
+                    ID_MainFile.Dev.DeviceRepair  = wbuf_fw_main.data[pos + 31];
 
-                    ID_MainFile.Dev.InfoHW        = wbuf_fw_main.GetString(t + 32, 16);
-                    ID_MainFile.Dev.InfoSW        = wbuf_fw_main.GetString(t + 48, 16);
-                    ID_MainFile.Dev.InfoCreate    = wbuf_fw_main.GetString(t + 64, 24);
+                    ID_MainFile.Dev.InfoHW        = wbuf_fw_main.GetString(pos + 32, 16);
+                    ID_MainFile.Dev.InfoSW        = wbuf_fw_main.GetString(pos + 48, 16);
+                    ID_MainFile.Dev.InfoCreate    = wbuf_fw_main.GetString(pos + 64, 24);
                     if (ID_MainFile.Dev.DeviceSW == 7)
                     {
                         MsgBox.Show(FileName + res_man.GetString("MsgInvalitFileMain", cul), l_Name.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -2964,9 +2964,9 @@ namespace GalraTra
                 SFD.Filter = res_man.GetString("TextFile", cul) + " (*.nflash)|*.nflash";
                 SFD.Title = res_man.GetString("MsgSaveConfiguration", cul);
 
-                string t = _DeviceName.Replace('/', '_');
-                t = t.Replace(' ', '_');
-                SFD.FileName = Path.GetFileName(t);
+                string fileName = _DeviceName.Replace('/', '_');
+                fileName = fileName.Replace(' ', '_');
+                SFD.FileName = Path.GetFileName(fileName);
 
                 string path = _FileName == "" ? "" : Path.GetDirectoryName(_FileName);
                 if (path == "") path = Path.GetDirectoryName(Application.ExecutablePath);
