@@ -412,7 +412,7 @@ namespace RenteNex
             if (((e.Button == MouseButtons.Left) && (base.WindowState != FormWindowState.Maximized)) && (this._resizeForm != -1))
             {
                 ReleaseCapture();
-                SendMessage(base.Handle, 0xa1, this._resizeForm, 0);
+                SendMessage(base.Handle, WM_NCLBUTTONDOWN, this._resizeForm, 0);
             }
         }
 
@@ -432,51 +432,51 @@ namespace RenteNex
 
         private void Form1_MouseMove(object sender, MouseEventArgs e)
         {
-            if (e.Location.X < 6)
+            if (e.Location.X < BorderWidth)
             {
-                if (e.Location.Y < 6)
+                if (e.Location.Y < BorderWidth)
                 {
                     this.Cursor = Cursors.SizeNWSE;
-                    this._resizeForm = 13;
+                    this._resizeForm = HTTOPLEFT;
                 }
-                else if (e.Location.Y > (base.Height - 6))
+                else if (e.Location.Y > (base.Height - BorderWidth))
                 {
                     this.Cursor = Cursors.SizeNESW;
-                    this._resizeForm = 0x10;
+                    this._resizeForm = HTBOTTOMLEFT;
                 }
                 else
                 {
                     this.Cursor = Cursors.SizeWE;
-                    this._resizeForm = 10;
+                    this._resizeForm = HTLEFT;
                 }
             }
-            else if (e.Location.X > (base.Width - 6))
+            else if (e.Location.X > (base.Width - BorderWidth))
             {
-                if (e.Location.Y < 6)
+                if (e.Location.Y < BorderWidth)
                 {
                     this.Cursor = Cursors.SizeNESW;
-                    this._resizeForm = 14;
+                    this._resizeForm = HTTOPRIGHT;
                 }
-                else if (e.Location.Y > (base.Height - 6))
+                else if (e.Location.Y > (base.Height - BorderWidth))
                 {
                     this.Cursor = Cursors.SizeNWSE;
-                    this._resizeForm = 0x11;
+                    this._resizeForm = HTBOTTOMRIGHT;
                 }
                 else
                 {
                     this.Cursor = Cursors.SizeWE;
-                    this._resizeForm = 11;
+                    this._resizeForm = HTRIGHT;
                 }
             }
-            else if (e.Location.Y < 6)
+            else if (e.Location.Y < BorderWidth)
             {
                 this.Cursor = Cursors.SizeNS;
-                this._resizeForm = 12;
+                this._resizeForm = HTTOP;
             }
-            else if (e.Location.Y > (base.Height - 6))
+            else if (e.Location.Y > (base.Height - BorderWidth))
             {
                 this.Cursor = Cursors.SizeNS;
-                this._resizeForm = 15;
+                this._resizeForm = HTBOTTOM;
             }
             else
             {
@@ -936,7 +936,7 @@ namespace RenteNex
         private void MoveForm()
         {
             ReleaseCapture();
-            SendMessage(base.Handle, 0xa1, 2, 0);
+            SendMessage(base.Handle, WM_NCLBUTTONDOWN, HTCAPTION, 0);
         }
 
         private void BRIRAVAN_ControlInit_FormClosing(object sender, FormClosingEventArgs e)

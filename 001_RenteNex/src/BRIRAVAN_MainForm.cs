@@ -225,7 +225,7 @@ namespace RenteNex
                   this.Top = y;
                   this.ResumeLayout();
                   ReleaseCapture();
-                  SendMessage(this.Handle, 0xA1, HTCAPTION, 0);
+                  SendMessage(this.Handle, WM_NCLBUTTONDOWN, HTCAPTION, 0);
               }
             if (e.Y < 50) MouseMoveStatus = true;
         }
