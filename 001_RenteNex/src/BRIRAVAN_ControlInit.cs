@@ -198,16 +198,16 @@ namespace RenteNex
         {
             OpenFileDialog dialog = new OpenFileDialog();
             string path = "";
-            string[] strArray = new string[] { this.tbDevice.Text, Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles) + @"\BRIRAVAN\" + System.Windows.Forms.Application.ProductName + @"\Devices\", Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFilesX86) + @"\BRIRAVAN\" + System.Windows.Forms.Application.ProductName + @"\Devices\", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\BRIRAVAN\" + System.Windows.Forms.Application.ProductName + @"\Devices\", Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\BRIRAVAN\" + System.Windows.Forms.Application.ProductName + @"\Devices\", Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + @"\BRIRAVAN\" + System.Windows.Forms.Application.ProductName + @"\Devices\", Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\BRIRAVAN\" + System.Windows.Forms.Application.ProductName + @"\Devices\", Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\BRIRAVAN\" + System.Windows.Forms.Application.ProductName + @"\Devices\" };
-            bool flag = false;
-            foreach (string str2 in strArray)
+            string[] folders = new string[] { this.tbDevice.Text, Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles) + @"\BRIRAVAN\" + System.Windows.Forms.Application.ProductName + @"\Devices\", Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFilesX86) + @"\BRIRAVAN\" + System.Windows.Forms.Application.ProductName + @"\Devices\", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\BRIRAVAN\" + System.Windows.Forms.Application.ProductName + @"\Devices\", Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\BRIRAVAN\" + System.Windows.Forms.Application.ProductName + @"\Devices\", Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + @"\BRIRAVAN\" + System.Windows.Forms.Application.ProductName + @"\Devices\", Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\BRIRAVAN\" + System.Windows.Forms.Application.ProductName + @"\Devices\", Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\BRIRAVAN\" + System.Windows.Forms.Application.ProductName + @"\Devices\" };
+            bool found = false;
+            foreach (string folder in folders)
             {
                 try
                 {
-                    if ((((str2.Length > 0) && !flag) && Directory.Exists(Path.GetDirectoryName(str2))) && Directory.Exists(Path.GetDirectoryName(str2)))
+                    if ((((folder.Length > 0) && !found) && Directory.Exists(Path.GetDirectoryName(folder))) && Directory.Exists(Path.GetDirectoryName(folder)))
                     {
-                        dialog.InitialDirectory = Path.GetDirectoryName(str2);
-                        flag = true;
+                        dialog.InitialDirectory = Path.GetDirectoryName(folder);
+                        found = true;
                     }
                 }
                 catch
@@ -868,57 +868,57 @@ namespace RenteNex
             {
                 bool state = true;
                 StreamReader reader = new StreamReader(FileName);
-                int num = 0;
+                int lineNumber = 0;
                 while (reader.Peek() >= 0)
                 {
-                    num++;
-                    string[] strArray = reader.ReadLine().Split(new char[] { '=' });
-                    if (strArray.Length != 2)
+                    lineNumber++;
+                    string[] words = reader.ReadLine().Split(new char[] { '=' });
+                    if (words.Length != 2)
                     {
-                        this.richDevice.AppendText("! Line:" + num.ToString(), Color.Red);
+                        this.richDevice.AppendText("! Line:" + lineNumber.ToString(), Color.Red);
                         state = false;
                     }
-                    if (strArray[0] == "NAME")
+                    if (words[0] == "NAME")
                     {
                         this.richDevice.AppendText("\r\nDEVICE NAME\r\n  ", Color.DarkBlue);
-                        if (strArray.Length == 2)
+                        if (words.Length == 2)
                         {
-                            this.richDevice.AppendText(strArray[1], Color.Black);
+                            this.richDevice.AppendText(words[1], Color.Black);
                         }
                         this.richDevice.AppendText("\r\n");
                     }
-                    if (strArray[0] == "DEVICE")
+                    if (words[0] == "DEVICE")
                     {
                         this.richDevice.AppendText("\r\nMODBUS CONFIG FILE\r\n  ", Color.DarkBlue);
-                        if (strArray.Length == 2)
+                        if (words.Length == 2)
                         {
-                            if (File.Exists(strArray[1]) || File.Exists(Path.GetDirectoryName(FileName) + @"\" + strArray[1]))
+                            if (File.Exists(words[1]) || File.Exists(Path.GetDirectoryName(FileName) + @"\" + words[1]))
                             {
-                                this.richDevice.AppendText(strArray[1], Color.Black);
+                                this.richDevice.AppendText(words[1], Color.Black);
                             }
                             else
                             {
-                                this.richDevice.AppendText("Not found: " + strArray[1], Color.Red);
+                                this.richDevice.AppendText("Not found: " + words[1], Color.Red);
                                 state = false;
                             }
                         }
                         this.richDevice.AppendText("\r\n");
                     }
-                    if (strArray[0] == "ADDRESS")
+                    if (words[0] == "ADDRESS")
                     {
                         this.richDevice.AppendText("\r\nADDRESS\r\n  ", Color.DarkBlue);
-                        if (strArray.Length == 2)
+                        if (words.Length == 2)
                         {
-                            this.richDevice.AppendText(strArray[1], Color.Black);
+                            this.richDevice.AppendText(words[1], Color.Black);
                         }
                         this.richDevice.AppendText("\r\n");
                     }
-                    if (strArray[0] == "PORT")
+                    if (words[0] == "PORT")
                     {
                         this.richDevice.AppendText("\r\nPORT\r\n  ", Color.DarkBlue);
-                        if (strArray.Length == 2)
+                        if (words.Length == 2)
                         {
-                            this.richDevice.AppendText(strArray[1], Color.Black);
+                            this.richDevice.AppendText(words[1], Color.Black);
                         }
                         this.richDevice.AppendText("\r\n");
                     }
