@@ -637,21 +637,21 @@ namespace RenteNex
             int len = 0;
             // Start address of the current coil or input block, or the register address just
             // requested. It is -1 until the first block is chosen.
-            int fsame = -1;
+            int startAddress = -1;
             // Set while the port is closed, so the address ranges are rebuilt from vios on the
             // first pass after the port opens again.
             bool change = true;
-            int f1_len = 0, f1 = 0;
-            int f2_len = 0, f2 = 0;
-            // f3_len and f4_len hold the index of the first function-3 or function-4 item in vios,
-            // not a length. They are -1 when there is none. f3sub and f4sub hold the index of the
-            // item being read now.
-            int f3_len = -1;
+            int f1_start = 0, f1 = 0;
+            int f2_start = 0, f2 = 0;
+            // f3_first and f4_first hold the index of the first function-3 or function-4 item in
+            // vios. They are -1 when there is none. f3sub and f4sub hold the index of the item
+            // being read now.
+            int f3_first = -1;
             int f3sub = -1;
             // Countdown that ends a run of function-3 reads so coils and inputs are polled in
             // between.
             int f1f2 = 4;
-            int f4_len = -1;
+            int f4_first = -1;
             int f4sub = -1;
             int iloop;
 
@@ -662,17 +662,17 @@ namespace RenteNex
                     if (change)
                       {
                         // Rebuild the ranges. For functions 1 and 2 the lowest address goes to
-                        // f1_len or f2_len and the highest to f1 or f2, which are turned into a
+                        // f1_start or f2_start and the highest to f1 or f2, which are turned into a
                         // span below. For functions 3 and 4 only the index of the first item is
                         // kept, because those are read one item at a time.
                         change = false;
-                        f1_len = int.MaxValue;
+                        f1_start = int.MaxValue;
                         f1 = 0;
-                        f2_len = int.MaxValue;
+                        f2_start = int.MaxValue;
                         f2 = 0;
-                        f3_len = -1;
+                        f3_first = -1;
                         f3sub = -1;
-                        f4_len = -1;
+                        f4_first = -1;
                         f4sub = -1;
                         for (iloop = 0; iloop < vios.Size; iloop++)
                           {
@@ -680,41 +680,41 @@ namespace RenteNex
                             int addr = vios.Selected.Address;
                             if(vios.Selected.Fnc == 1)
                               {
-                                if (addr < f1_len) f1_len = addr;
+                                if (addr < f1_start) f1_start = addr;
                                 if (addr > f1) f1 = addr;
                               }
                             else if(vios.Selected.Fnc == 2)
                               {
-                                if (addr < f2_len) f2_len = addr;
+                                if (addr < f2_start) f2_start = addr;
                                 if (addr > f2) f2 = addr;
                               }
                             else if (vios.Selected.Fnc == 3)
                               {
-                                if (f3_len < 0) f3_len = iloop;
+                                if (f3_first < 0) f3_first = iloop;
                               }
                             else if (vios.Selected.Fnc == 4)
                               {
-                                if (f4_len < 0) f4_len = iloop;
+                                if (f4_first < 0) f4_first = iloop;
                               }
                           }
                         // Span from lowest to highest address, gaps included. Example: coils at
-                        // 10, 12 and 17 give f1_len 10 and f1 = 17 - 10 + 1 = 8. With no coils,
-                        // f1_len stays int.MaxValue and f1 becomes 0 - int.MaxValue + 1, which is
+                        // 10, 12 and 17 give f1_start 10 and f1 = 17 - 10 + 1 = 8. With no coils,
+                        // f1_start stays int.MaxValue and f1 becomes 0 - int.MaxValue + 1, which is
                         // negative, so the F1 phase is skipped.
-                        f1 = f1 - f1_len + 1;
-                        f2 = f2 - f2_len + 1;
-                        f3sub = f3_len;
+                        f1 = f1 - f1_start + 1;
+                        f2 = f2 - f2_start + 1;
+                        f3sub = f3_first;
                         // First countdown: the number of items after the first function-3 item.
                         // The F3 step below restarts it at 3.
-                        f1f2 = vios.Size - 1 - f3_len;
-                        f4sub = f4_len;
+                        f1f2 = vios.Size - 1 - f3_first;
+                        f4sub = f4_first;
 
-                        // Start with the lowest function that has items. fsame begins at the start
+                        // Start with the lowest function that has items. startAddress begins at the start
                         // of that block.
-                        if (f1 > 0) {  ModeSw = ComPortSwitch.F1;   fsame = f1_len; }
-                        else if (f2 > 0) { ModeSw = ComPortSwitch.F2; fsame = f2_len; }
-                        else if (f3_len >= 0) { ModeSw = ComPortSwitch.F3; }
-                        else if (f4_len >= 0) { ModeSw = ComPortSwitch.F4; }
+                        if (f1 > 0) {  ModeSw = ComPortSwitch.F1;   startAddress = f1_start; }
+                        else if (f2 > 0) { ModeSw = ComPortSwitch.F2; startAddress = f2_start; }
+                        else if (f3_first >= 0) { ModeSw = ComPortSwitch.F3; }
+                        else if (f4_first >= 0) { ModeSw = ComPortSwitch.F4; }
                         else ModeSw = ComPortSwitch.STOP;
                         // The device identification is read first after every (re)connect.
                         vios.device.Enable = true;
@@ -732,40 +732,40 @@ namespace RenteNex
                               {
                                 case ComPortSwitch.F1:
                                     // Step through the span by the length of the last request.
-                                    // Example: f1_len 10, f1 40 gives requests at 10 for 32 coils
+                                    // Example: f1_start 10, f1 40 gives requests at 10 for 32 coils
                                     // and at 42 for 8 coils. Since 42 + 8 = 50 is not below 10 +
                                     // 40, the round then moves on to inputs, registers or
                                     // function-4 items. With nothing else to poll it wraps to the
                                     // block start.
-                                    if (fsame + len < f1_len + f1) 
-                                        fsame += len;
+                                    if (startAddress + len < f1_start + f1) 
+                                        startAddress += len;
                                     else if (f2 > 0)
-                                        { ModeSw = ComPortSwitch.F2; fsame = f2_len; }
-                                    else if (f3_len >= 0)
+                                        { ModeSw = ComPortSwitch.F2; startAddress = f2_start; }
+                                    else if (f3_first >= 0)
                                         ModeSw = ComPortSwitch.F3;
-                                    else if (f4_len >= 0)
+                                    else if (f4_first >= 0)
                                         ModeSw = ComPortSwitch.F4;
                                     else 
-                                        fsame = f1_len;
+                                        startAddress = f1_start;
                                     break;
                                 // Same stepping for discrete inputs. After the last block the
                                 // round goes to function-3 items, then function-4 items, then
                                 // coils.
                                 case ComPortSwitch.F2:
-                                    if (fsame + len < f2_len + f2)
-                                        fsame += len;
-                                    else if (f3_len >= 0)
+                                    if (startAddress + len < f2_start + f2)
+                                        startAddress += len;
+                                    else if (f3_first >= 0)
                                         ModeSw = ComPortSwitch.F3;
-                                    else if (f4_len >= 0)
+                                    else if (f4_first >= 0)
                                         ModeSw = ComPortSwitch.F4;
                                     else if (f1 > 0)
-                                        { ModeSw = ComPortSwitch.F1; fsame = f1_len; }
+                                        { ModeSw = ComPortSwitch.F1; startAddress = f1_start; }
                                     else
-                                        fsame = f2_len;
+                                        startAddress = f2_start;
                                     break;
                                 case ComPortSwitch.F3:
                                     // Walk to the next item with function 3. Walking off the end
-                                    // wraps to the first one (f3_len) and closes the register
+                                    // wraps to the first one (f3_first) and closes the register
                                     // round.
                                     do
                                       {
@@ -776,7 +776,7 @@ namespace RenteNex
                                     tx_Test = false;
                                     if (f3sub >= vios.Size)
                                       {
-                                        f3sub = f3_len;
+                                        f3sub = f3_first;
                                         tx_Test = true;
                                       }
                                     // Also close the round when the countdown runs out: first
@@ -791,15 +791,15 @@ namespace RenteNex
                                     // else to coils, else to inputs, from their first block.
                                     if (tx_Test)
                                       {
-                                        if (f4_len >= 0)
+                                        if (f4_first >= 0)
                                             ModeSw = ComPortSwitch.F4;
                                         else if (f1 > 0)
                                           {
                                             ModeSw = ComPortSwitch.F1;
-                                            fsame = f1_len;
+                                            startAddress = f1_start;
                                           }
                                         else if (f2 > 0)
-                                          { ModeSw = ComPortSwitch.F2; fsame = f2_len; }
+                                          { ModeSw = ComPortSwitch.F2; startAddress = f2_start; }
                                       }
                                     break;
                                 case ComPortSwitch.F4:
@@ -814,18 +814,18 @@ namespace RenteNex
                                     while (vios.Selected.Fnc != 4);
                                     if (f4sub >= vios.Size)
                                       {
-                                        f4sub = f4_len;
+                                        f4sub = f4_first;
                                         if (f1 > 0)
                                           {
                                             ModeSw = ComPortSwitch.F1;
-                                            fsame = f1_len;
+                                            startAddress = f1_start;
                                           }
                                         else if (f2 > 0)
                                           {
                                             ModeSw = ComPortSwitch.F2;
-                                            fsame = f2_len;
+                                            startAddress = f2_start;
                                           }
-                                        else if (f3_len >= 0)
+                                        else if (f3_first >= 0)
                                           {
                                             ModeSw = ComPortSwitch.F3;
                                           }
@@ -870,22 +870,22 @@ namespace RenteNex
                         switch (ModeSw)
                           {
                             case ComPortSwitch.F1:
-                                // Coil block: len is what remains of the span from fsame, capped
+                                // Coil block: len is what remains of the span from startAddress, capped
                                 // at 32 so the packed reply fits the 32-bit value built below.
                                 fnc = 1;
-                                if (fsame < 0) fsame = f1_len;
-                                len = f1_len + f1 - fsame;
+                                if (startAddress < 0) startAddress = f1_start;
+                                len = f1_start + f1 - startAddress;
                                 if (len > 32) len = 32;
-                                if (Port.WriteModbus(_MODBUS_ID, fnc, (ushort)fsame, (ushort)len)) TxLED.SetState(ComPortLED.STATE.OK);
+                                if (Port.WriteModbus(_MODBUS_ID, fnc, (ushort)startAddress, (ushort)len)) TxLED.SetState(ComPortLED.STATE.OK);
                                 else                                                               TxLED.SetState(ComPortLED.STATE.ERROR);
                                 break;
                             case ComPortSwitch.F2:
                                 // Discrete input block, sized like the coil block.
                                 fnc = 2;
-                                if (fsame < 0) fsame = f2_len;
-                                len = f2_len + f2 - fsame;
+                                if (startAddress < 0) startAddress = f2_start;
+                                len = f2_start + f2 - startAddress;
                                 if (len > 32) len = 32;
-                                if (Port.WriteModbus(_MODBUS_ID, fnc, (ushort)fsame, (ushort)len)) TxLED.SetState(ComPortLED.STATE.OK);
+                                if (Port.WriteModbus(_MODBUS_ID, fnc, (ushort)startAddress, (ushort)len)) TxLED.SetState(ComPortLED.STATE.OK);
                                 else                                                               TxLED.SetState(ComPortLED.STATE.ERROR);
                                 break;
                             case ComPortSwitch.F3:
@@ -894,15 +894,15 @@ namespace RenteNex
                                 // (2 * 2) / 2 = 2.
                                 vios.SelectIndex = f3sub;
                                 fnc = (byte)vios.Selected.Fnc;
-                                fsame = vios.Selected.Address;
+                                startAddress = vios.Selected.Address;
                                 if (vios.Selected.Type == VIO.TYPE.WORD)
                                   {
-                                    if (Port.WriteModbus(_MODBUS_ID, fnc, (ushort)fsame, (ushort)((2 * 1) / 2))) TxLED.SetState(ComPortLED.STATE.OK);
+                                    if (Port.WriteModbus(_MODBUS_ID, fnc, (ushort)startAddress, (ushort)((2 * 1) / 2))) TxLED.SetState(ComPortLED.STATE.OK);
                                     else                                                                              TxLED.SetState(ComPortLED.STATE.ERROR);
                                   }
                                 else
                                   {
-                                    if (Port.WriteModbus(_MODBUS_ID, fnc, (ushort)fsame, (ushort)((2 * 2) / 2))) TxLED.SetState(ComPortLED.STATE.OK);
+                                    if (Port.WriteModbus(_MODBUS_ID, fnc, (ushort)startAddress, (ushort)((2 * 2) / 2))) TxLED.SetState(ComPortLED.STATE.OK);
                                     else                                                                              TxLED.SetState(ComPortLED.STATE.ERROR);
                                   }
                                 break;
@@ -910,15 +910,15 @@ namespace RenteNex
                                 // Function-4 items are read one at a time like function-3 items.
                                 vios.SelectIndex = f4sub;
                                 fnc = (byte)vios.Selected.Fnc;
-                                fsame = vios.Selected.Address;
+                                startAddress = vios.Selected.Address;
                                 if (vios.Selected.Type == VIO.TYPE.WORD)
                                   {
-                                    if (Port.WriteModbus(_MODBUS_ID, fnc, (ushort)fsame, (ushort)((2 * 1) / 2))) TxLED.SetState(ComPortLED.STATE.OK);
+                                    if (Port.WriteModbus(_MODBUS_ID, fnc, (ushort)startAddress, (ushort)((2 * 1) / 2))) TxLED.SetState(ComPortLED.STATE.OK);
                                     else                                                                              TxLED.SetState(ComPortLED.STATE.ERROR);
                                   }
                                 else
                                   {
-                                    if (Port.WriteModbus(_MODBUS_ID, fnc, (ushort)fsame, (ushort)((2 * 2) / 2))) TxLED.SetState(ComPortLED.STATE.OK);
+                                    if (Port.WriteModbus(_MODBUS_ID, fnc, (ushort)startAddress, (ushort)((2 * 2) / 2))) TxLED.SetState(ComPortLED.STATE.OK);
                                     else                                                                              TxLED.SetState(ComPortLED.STATE.ERROR);
                                   }
                                 break;
@@ -975,7 +975,7 @@ namespace RenteNex
                                 // - 1) / 8 + 1 = 3.
                                 if (((len - 1) / 8 + 1) != RxBuffer[2]) break;
                                 // Data bytes are packed lowest first. Following Modbus bit order,
-                                // coil fsame + k is bit k of uiRxValue.
+                                // coil startAddress + k is bit k of uiRxValue.
                                 uint uiRxValue = RxBuffer[3];
                                 if (len >  8) uiRxValue += (uint)RxBuffer[4] << 8;
                                 if (len > 16) uiRxValue += (uint)RxBuffer[5] << 16;
@@ -985,7 +985,7 @@ namespace RenteNex
                                 for (int i = 0; i < vios.Size; i++)
                                   {
                                     vios.SelectIndex = i;
-                                    if (vios.Selected.Fnc == 1) vios.Selected.SetActStatus(fsame, uiRxValue);
+                                    if (vios.Selected.Fnc == 1) vios.Selected.SetActStatus(startAddress, uiRxValue);
                                   }
                                 tx_Test = true;
                                 Error = false;
@@ -1000,7 +1000,7 @@ namespace RenteNex
                                 for (int i = 0; i < vios.Size; i++)
                                   {
                                     vios.SelectIndex = i;
-                                    if (vios.Selected.Fnc == 2) vios.Selected.SetActStatus(fsame, uiRxValue32);
+                                    if (vios.Selected.Fnc == 2) vios.Selected.SetActStatus(startAddress, uiRxValue32);
                                   }
                                 tx_Test = true;
                                 Error = false;
