@@ -959,7 +959,7 @@ namespace RenteNex
                         union val;
                         // CRC over everything but the last two bytes, compared low byte first as
                         // Modbus RTU sends it.
-                        val = new union((int)Port.CRC16(RxBuffer, (ushort)(RxBufferSize - 2)));
+                        val = new union(Port.CRC16(RxBuffer, (ushort)(RxBufferSize - 2)));
                         if (val.byte0 != RxBuffer[RxBufferSize - 2] || val.byte1 != RxBuffer[RxBufferSize - 1])
                         {
                           Error = true;
@@ -1188,7 +1188,7 @@ namespace RenteNex
                         TxBuffer[4] = 0xFF;
                     else    TxBuffer[4] = 0x00;
                     TxBuffer[5] = 0x00;
-                    val = new union((int)Port.CRC16(TxBuffer, 6));
+                    val = new union(Port.CRC16(TxBuffer, 6));
                     TxBuffer[6] = val[0];
                     TxBuffer[7] = val[1];
                     // Setting TxBufferSize publishes the frame, because the poll thread sends
@@ -1255,7 +1255,7 @@ namespace RenteNex
                     val = new union(vio.EncodeReqValue());
                     TxBuffer[4] = val[1];
                     TxBuffer[5] = val[0];
-                    val = new union((int)Port.CRC16(TxBuffer, 6));
+                    val = new union(Port.CRC16(TxBuffer, 6));
                     TxBuffer[6] = val[0];
                     TxBuffer[7] = val[1];
                     TxBufferSize = 8;
@@ -1316,7 +1316,7 @@ namespace RenteNex
                     TxBuffer[8] = val[2];
                     TxBuffer[9] = val[1];
                     TxBuffer[10] = val[0];
-                    val = new union((int)Port.CRC16(TxBuffer, 11));
+                    val = new union(Port.CRC16(TxBuffer, 11));
                     TxBuffer[11] = val[0];
                     TxBuffer[12] = val[1];
                     TxBufferSize = 13;
