@@ -282,7 +282,7 @@ namespace RenteNex
         private List<SupplyPanel> szPanel = new List<SupplyPanel>();
         private List<ToolStripMenuItem> tsmiPanels = new List<ToolStripMenuItem>();
         private List<ToolStripMenuItem> tsmiColors = new List<ToolStripMenuItem>();
-        private void MainMenu_Add(string s, Object objname)
+        private void MainMenu_Add(string s, Object panel)
           {
             ToolStripMenuItem item = new ToolStripMenuItem(s);
             Keys key = Keys.A;
@@ -310,7 +310,7 @@ namespace RenteNex
             item.ForeColor = Color.Black;
             item.Name = s;
             // Tag holds the panel. Show, Hide and Visible are reached through reflection on it.
-            item.Tag = objname;
+            item.Tag = panel;
             item.CheckOnClick = true;
             item.CheckStateChanged += new EventHandler(this.tsmi_CheckStateChanged);
             this.tsmiPanels.Add(item);
@@ -1534,17 +1534,17 @@ namespace RenteNex
                 // '=' and ',' into '\0', swaps '.' for cVal.DotSymbol and upper-cases the rest.
                 // Example: [PanelType = Event, "Alarms"] becomes [PANELTYPE\0EVENT\0"Alarms"].
                 String text = "";
-                bool str = false;
+                bool inQuotes = false;
                 for (int i = 0; i < line.Length; i++)
                   {
                     // Quote characters switch literal mode and are kept in the text, so captions
                     // can be taken by splitting on '"'.
                     if (line[i] == '\x0022') // "
                       {
-                        if (str == false) str = true;
-                        else str = false;
+                        if (inQuotes == false) inQuotes = true;
+                        else inQuotes = false;
                       }
-                    if (str == false)
+                    if (inQuotes == false)
                       {
                         if (line[i] == '#') i = line.Length;
                         else if (line[i] == '=') text += '\x0000';
@@ -2248,14 +2248,14 @@ namespace RenteNex
 
         private void saveToolStripMenuItem_Click(object sender, EventArgs e)
           {
-            System.Windows.Forms.SaveFileDialog ofd = new System.Windows.Forms.SaveFileDialog();
-            ofd.Filter = "set file|*.nst";
-            ofd.Title = "Save device setting";
-            ofd.ShowDialog();
+            System.Windows.Forms.SaveFileDialog sfd = new System.Windows.Forms.SaveFileDialog();
+            sfd.Filter = "set file|*.nst";
+            sfd.Title = "Save device setting";
+            sfd.ShowDialog();
             // A cancelled dialog leaves FileName empty.
-            if (ofd.FileName != "")
+            if (sfd.FileName != "")
             {
-              System.IO.StreamWriter file = new System.IO.StreamWriter(ofd.FileName);
+              System.IO.StreamWriter file = new System.IO.StreamWriter(sfd.FileName);
               // The header line is shown for confirmation when the file is loaded.
               file.Write("[DEVICE: ");
               file.Write(FileNameDevice);
@@ -2390,14 +2390,14 @@ namespace RenteNex
                   }
               }
             String name = "printscreen";
-            int num = 0;
+            int number = 0;
             // Uses the first free number: printscreen1.jpg, printscreen2.jpg and so on.
             do
               {
-                num++;
+                number++;
               }
-            while (System.IO.File.Exists(this.PrintScreenDir + "/" + name + num.ToString() + ".jpg"));
-            bitmap.Save(this.PrintScreenDir + "/" + name + num.ToString() + ".jpg");
+            while (System.IO.File.Exists(this.PrintScreenDir + "/" + name + number.ToString() + ".jpg"));
+            bitmap.Save(this.PrintScreenDir + "/" + name + number.ToString() + ".jpg");
             bitmap.Dispose();
           }
 
