@@ -1839,7 +1839,7 @@ namespace RenteNex
         {
             if (mpControl != null)
             {
-                // [LINE] and [SPACE] are layout markers. They return EXIST so the line is not
+                // [LINE] and [SPACE] are layout markers. They return ADDED_NAME so the line is not
                 // reported.
                 if(str == "[LINE]")
                   {
@@ -2047,7 +2047,7 @@ namespace RenteNex
                 if (rt != BRIRAVAN.Misc.VIOS.IS.ERROR)
                   {
                     // An item the panel refuses is taken out of vios again if it is still the last
-                    // one. NONE is returned so the line is reported.
+                    // one. ERROR is returned so the line is reported.
                     if (!aszPanel[aszPanel.Count-1].Add(vios.Last))
                       {
                         if (vios.LastIndex == vios.Size - 1) vios.Remove(vios.LastIndex);
@@ -2112,7 +2112,7 @@ namespace RenteNex
                 if (rt != BRIRAVAN.Misc.VIOS.IS.ERROR)
                   {
                     // An item the panel refuses is taken out of vios again if it is still the last
-                    // one. NONE is returned so the line is reported.
+                    // one. ERROR is returned so the line is reported.
                     if (!szPanel[szPanel.Count-1].Add(vios.Last))
                       {
                         if (vios.LastIndex == vios.Size - 1) vios.Remove(vios.LastIndex);
